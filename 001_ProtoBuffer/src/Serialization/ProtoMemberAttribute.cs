@@ -1,0 +1,32 @@
+using System;
+
+namespace ProtoBuffer.Serialization
+{
+    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
+    public class ProtoMemberAttribute : Attribute
+    {
+        /// <summary>
+        /// With no data type given, the type is Unknown; the kind defaults to Optional and the pack
+        /// mode to NotSet.
+        /// </summary>
+        public ProtoMemberAttribute(int number)
+        {
+            Number = number;
+            DataType = ValueTypes.Unknown;
+            Kind = LabelKinds.Optional;
+            PackMode = ProtoPackMode.NotSet;
+        }
+        public ProtoMemberAttribute(int number, ValueTypes dataType)
+        {
+            Number = number;
+            DataType = dataType;
+            Kind = LabelKinds.Optional;
+            PackMode = ProtoPackMode.NotSet;
+        }
+
+        public int Number { get; private set; }
+        public ValueTypes DataType { get; private set; }
+        public LabelKinds Kind { get; set; }
+        public ProtoPackMode PackMode { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using ProtoBuffer.Serialization;
+
+namespace DRASANEX.Sims4.Network.Animation
+{
+	/// <summary>
+	/// One point of a curve, mapping an input value to an output value; both are required.
+	/// </summary>
+	public class CurveData : ProtoMessageBaseReduce<CurveData>
+	{
+		[ProtoMember(1, ValueTypes.TYPE_FLOAT, Kind = LabelKinds.REQUIRED)]
+		public float InputValue { get; set; }
+
+		[ProtoMember(2, ValueTypes.TYPE_FLOAT, Kind = LabelKinds.REQUIRED)]
+		public float OutputValue { get; set; }
+	}
+}

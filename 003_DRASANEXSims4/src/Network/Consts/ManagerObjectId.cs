@@ -1,0 +1,34 @@
+using ProtoBuffer.Serialization;
+
+namespace DRASANEX.Sims4.Network.Consts
+{
+	/// <summary>
+	/// protoc internal view of ManagerObjectId,
+	/// this can be used in combination with protoc to generate
+	/// alternate language bindings for the ManagerObjectId message
+	/// </summary>
+	public class ManagerObjectId : ProtoMessageBaseReduce<ManagerObjectId>
+    {
+ 
+
+ 
+
+         /// <summary>
+         /// protobuf.field RequiredManagerId
+         /// </summary>
+  
+         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.ENUM, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+        public ManagerIds ManagerId { get; set; }
+
+
+
+ 
+
+         /// <summary>
+         /// protobuf.field RequiredObjectId
+         /// </summary>
+  
+         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UINT64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+        public ulong ObjectId { get; set; }
+    }
+}

@@ -1,0 +1,221 @@
+using DRASANEX.Sims4.Persistence;
+using ProtoBuffer;
+using ProtoBuffer.Serialization;
+
+namespace DRASANEX.Sims4.Network.Persistence
+{
+	/// <summary>
+	/// Container for persisted blobs, each tagged with its data type.
+	/// </summary>
+	public class PersistenceMaster : ProtoMessageBaseReduce<PersistenceMaster>
+	{
+		/// <summary>
+		/// Type tells which of the payload properties below holds data.
+		/// </summary>
+		public class PersistableData : ProtoMessageBaseReduce<PersistenceMaster.PersistableData>
+		{
+			/// <summary>
+			/// Starts at 1, so 0 has no name; each value N pairs with field 21000 plus N.
+			/// </summary>
+			public enum DATA_TYPE
+			{
+				/// <summary>
+				/// Explicit 1; the members after it count up in order, so inserting or reordering a
+				/// member renumbers every later one.
+				/// </summary>
+				SimInfoAttribute = 1,
+				StateComponent,
+				RelationshipTracker,
+				Relationship,
+				CommodityTracker,
+				StatisticsTracker,
+				ObjectPreferences,
+				CraftingComponent,
+				ObjectOwnership,
+				Stereo,
+				InventoryItemComponent,
+				LightingComponent,
+				EventDataTracker,
+				NameComponent,
+				StoredSimInfoComponent,
+				PregnancyTracker,
+				SimPermissions,
+				TraitTracker,
+				CanvasComponent,
+				DeathTracker,
+				OwnableComponent
+			}
+
+			/// <summary>
+			/// Required; parsing fails without it.
+			/// </summary>
+			[ProtoMember(1, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_ENUM)]
+			public PersistenceMaster.PersistableData.DATA_TYPE Type
+			{
+				get;
+				set;
+			}
+
+			/// <summary>
+			/// Every payload is marked Required, although one message normally holds only the
+			/// payload its Type names.
+			/// </summary>
+			[ProtoMember(21001, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableSimInfoAttributes PersistableData_PersistableSimInfoAttributes
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21002, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableStateComponent PersistableData_PersistableStateComponent
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21003, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableRelationshipTracker PersistableData_PersistableRelationshipTracker
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21004, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableRelationship PersistableData_PersistableRelationship
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21005, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableCommodityTracker PersistableData_PersistableCommodityTracker
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21006, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableStatisticsTracker PersistableData_PersistableStatisticsTracker
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21007, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableObjectPreferences PersistableData_PersistableObjectPreferences
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21008, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableCraftingComponent PersistableData_PersistableCraftingComponent
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21009, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableObjectOwnership PersistableData_PersistableObjectOwnership
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21010, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableStereo PersistableData_PersistableStereo
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21011, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableInventoryItemComponent PersistableData_PersistableInventoryItemComponent
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21012, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableLightingComponent PersistableData_PersistableLightingComponent
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21013, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableEventDataTracker PersistableData_PersistableEventDataTracker
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21014, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableNameComponent PersistableData_PersistableNameComponent
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21015, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableStoredSimInfoComponent PersistableData_PersistableStoredSimInfoComponent
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21016, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistablePregnancyTracker PersistableData_PersistablePregnancyTracker
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21017, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableSimPermissions PersistableData_PersistableSimPermissions
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21018, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableTraitTracker PersistableData_PersistableTraitTracker
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21019, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableCanvasComponent PersistableData_PersistableCanvasComponent
+			{
+				get;
+				set;
+			}
+
+			[ProtoMember(21020, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableDeathTracker PersistableData_PersistableDeathTracker
+			{
+				get;
+				set;
+			}
+
+			/// <summary>
+			/// Field 21021 pairs with OwnableComponent, value 21.
+			/// </summary>
+			[ProtoMember(21021, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			public PersistableOwnableComponent PersistableData_PersistableOwnableComponent
+			{
+				get;
+				set;
+			}
+		}
+
+		[ProtoMember(1, Type = ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.Repeated)]
+		public PersistenceMaster.PersistableData[] Data
+		{
+			get;
+			set;
+		}
+	}
+}

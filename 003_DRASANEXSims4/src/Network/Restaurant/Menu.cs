@@ -1,0 +1,18 @@
+using ProtoBuffer;
+using ProtoBuffer.Serialization;
+
+namespace DRASANEX.Sims4.Network.Restaurant
+{
+	/// <summary>
+	/// Courses keep their wire order when repeated.
+	/// </summary>
+	public class Menu : ProtoMessageBaseReduce<Menu>
+	{
+		[ProtoMember(1, Type = ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.Repeated)]
+		public Course[] Courses
+		{
+			get;
+			set;
+		}
+	}
+}

@@ -1,0 +1,160 @@
+using Sims4.UserData;
+using SharpCompress;
+using SharpCompress.Archives;
+using SharpCompress.Common;
+using SharpCompress.Writers;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+
+namespace s4ticmd.Tasks
+{
+    using s4ticmd.IO;
+
+    sealed class ArchiveTask
+    {
+        private Params p;
+
+        private TrayItem[] _trayItems;
+
+        private ArchiveTask(Params p)
+        {
+            this.p = p;
+        }
+
+        public static void Execute(Params p, TrayItem[] trayItems = null)
+        {
+            (new ArchiveTask(p)).Run(trayItems);
+        }
+
+        /// <summary>
+        /// Errors from loading items end the run silently, since GetItems already describes them
+        /// only through exceptions.
+        /// </summary>
+        private void Run(TrayItem[] trayItems = null)
+        {
+            try
+            {
+                _trayItems = trayItems ?? Utilities.GetItems(p);
+            }
+            catch
+            {
+
+                return;
+            }
+
+            if (_trayItems.Length == 0)
+            {
+                return;
+            }
+
+            // Archive-to-archive packing is refused; items must come from a folder.
+            if (p.source_is_archive)
+            {
+                Console.WriteLine("Error: Archive is not supported.");
+
+                return;
+            }
+
+            if (String.IsNullOrWhiteSpace(p.output_path))
+            {
+                Console.WriteLine("Error: '-o:<filename>' is required.");
+                
+                return;
+            }
+
+            try
+            {
+                if (p.action == 'u')
+                {
+                    var unchanged = new List<TrayItem>();
+                    using (var archive = ArchiveFactory.Open(p.output_path))
+                    {
+                        // This loop variable hides the Params field, so this.p is needed for
+                        // options inside the loop.
+                        foreach (var p in _trayItems)
+                        {
+                            var files = p.GetFilesWithoutPath();
+
+                            int r = 0;
+                            foreach (var f in files)
+                            {
+                                // Wildcard names count as present, since they cannot be looked up
+                                // exactly. An item is skipped only when all of its files are
+                                // already in the archive.
+                                if (Utilities.EnumerateFileEntries(archive, f, null, SearchOption.AllDirectories).Any() || f.Contains('?'))
+                                {
+                                    ++r;
+                                }
+                            }
+
+                            if (r == files.Length)
+                            {
+                                unchanged.Add(p);
+                            }
+                        }
+                    }
+
+                    _trayItems = _trayItems.Except(unchanged).ToArray();
+                }
+
+                if (_trayItems.Length > 0)
+                {
+                    // OpenWrite does not truncate. For 'a' the file is cleared; for 'u' the new
+                    // zip is written over the old bytes from the start.
+                    using (var fs = File.OpenWrite(p.output_path))
+                    {
+                        if (p.action == 'a')
+                        {
+                            fs.SetLength(0);
+                        }
+
+                        var writerOptions = new SharpCompress.Writers.WriterOptions(SharpCompress.Common.CompressionType.Deflate);
+                        using (var writer = WriterFactory.Open(fs, SharpCompress.Common.ArchiveType.Zip, writerOptions))
+                        {
+                            foreach (var p in _trayItems)
+                            {
+                                foreach (var f in Utilities.GetItemFiles(this.p, p))
+                                {
+                                    try
+                                    {
+                                        using (var r = ShareFileAccess.OpenRead(f))
+                                        {
+                                            // Entries are stored by file name only, so items from
+                                            // different folders share one flat namespace.
+                                            writer.Write(Path.GetFileName(f), r, File.GetLastWriteTime(f));
+                                        }
+                                    }
+                                    catch (FileNotFoundException)
+                                    {
+                                        Console.WriteLine("Error: file '{0}' not found.", f);
+                                    }
+                                    catch (ArgumentException)
+                                    {
+                                        Console.WriteLine("Error: file '{0}' not added.", f);
+                                    }
+                                    catch (Exception)
+                                    {
+                                        Console.WriteLine("Error: file '{0}' not added.", f);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e.Message);
+            }
+
+            // The dump lists the items actually written, which for update means only the changed
+            // ones.
+            if (!String.IsNullOrWhiteSpace(this.p.dump_file))
+            {
+                ListTask.Execute(this.p, _trayItems);
+            }
+        }
+    }
+}
