@@ -1,4 +1,5 @@
 using DRASANEX.Sims4.Network;
+using Consts = DRASANEX.Sims4.Network.Consts;
 using Sims4.UserData;
 using SharpCompress;
 using SharpCompress.Archives;
@@ -65,11 +66,11 @@ namespace s4ticmd
             switch (p.list_sort)
             {
                 case 'i':
-                    sortMode = TrayItemSortMode.ID;
+                    sortMode = TrayItemSortMode.Id;
                     break;
 
                 case 'c':
-                    sortMode = TrayItemSortMode.Creator;
+                    sortMode = TrayItemSortMode.Owner;
                     break;
 
                 case 'n':
@@ -129,7 +130,7 @@ namespace s4ticmd
 
                 trayItems = trayItems.Where(k =>
                 {
-                    if (filterTypes == Consts.ExchangeItemTypes.All || k.Metadata.Type == filterTypes)
+                    if (filterTypes == Consts.ExchangeItemTypes.AllTypes || k.Metadata.Type == filterTypes)
                     {
                         if (p.filter_ids == null || (Array.IndexOf(p.filter_ids, k.Metadata.Id) != -1))
                         {

@@ -26,6 +26,10 @@ namespace ProtoBuffer.Serialization
 
         public int Number { get; private set; }
         public ValueTypes DataType { get; private set; }
+        /// <summary>
+        /// Another name of DataType, for attributes that set it by name.
+        /// </summary>
+        public ValueTypes Type { get { return DataType; } set { DataType = value; } }
         public LabelKinds Kind { get; set; }
         public ProtoPackMode PackMode { get; set; }
     }

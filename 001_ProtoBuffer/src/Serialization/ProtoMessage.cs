@@ -144,6 +144,22 @@ namespace ProtoBuffer.Serialization
             return message;
         }
 
+        public object Deserialize(byte[] data)
+        {
+            using (var ms = new MemoryStream(data))
+            {
+                return Deserialize(ms);
+            }
+        }
+
+        /// <summary>
+        /// Reads a new message of this instance's runtime type through LoadFromStream.
+        /// </summary>
+        public object Deserialize(Stream stream)
+        {
+            return typeof(ProtoMessage).GetMethod(nameof(LoadFromStream)).MakeGenericMethod(GetType()).Invoke(null, new object[] { stream });
+        }
+
         public byte[] Save()
         {
             return Serialize();

@@ -1,4 +1,5 @@
 using DRASANEX.Sims4.Network;
+using LotTemplatePB = DRASANEX.Sims4.Network.LotTemplatePB;
 
 namespace Sims4.UserData
 {

@@ -213,7 +213,7 @@ namespace Sims4.UserData {
 
 				String hh_filename = null, bp_filename = null, ro_filename = null;
 				// A full lot has household, blueprint and room files; other types have one.
-				var results_type = trayitem.Metadata.Type == ExchangeItemTypes.EXCHANGE_FULLLOT ? 3 : 1;
+				var results_type = trayitem.Metadata.Type == ExchangeItemTypes.AllTypes ? 3 : 1;
 				var results_count = 0;
 				foreach(var f in results) {
 					// The prefix, 0x plus 8 digits, the separator, and 0x plus 16 digits, spans 29
@@ -221,7 +221,7 @@ namespace Sims4.UserData {
 					var ext = Path.GetFileName(f).Substring(29);
 					switch(ext) {
 						case ".householdbinary":
-							if(trayitem.Metadata.Type == ExchangeItemTypes.EXCHANGE_HOUSEHOLD || trayitem.Metadata.Type == ExchangeItemTypes.EXCHANGE_FULLLOT) {
+							if(trayitem.Metadata.Type == ExchangeItemTypes.Household || trayitem.Metadata.Type == ExchangeItemTypes.AllTypes) {
 								// Only the first match of each kind is used.
 								if(hh_filename == null) {
 									hh_filename = f;
@@ -230,7 +230,7 @@ namespace Sims4.UserData {
 							}
 							break;
 						case ".blueprint":
-							if(trayitem.Metadata.Type == ExchangeItemTypes.EXCHANGE_BLUEPRINT || trayitem.Metadata.Type == ExchangeItemTypes.EXCHANGE_FULLLOT) {
+							if(trayitem.Metadata.Type == ExchangeItemTypes.Blueprint || trayitem.Metadata.Type == ExchangeItemTypes.AllTypes) {
 								if(bp_filename == null) {
 									bp_filename = f;
 									results_count++;
@@ -238,7 +238,7 @@ namespace Sims4.UserData {
 							}
 							break;
 						case ".room":
-							if(trayitem.Metadata.Type == ExchangeItemTypes.EXCHANGE_ROOM || trayitem.Metadata.Type == ExchangeItemTypes.EXCHANGE_FULLLOT) {
+							if(trayitem.Metadata.Type == ExchangeItemTypes.Room || trayitem.Metadata.Type == ExchangeItemTypes.AllTypes) {
 								if(ro_filename == null) {
 									ro_filename = f;
 									results_count++;

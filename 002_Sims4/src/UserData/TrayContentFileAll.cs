@@ -59,7 +59,7 @@ namespace Sims4.UserData {
 				var results = Directory.EnumerateFiles(dirpath, pattern);
 
 				String hh_filename = null, bp_filename = null, ro_filename = null;
-				var results_type = trayitem.Metadata.Type == ExchangeItemTypes.EXCHANGE_FULLLOT
+				var results_type = trayitem.Metadata.Type == ExchangeItemTypes.AllTypes
 					? 3
 					: 1;
 				var results_count = 0;
@@ -68,7 +68,7 @@ namespace Sims4.UserData {
 					var ext = Path.GetFileName(f).Substring(29);
 					switch(ext) {
 						case ".householdbinary":
-							if(trayitem.Metadata.Type == ExchangeItemTypes.EXCHANGE_HOUSEHOLD || trayitem.Metadata.Type == ExchangeItemTypes.EXCHANGE_FULLLOT) {
+							if(trayitem.Metadata.Type == ExchangeItemTypes.Household || trayitem.Metadata.Type == ExchangeItemTypes.AllTypes) {
 								if(hh_filename == null) {
 									hh_filename = f;
 									results_count++;
@@ -76,7 +76,7 @@ namespace Sims4.UserData {
 							}
 							break;
 						case ".blueprint":
-							if(trayitem.Metadata.Type == ExchangeItemTypes.EXCHANGE_BLUEPRINT || trayitem.Metadata.Type == ExchangeItemTypes.EXCHANGE_FULLLOT) {
+							if(trayitem.Metadata.Type == ExchangeItemTypes.Blueprint || trayitem.Metadata.Type == ExchangeItemTypes.AllTypes) {
 								if(bp_filename == null) {
 									bp_filename = f;
 									results_count++;
@@ -84,7 +84,7 @@ namespace Sims4.UserData {
 							}
 							break;
 						case ".room":
-							if(trayitem.Metadata.Type == ExchangeItemTypes.EXCHANGE_ROOM || trayitem.Metadata.Type == ExchangeItemTypes.EXCHANGE_FULLLOT) {
+							if(trayitem.Metadata.Type == ExchangeItemTypes.Room || trayitem.Metadata.Type == ExchangeItemTypes.AllTypes) {
 								if(ro_filename == null) {
 									ro_filename = f;
 									results_count++;

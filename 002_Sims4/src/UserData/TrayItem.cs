@@ -334,7 +334,7 @@ namespace Sims4.UserData {
       // Gallery items may carry household, blueprint and room metadata in any mix, so each block
       // checks its own part.
       if (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Household || 
-          (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Gallery && _metadata.Metadata.HhMetadata != null)) {
+          (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.AllTypes && _metadata.Metadata.HhMetadata != null)) {
         result.Add(Path.Combine(path, string.Format("0x00000000!0x{0:x16}.householdbinary", _metadata.Id)));
         // Only slots 2 and 3 are used, and GetHouseholdThumbsInternal always fills both.
         string[] hhthumbs = GetHouseholdThumbsInternal(path);
@@ -350,7 +350,7 @@ namespace Sims4.UserData {
       }
       
       if (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Blueprint || 
-          (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Gallery && _metadata.Metadata.BpMetadata != null)) {
+          (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.AllTypes && _metadata.Metadata.BpMetadata != null)) {
         result.Add(Path.Combine(path, $"0x00000000!0x{_metadata.Id:x16}.blueprint"));
         // Only format argument {1} is used here; the 0 is never placed.
         result.Add(Path.Combine(path, string.Format("0x00000002!0x{1:x16}.bpi", 0, _metadata.Id)));
@@ -362,7 +362,7 @@ namespace Sims4.UserData {
       }
 
       if (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Room ||
-          (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Gallery && _metadata.Metadata.RoMetadata != null)) {
+          (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.AllTypes && _metadata.Metadata.RoMetadata != null)) {
         result.Add(Path.Combine(path, $"0x00000000!0x{_metadata.Id:x16}.room"));
         result.Add(Path.Combine(path, string.Format("0x00000002!0x{1:x16}.rmi", 0, _metadata.Id)));
         result.Add(Path.Combine(path, string.Format("0x00000003!0x{1:x16}.rmi", 0, _metadata.Id)));
@@ -525,7 +525,7 @@ namespace Sims4.UserData {
         result.Add(Path.GetFileName(_filename));
       }
       if (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Household ||
-          (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Gallery && _metadata.Metadata.HhMetadata != null)) {
+          (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.AllTypes && _metadata.Metadata.HhMetadata != null)) {
         result.Add(string.Format("0x00000000!0x{0:x16}.householdbinary", _metadata.Id));
         // The shard part of these names is not known here, so wildcards stand in its place.
         result.Add(string.Format("0x??????02!0x{0:x16}.hhi", _metadata.Id));
@@ -537,7 +537,7 @@ namespace Sims4.UserData {
       }
 
       if (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Blueprint ||
-          (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Gallery && _metadata.Metadata.BpMetadata != null)) {
+          (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.AllTypes && _metadata.Metadata.BpMetadata != null)) {
         result.Add(string.Format("0x00000000!0x{0:x16}.blueprint", _metadata.Id));
         result.Add(string.Format("0x00000002!0x{1:x16}.bpi", 0, _metadata.Id));
         result.Add(string.Format("0x00000003!0x{1:x16}.bpi", 0, _metadata.Id));
@@ -548,7 +548,7 @@ namespace Sims4.UserData {
       }
 
       if (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Room ||
-          (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Gallery && _metadata.Metadata.RoMetadata != null)) {
+          (_metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.AllTypes && _metadata.Metadata.RoMetadata != null)) {
         result.Add(string.Format("0x00000000!0x{0:x16}.room", _metadata.Id));
         result.Add(string.Format("0x00000002!0x{1:x16}.rmi", 0, _metadata.Id));
         result.Add(string.Format("0x00000003!0x{1:x16}.rmi", 0, _metadata.Id));

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using SeldaZa.IO.FilenameComparer;
+using SeldaZa.IO;
 
 namespace Sims4.UserData {
   /// <summary>

@@ -10,6 +10,7 @@ using System.Text;
 using Sims4.UserData.Compression;
 
 using DRASANEX.Sims4.Network;
+using Consts = DRASANEX.Sims4.Network.Consts;
 using ProtoBuf;
 using Sims4.GameData.IO;
 
@@ -87,9 +88,9 @@ namespace Sims4.UserData
             {
                 switch (trayitem)
                 {
-                    case Consts.ExchangeItemTypes.BuildBuy:
+                    case Consts.ExchangeItemTypes.Household:
                         return "Foyer";
-                    case Consts.ExchangeItemTypes.Lot:
+                    case Consts.ExchangeItemTypes.Blueprint:
                         return "Terrain";
                     case Consts.ExchangeItemTypes.Room:
                         return "Pièce";
@@ -99,7 +100,7 @@ namespace Sims4.UserData
             }
             else
             {
-                if (trayitem == Consts.ExchangeItemTypes.Lot) return "Lot";
+                if (trayitem == Consts.ExchangeItemTypes.Blueprint) return "Lot";
             }
             return trayitem.ToString();
         }
@@ -111,7 +112,7 @@ namespace Sims4.UserData
             string extension = Path.GetExtension(filename).ToLower();
             switch (type)
             {
-                case Consts.ExchangeItemTypes.BuildBuy:
+                case Consts.ExchangeItemTypes.Household:
                     if (extension == ".trayitem" ||
                         extension == ".householdbinary" ||
                         extension == ".hhi" ||
@@ -120,7 +121,7 @@ namespace Sims4.UserData
                         return true;
                     }
                     break;
-                case Consts.ExchangeItemTypes.Lot:
+                case Consts.ExchangeItemTypes.Blueprint:
                     if (extension == ".trayitem" ||
                         extension == ".blueprint" ||
                         extension == ".bpi")
@@ -136,7 +137,7 @@ namespace Sims4.UserData
                         return true;
                     }
                     break;
-                case Consts.ExchangeItemTypes.Sim:
+                case Consts.ExchangeItemTypes.AllTypes:
                     if (extension == ".trayitem" ||
                         extension == ".householdbinary" ||
                         extension == ".hhi" ||
