@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using System.IO;
+using System.Web;
 using Sims4.UserData;
 using SharpCompress.Archives;
 using SharpCompress.Archives.Zip;
@@ -157,9 +158,8 @@ namespace s4ticmd.Tasks
         }
 
         /// <summary>
-        /// Builds one "name": value pair. Example: an int 5 gives "n": 5, a uint 255 gives "n":
-        /// 0x000000ff, and a ulong id is written as a 0x-prefixed string of 16 hex digits inside
-        /// quotes.
+        /// Builds one "name": value pair. Example: an int 5 gives "n": 5, and a uint 255 or a ulong
+        /// id is written as a 0x-prefixed string of 8 or 16 hex digits inside quotes.
         /// </summary>
         private string AddJsonValue(string name, object value)
         {
@@ -167,18 +167,18 @@ namespace s4ticmd.Tasks
                 value = value.ToString();
             }
             else if (value is uint) {
-                value = "0x" + ((uint)value).ToString("x8");
+                value = "\"0x" + ((uint)value).ToString("x8") + "\"";
             }
             else if (value is long) {
                 value = value.ToString();
             }
             else if (value is ulong) {
-                value = "0x" + ((ulong)value).ToString("x16");
+                value = "\"0x" + ((ulong)value).ToString("x16") + "\"";
             }
-            else if (value is string) {
-                // Strings are wrapped in quotes as they stand, with no escaping of quotes or
-                // backslashes inside them.
-                value = "\"" + ((string)value ?? "") + "\"";
+            else if (value is string || value == null) {
+                // A missing string is written as an empty one; quotes, backslashes and control
+                // characters are escaped.
+                value = "\"" + HttpUtility.JavaScriptStringEncode((string)value ?? "") + "\"";
             }
             else if (value is Array) {
                 // Arrays are joined without brackets, and only string elements are kept; other
@@ -186,10 +186,12 @@ namespace s4ticmd.Tasks
                 value = string.Join(",", ((value as Array).OfType<string>()).Select(k => "\"" + k + "\""));
             }
             else if (value is System.Collections.IEnumerable) {
-                value = "[" + string.Join(",", ((value as System.Collections.IEnumerable).OfType<string>()).Select(k => "\"" + k + "\"")) + "]";
+                value = "[" + string.Join(",", ((value as System.Collections.IEnumerable).OfType<string>()).Select(k => "\"" + HttpUtility.JavaScriptStringEncode(k) + "\"")) + "]";
             }
-            // A type not matched above, such as the enum passed for type, goes through ToString
-            // with no quotes.
+            else {
+                // Any other type, such as the enum passed for type, is written as a quoted string.
+                value = "\"" + HttpUtility.JavaScriptStringEncode(value.ToString()) + "\"";
+            }
             return $"\"{name}\": {value}";
         }
 
@@ -338,7 +340,7 @@ namespace s4ticmd.Tasks
             else if (v is uint) { s = (format ?? "0x") + ((uint)v).ToString(format ?? "x8"); }
             else if (v is long) { s = (format ?? "0x") + ((long)v).ToString(format ?? "x16"); }
             else if (v is ulong) { s = (format ?? "0x") + ((ulong)v).ToString(format ?? "x16"); }
-            else { s = v.ToString(); }
+            else { s = Convert.ToString(v); }
             if (s.Length > maxwidth) {
                 // Requires maxwidth >= 3. For width 20, a 25-char text keeps 17 characters and
                 // adds "...".
