@@ -101,18 +101,32 @@ namespace s4ticmd.Tasks
 
                 if (_trayItems.Length > 0)
                 {
-                    // OpenWrite does not truncate. For 'a' the file is cleared; for 'u' the new
-                    // zip is written over the old bytes from the start.
+                    // For 'u' the archive is read first, and its entries are written again ahead
+                    // of the new ones, since the new zip replaces the old file.
+                    var previous = p.action == 'u' ? new MemoryStream(File.ReadAllBytes(p.output_path)) : null;
+
+                    // OpenWrite does not truncate, so the file is cleared.
                     using (var fs = File.OpenWrite(p.output_path))
                     {
-                        if (p.action == 'a')
-                        {
-                            fs.SetLength(0);
-                        }
+                        fs.SetLength(0);
 
                         var writerOptions = new SharpCompress.Writers.WriterOptions(SharpCompress.Common.CompressionType.Deflate);
                         using (var writer = WriterFactory.Open(fs, SharpCompress.Common.ArchiveType.Zip, writerOptions))
                         {
+                            if (previous != null)
+                            {
+                                using (var archive = ArchiveFactory.Open(previous))
+                                {
+                                    foreach (var e in archive.Entries.Where(k => !k.IsDirectory))
+                                    {
+                                        using (var r = e.OpenEntryStream())
+                                        {
+                                            writer.Write(e.Key, r, e.LastModifiedTime);
+                                        }
+                                    }
+                                }
+                            }
+
                             foreach (var p in _trayItems)
                             {
                                 foreach (var f in Utilities.GetItemFiles(this.p, p))
