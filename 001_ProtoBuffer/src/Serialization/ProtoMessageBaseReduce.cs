@@ -11,6 +11,11 @@ namespace ProtoBuffer.Serialization
     /// </summary>
     public class ProtoMessageBaseReduce<T> : IProtoSerializable, IProtoSupportSerialization, IProtoDeserializableNEW
     {
+        /// <summary>
+        /// The default of a bytes field that is absent: [DefaultValue(NullArray)].
+        /// </summary>
+        protected const byte[] NullArray = null;
+
         // Fields & Properties (Publics)
 
         // extension pattern (protobuf-net)

@@ -544,6 +544,11 @@ namespace ProtoBuffer.Serialization
                             {
                                 writer.Write((double)field.value);
                             }
+                            else if (field.value is byte[])
+                            {
+                                // An unknown field keeps the raw bytes ProtoReader read.
+                                writer.Write(field.value as byte[]);
+                            }
                             else throw new NotSupportedException();
                             break;
 
@@ -576,7 +581,11 @@ namespace ProtoBuffer.Serialization
                             {
                                 writer.Write((float)field.value);
                             }
-                            else throw new NotSupportedException("32 bits fixed value only support int, uint and float");
+                            else if (field.value is byte[])
+                            {
+                                writer.Write(field.value as byte[]);
+                            }
+                            else throw new NotSupportedException("32 bits fixed value only support int, uint, float and raw bytes");
                             break;
 
                         // The wire type is written before the value, so SignedVariant must map

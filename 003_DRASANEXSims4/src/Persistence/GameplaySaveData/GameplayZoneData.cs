@@ -52,11 +52,11 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
 
         [global::ProtoBuffer.Serialization.ProtoMember(9, global::ProtoBuffer.Serialization.ValueTypes.Message)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public DRASANEX.Sims4.Persistence.SimObjectAttributes.PersistableCommodityTracker CommodityTracker { get; set; }
+        public DRASANEX.Sims4.Network.Persistence.PersistableCommodityTracker CommodityTracker { get; set; }
 
         [global::ProtoBuffer.Serialization.ProtoMember(10, global::ProtoBuffer.Serialization.ValueTypes.Message)]
         [global::System.ComponentModel.DefaultValue(null)]
-        public DRASANEX.Sims4.Persistence.SimObjectAttributes.PersistableStatisticsTracker StatisticsTracker { get; set; }
+        public DRASANEX.Sims4.Network.Persistence.PersistableStatisticsTracker StatisticsTracker { get; set; }
 
         [global::ProtoBuffer.Serialization.ProtoMember(11, global::ProtoBuffer.Serialization.ValueTypes.Message)]
         [global::System.ComponentModel.DefaultValue(null)]

@@ -48,7 +48,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         #endregion
         #region Member: Timeouts
         [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.Message, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated)]
-        public DRASANEX.Sims4.Persistence.SimObjectAttributes.Timeout[] Timeouts
+        public DRASANEX.Sims4.Network.Persistence.Timeout[] Timeouts
         {
             get;
             set;
@@ -104,7 +104,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         #endregion
         #region Member: Timeouts
         [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.Message, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated)]
-        public DRASANEX.Sims4.Persistence.SimObjectAttributes.Timeout[] Timeouts
+        public DRASANEX.Sims4.Network.Persistence.Timeout[] Timeouts
         {
             get;
             set;
@@ -112,7 +112,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         #endregion
         #region Member: Tracks
         [ProtoBuffer.Serialization.ProtoMember(3, ProtoBuffer.Serialization.ValueTypes.Message, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated)]
-        public DRASANEX.Sims4.Persistence.SimObjectAttributes.PersistableRelationshipTrack[] Tracks
+        public DRASANEX.Sims4.Network.Persistence.PersistableRelationshipTrack[] Tracks
         {
             get;
             set;

@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using ProtoBuffer.Serialization;
+using DRASANEX.Sims4.Network.Persistence;
 namespace DRASANEX.Sims4.Persistence.SimObjectAttributes {
 	/// <summary>
 	/// Describes a stored object and also carries a nested list of further stored objects under

@@ -1,0 +1,8 @@
+namespace DRASANEX.Sims4.Network.Audio
+{
+  using ProtoBuffer.Serialization;
+
+  public class SoundResource : ProtoMessageBaseReduce<SoundResource>
+  {
+  }
+}

@@ -1,0 +1,6 @@
+namespace DRASANEX.Sims4.Network.Consts
+{
+  public enum PersistenceOpTypes
+  {
+  }
+}

@@ -1,0 +1,8 @@
+namespace DRASANEX.Sims4.Network.Dialog
+{
+  using ProtoBuffer.Serialization;
+
+  public class UiDayAndTime : ProtoMessageBaseReduce<UiDayAndTime>
+  {
+  }
+}

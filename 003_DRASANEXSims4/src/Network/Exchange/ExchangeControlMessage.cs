@@ -1,0 +1,8 @@
+namespace DRASANEX.Sims4.Network.Exchange
+{
+  using ProtoBuffer.Serialization;
+
+  public class ExchangeControlMessage : ProtoMessageBaseReduce<ExchangeControlMessage>
+  {
+  }
+}

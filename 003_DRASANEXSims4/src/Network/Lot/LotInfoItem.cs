@@ -1,0 +1,8 @@
+namespace DRASANEX.Sims4.Network.Lot
+{
+  using ProtoBuffer.Serialization;
+
+  public class LotInfoItem : ProtoMessageBaseReduce<LotInfoItem>
+  {
+  }
+}

@@ -1,0 +1,8 @@
+namespace DRASANEX.Sims4.Network.Persistence
+{
+  using ProtoBuffer.Serialization;
+
+  public class PersistableStatisticsTracker : ProtoMessageBaseReduce<PersistableStatisticsTracker>
+  {
+  }
+}

@@ -1,0 +1,7 @@
+namespace DRASANEX.Sims4.Network.VFX
+{
+  public enum VFXTransitionType
+  {
+    HardTransition,
+  }
+}

@@ -1,0 +1,8 @@
+namespace DRASANEX.Sims4.Persistence.GameplaySaveData
+{
+  using ProtoBuffer.Serialization;
+
+  public class LaundryData : ProtoMessageBaseReduce<LaundryData>
+  {
+  }
+}

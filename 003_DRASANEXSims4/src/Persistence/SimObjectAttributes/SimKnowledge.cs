@@ -1,0 +1,8 @@
+namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
+{
+  using ProtoBuffer.Serialization;
+
+  public class SimKnowledge : ProtoMessageBaseReduce<SimKnowledge>
+  {
+  }
+}

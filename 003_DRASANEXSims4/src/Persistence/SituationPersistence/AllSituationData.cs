@@ -1,0 +1,8 @@
+namespace DRASANEX.Sims4.Persistence.SituationPersistence
+{
+  using ProtoBuffer.Serialization;
+
+  public class AllSituationData : ProtoMessageBaseReduce<AllSituationData>
+  {
+  }
+}

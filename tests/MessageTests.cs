@@ -1,0 +1,66 @@
+using System.IO;
+using System.Linq;
+using DRASANEX.Sims4.Persistence.FileSerialization;
+using DRASANEX.Sims4.Persistence.SimObjectAttributes;
+using ProtoBuffer;
+using Xunit;
+
+namespace Tests
+{
+    public class MessageTests
+    {
+        /// <summary>
+        /// Field 1 varint 150, field 2 "hi", field 3 fixed32, field 4 fixed64: a message whose
+        /// class holds no members keeps all four as uninterpreted fields.
+        /// </summary>
+        static readonly byte[] Unknown = { 0x08, 0x96, 0x01, 0x12, 0x02, 0x68, 0x69, 0x1d, 1, 2, 3, 4, 0x21, 1, 2, 3, 4, 5, 6, 7, 8 };
+
+        static byte[] Bytes(ProtoBuffer.Serialization.IProtoSupportSerialization message)
+        {
+            return ((MemoryStream)ProtoFactory.CreateStream(message)).ToArray();
+        }
+
+        [Fact]
+        public void SaveGameDataRoundTrip()
+        {
+            var save = new SaveGameData
+            {
+                Guid = 7,
+                SaveSlot = ProtoFactory.CreateMessage<SaveSlotData>(Unknown),
+                Households = new[] { ProtoFactory.CreateMessage<HouseholdData>(Unknown), new HouseholdData() },
+                UninstalledRegionIds = new ulong[] { 1, 300 },
+                TutorialTips = new ulong[] { 0x1122334455667788 },
+                Mannequins = new[] { ProtoFactory.CreateMessage<MannequinSimData>(Unknown) },
+                Relgraph = new SimRelationshipGraphData
+                {
+                    Nodes = new[]
+                    {
+                        new SimRelationshipNode { NodeId = 1, SimId = 99, FirstName = "Bella", Genus = new GenusData { Age = 3 }, OutgoingEdges = new[] { new SimRelationshipEdge { TargetNodeId = 2, EdgeData = 5 } } },
+                        new SimRelationshipNode { NodeId = 2, LastName = "Goth" },
+                    },
+                },
+            };
+            Assert.Equal(4, save.SaveSlot.UninterpretedFields.Count);
+
+            var bytes = Bytes(save);
+            var read = ProtoFactory.CreateMessage<SaveGameData>(bytes);
+
+            Assert.Equal(7u, read.Guid);
+            Assert.Equal(new ulong[] { 1, 300 }, read.UninstalledRegionIds);
+            Assert.Equal(new ulong[] { 0x1122334455667788 }, read.TutorialTips);
+            Assert.Equal(Unknown, Bytes(read.SaveSlot));
+            Assert.Equal(2, read.Households.Length);
+            Assert.Equal(Unknown, Bytes(read.Households[0]));
+            Assert.Empty(Bytes(read.Households[1]));
+            Assert.Equal(Unknown, Bytes(read.Mannequins.Single()));
+            var nodes = read.Relgraph.Nodes;
+            Assert.Equal(new ulong[] { 1, 2 }, nodes.Select(k => k.NodeId));
+            Assert.Equal("Bella", nodes[0].FirstName);
+            Assert.Equal(3u, nodes[0].Genus.Age);
+            Assert.Equal(5ul, nodes[0].OutgoingEdges.Single().EdgeData);
+            Assert.Equal("Goth", nodes[1].LastName);
+            Assert.Null(read.Account);
+            Assert.Equal(bytes, Bytes(read));
+        }
+    }
+}
