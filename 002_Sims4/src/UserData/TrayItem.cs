@@ -327,7 +327,7 @@ namespace Sims4.UserData {
       var result = new List<string>(5);
       // Example: Type 1 with Id 0x1f gives "0x00000001!0x000000000000001f.trayitem".
       string fname = string.Format("0x{0:x8}!0x{1:x16}.trayitem", (int)_metadata.Type, _metadata.Id);
-      if (String.IsNullOrWhiteSpace(_filename) && !string.Equals(Path.GetFileName(_filename), fname, StringComparison.InvariantCultureIgnoreCase)) {
+      if (!String.IsNullOrWhiteSpace(_filename) && !string.Equals(Path.GetFileName(_filename), fname, StringComparison.InvariantCultureIgnoreCase)) {
         result.Add(_filename); // Name doesn't match, add it.
       }
       result.Add(Path.Combine(path, fname));

@@ -551,7 +551,10 @@ namespace Sims4.UserData
         /// <param name="output">Destination stream</param>
         public static void EncodeStream(Stream input, Stream output)
         {
-            CreateEncoderStream(input).CopyTo(output);
+            using (var encoder = CreateEncoderStream(output))
+            {
+                input.CopyTo(encoder);
+            }
         }
         /// <summary>
         /// Create an encoded stream.
