@@ -300,9 +300,9 @@ namespace Sims4.UserData
                             writer.Write(section4[k].values[j].data); // s4.values[i].data
                         }
 
+                        writer.Write(section4[k].resourceKey.Instance); // s4.resourceKey.Instance
                         writer.Write(section4[k].resourceKey.Type); // s4.resourceKey.Type
                         writer.Write(section4[k].resourceKey.Group); // s4.resourceKey.Group
-                        writer.Write(section4[k].resourceKey.Instance); // s4.resourceKey.Instance
 
                         writer.Write(section4[k].resourceKeys.count); // s4.resourceKeys.count
                         for (int i = 0; i < section4[k].resourceKeys.count; ++i)

@@ -191,13 +191,18 @@ namespace Sims4.UserData.Compression
 
             uncompressed = new byte[uncompressedLength];
 
-            do
+            while (input < limit)
             {
                 int c = compressed[input++];
                 var entry = opCodeLiteralTable[c];
 
-                int trailer = BitConverter.ToInt32(compressed, input)
-                    & (int)wordmask[entry >> 11];
+                // The bytes after the tag are read one at a time, so a tag at the end of the data
+                // reads nothing past it.
+                if ((entry >> 11) > limit - input)
+                    return false;
+                int trailer = 0;
+                for (int i = 0; i < (entry >> 11); i++)
+                    trailer |= compressed[input + i] << (8 * i);
 
                 int length = entry & 0xff;
 
@@ -228,17 +233,6 @@ namespace Sims4.UserData.Compression
                     if (!AppendFromSelf(copyOffset, length, uncompressed, ref op))
                         return false;
                 }
-            }
-            while (input < (limit - 4));
-
-            if (input < limit)
-            {
-                int n = limit - 1;
-                do
-                {
-                    uncompressed[op++] = compressed[input++];
-                }
-                while (input < n);
             }
 
             return true;
