@@ -318,6 +318,13 @@ namespace Sims4.UserData
 
 		public static void WriteImage(Stream output, Image image, int quality = 90)
 		{
+			// The image is encoded to JPEG and its alpha channel to a PNG mask, then both are
+			// written as a tray image.
+			Stream imageData = null, maskData = null;
+			CreateStreams(image, quality, ref imageData, ref maskData);
+			imageData.Position = 0;
+			maskData.Position = 0;
+			WriteImageFromStream(output, imageData, maskData);
 		}
 
 		public static void WriteImageFromStream(string filename, Stream imageStream, Stream maskStream = null)
