@@ -656,7 +656,7 @@ namespace ProtoBuffer
                         var prAccessor = collection.GetProperty(fieldInfo.name);
                         object value = prAccessor.GetValue(message);
                         //checking the field kind
-                        if ((fieldInfo.kind == LabelKinds.Repeated || fieldInfo.ispacked == true) && value is IList)
+                        if ((fieldInfo.kind == LabelKinds.Repeated || fieldInfo.ispacked == true) && (value == null || value is IList))
                         {
                             //if not repeated and have no value of default, then ignore the value.
                             if ((fieldInfo.kind == LabelKinds.Optional || fieldInfo.kind == LabelKinds.Repeated) && (value == null || (value as IList).Count == 0))
@@ -818,8 +818,8 @@ namespace ProtoBuffer
                         }
                     }
                     // Unknown fields are found by property name, since the object does not
-                    // implement the interface.
-                    var uninterpretedFields = collection.GetPropertyValue<List<ProtoFieldResult>>("UninterpretedFields", message);
+                    // implement the interface; a class without that property has none.
+                    var uninterpretedFields = collection.GetProperty("UninterpretedFields")?.GetValue(message) as List<ProtoFieldResult>;
                     if (uninterpretedFields != null)
                         ms.WriteAllMessages(outStream, uninterpretedFields.ToArray());
                 }

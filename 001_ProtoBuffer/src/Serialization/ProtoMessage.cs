@@ -258,10 +258,7 @@ namespace ProtoBuffer.Serialization
 
             // Uninterpreted fields are written after all known fields, so their original position
             // in the stream is not kept.
-            foreach (var f in UninterpretedFields)
-            {
-                writer.WriteMessage(f.number, (int)f.value, false, false);
-            }
+            writer.WriteAllMessages(stream, UninterpretedFields.ToArray());
         }
 
         /// <summary>

@@ -649,25 +649,15 @@ namespace ProtoBuffer.Serialization
         }
 
         /// <summary>
-        /// Returns false when the stream ends mid-varint or five bytes pass without a final byte;
-        /// result then holds the bits read so far.
+        /// Returns false when the stream ends mid-varint or ten bytes pass without a final byte;
+        /// result then holds the low 32 bits read so far. A negative int32 takes ten bytes.
         /// </summary>
         private bool TryReadVarInt32(Stream s, out int result)
         {
-            int shift = 0;
-            result = 0;
-            while (shift < 35)
-            {
-                int b = s.ReadByte();
-                if (b == -1)
-                    break;
-
-                result = result | ((b & 0x7f) << shift);
-                if ((b & 0x80) == 0)
-                    return true;
-                shift += 7;
-            }
-            return false;
+            long value;
+            bool done = TryReadVarInt64(s, out value);
+            result = (int)value;
+            return done;
         }
 
         private long ReadVarInt64(Stream s)

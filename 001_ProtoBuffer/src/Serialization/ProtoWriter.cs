@@ -43,7 +43,7 @@ namespace ProtoBuffer.Serialization
             if (zigzag)
             {
                 WriteTag(m_BaseStream, number, WireType.Variant);
-                WriteVarInt(m_BaseStream, (ulong)ToZigZag(value));
+                WriteVarInt(m_BaseStream, (uint)ToZigZag(value));
             }
             else if (fixedlength)
             {
@@ -235,7 +235,7 @@ namespace ProtoBuffer.Serialization
                             if (zigzag)
                             {
                                 foreach (var v in value)
-                                    WriteVarInt(ms, (ulong)ToZigZag(v)); 
+                                    WriteVarInt(ms, (uint)ToZigZag(v)); 
                             }
                             else
                             {
@@ -593,7 +593,7 @@ namespace ProtoBuffer.Serialization
                         case WireType.SignedVariant:
                             if (field.value is int)
                             {
-                                WriteVarInt(stream, (ulong)ToZigZag((int)field.value));
+                                WriteVarInt(stream, (uint)ToZigZag((int)field.value));
                             }
                             else if (field.value is long)
                             {
