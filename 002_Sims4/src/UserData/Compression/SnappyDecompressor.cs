@@ -17,12 +17,6 @@ namespace Sims4.UserData.Compression
         private const int kMaximumTagLength = 5;
         private const int kMaxIncrementCopyOverflow = 10;
 
-        /** Mapping from i in range [0,4] to a mask to extract the bottom 8*i bits */
-        private static readonly uint[] wordmask = new uint[]
-        {
-            0u, 0xffu, 0xffffu, 0xffffffu, 0xffffffffu
-        };
-
         /**
          * Data stored per entry in lookup table:
          * Range   Bits-used       Description
