@@ -57,7 +57,8 @@ namespace Tests
                 AssertMasked(TrayImageUtility.ReadImage(file, out version));
                 Assert.Equal(-1, version);
                 AssertMasked(TrayImageUtility.ReadImage(new MemoryStream(bytes)));
-                AssertMasked(Utility.LoadImageWithAlpha(file));
+                AssertMasked(Utility.LoadImageWithAlpha(file, out version));
+                Assert.Equal(-1, version);
                 AssertMasked(Utility.LoadImageWithAlpha(new MemoryStream(bytes), bytes.Length));
 
                 var png = new MemoryStream();
@@ -102,6 +103,10 @@ namespace Tests
             var tray = new MemoryStream();
             TrayImageUtility.WriteImageFromStream(tray, new MemoryStream(jpeg));
             tray.Position = 0;
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".bpi");
+            TrayImageUtility.WriteImageFromStream(file, new MemoryStream(jpeg));
+            Assert.Equal(tray.ToArray(), File.ReadAllBytes(file));
+            File.Delete(file);
             byte[] mask;
             var decoded = new MemoryStream();
             Utility.DecodeStream(new MemoryStream(tray.ToArray()), decoded);
