@@ -1,6 +1,8 @@
 using System.IO;
 using System.Linq;
+using DRASANEX.Sims4.Network.Routing;
 using DRASANEX.Sims4.Persistence.FileSerialization;
+using DRASANEX.Sims4.Persistence.GameplaySaveData;
 using DRASANEX.Sims4.Persistence.SimObjectAttributes;
 using ProtoBuffer;
 using Xunit;
@@ -61,6 +63,19 @@ namespace Tests
             Assert.Equal("Goth", nodes[1].LastName);
             Assert.Null(read.Account);
             Assert.Equal(bytes, Bytes(read));
+        }
+
+        /// <summary>
+        /// A field equal to its declared [DefaultValue] is left off the wire; any other value,
+        /// the type's zero among them, is written and comes back.
+        /// </summary>
+        [Fact]
+        public void DeclaredDefaultsDecideWhatIsWritten()
+        {
+            Assert.False(ProtoFactory.CreateMessage<GameplayOptions>(Bytes(new GameplayOptions { AgingEnabled = false })).AgingEnabled);
+            Assert.Equal(0u, ProtoFactory.CreateMessage<SurfaceId>(Bytes(new SurfaceId { Type = 0 })).Type);
+            Assert.Empty(Bytes(new SurfaceId()));
+            Assert.Empty(Bytes(new GameplayOptions()));
         }
     }
 }

@@ -59,6 +59,33 @@ namespace Tests
         protected override ProtoFieldInfo[] CreateHelpers() => new[] { new ProtoFieldInfo(1, ValueTypes.Int32, "A"), new ProtoFieldInfo(2, ValueTypes.String, "B") };
     }
 
+    /// <summary>
+    /// An older-style message whose fields need zigzag, fixed length or packing.
+    /// </summary>
+    public class LegacyKinds : ProtoMessage
+    {
+        public int S32 { get; set; }
+        public uint F32 { get; set; }
+        public int[] Packed { get; set; }
+        public long S64 { get; set; }
+        public ulong F64 { get; set; }
+        protected override ProtoFieldInfo[] CreateHelpers() => new[]
+        {
+            new ProtoFieldInfo(1, ValueTypes.SInt32, "S32"), new ProtoFieldInfo(2, ValueTypes.Fixed32, "F32"), new ProtoFieldInfo(3, ValueTypes.Int32, LabelKinds.Repeated, true, "Packed"),
+            new ProtoFieldInfo(4, ValueTypes.SInt64, "S64"), new ProtoFieldInfo(5, ValueTypes.Fixed64, "F64"),
+        };
+    }
+
+    public class Gadget
+    {
+        [ProtoMember(1)] public int Id { get; set; }
+    }
+
+    public class Crate
+    {
+        [ProtoMember(2)] public List<Gadget> Items { get; set; }
+    }
+
     public class Plain
     {
         [ProtoMember(3)] public int X { get; set; }
@@ -205,6 +232,21 @@ namespace Tests
             var again = (Legacy)message.Deserialize(saved.ToArray());
             Assert.Equal(5, again.A);
             Assert.Equal("hi", ((Legacy)message.Deserialize(new MemoryStream(saved.ToArray()))).B);
+        }
+
+        [Fact]
+        public void ProtoMessageWritesZigZagFixedAndPackedFieldsAsRead()
+        {
+            foreach (var data in new[] { B(0x08, 0x7F), B(0x15, 0xEF, 0xBE, 0xAD, 0xDE), B(0x1A, 3, 1, 0x80, 1), B(0x20, 0x7F), B(0x29, 1, 2, 3, 4, 5, 6, 7, 8) })
+                Assert.Equal(data, ProtoMessage.LoadFromStream<LegacyKinds>(new MemoryStream(data)).Serialize());
+        }
+
+        [Fact]
+        public void AttributeWithoutKindKeepsTheInferredList()
+        {
+            var crate = new MemoryStream();
+            ProtoFactory.CreateStreamFromUnknown(new Crate { Items = new List<Gadget> { new Gadget { Id = 1 }, new Gadget { Id = 2 } } }, crate);
+            Assert.Equal(B(0x12, 2, 0x08, 1, 0x12, 2, 0x08, 2), crate.ToArray());
         }
 
         [Fact]

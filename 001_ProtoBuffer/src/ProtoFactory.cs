@@ -3,6 +3,7 @@ using ProtoBuffer.Serialization;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -1020,6 +1021,11 @@ namespace ProtoBuffer
                     if (attr.PackMode != ProtoPackMode.NotSet)
                         fieldInfo.ispacked = attr.PackMode == ProtoPackMode.Packed;
                 }
+                // A declared [DefaultValue] is held in the property's own type, as the writer
+                // compares with it (a boxed int 0 never equals a ulong 0).
+                var declared = member.PropertyInfo.GetCustomAttributes(typeof(DefaultValueAttribute), true).FirstOrDefault() as DefaultValueAttribute;
+                if (declared?.Value != null && fieldInfo.kind != LabelKinds.Repeated)
+                    fieldInfo.default_value = propType.IsEnum ? Enum.ToObject(propType, declared.Value) : Convert.ChangeType(declared.Value, propType);
                 fieldInfos.Add(fieldInfo);
                 index++;
             }

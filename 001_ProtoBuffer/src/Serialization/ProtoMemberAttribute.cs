@@ -6,21 +6,22 @@ namespace ProtoBuffer.Serialization
     public class ProtoMemberAttribute : Attribute
     {
         /// <summary>
-        /// With no data type given, the type is Unknown; the kind defaults to Optional and the pack
-        /// mode to NotSet.
+        /// With no data type given, the type is Unknown; the kind stays Unknown, so the one inferred
+        /// from the property (Repeated for a list or array, else Optional) is kept, and the pack
+        /// mode is NotSet.
         /// </summary>
         public ProtoMemberAttribute(int number)
         {
             Number = number;
             DataType = ValueTypes.Unknown;
-            Kind = LabelKinds.Optional;
+            Kind = LabelKinds.Unknown;
             PackMode = ProtoPackMode.NotSet;
         }
         public ProtoMemberAttribute(int number, ValueTypes dataType)
         {
             Number = number;
             DataType = dataType;
-            Kind = LabelKinds.Optional;
+            Kind = LabelKinds.Unknown;
             PackMode = ProtoPackMode.NotSet;
         }
 

@@ -282,20 +282,20 @@ namespace ProtoBuffer.Serialization
                 case ValueTypes.Enum:
                 case ValueTypes.SFixed32:
                 case ValueTypes.SInt32:
-                    writer.WriteMessage(field.number, (int[])value, helper.ispacked, false, false);
+                    writer.WriteMessage(field.number, (int[])value, helper.type == ValueTypes.SFixed32, helper.type == ValueTypes.SInt32, helper.ispacked);
                     break;
                 case ValueTypes.Fixed32:
                 case ValueTypes.UInt32:
-                    writer.WriteMessage(field.number, (uint[])value, helper.ispacked, false);
+                    writer.WriteMessage(field.number, (uint[])value, helper.type == ValueTypes.Fixed32, helper.ispacked);
                     break;
                 case ValueTypes.Int64:
                 case ValueTypes.SFixed64:
                 case ValueTypes.SInt64:
-                    writer.WriteMessage(field.number, (long[])value, helper.ispacked, false, false);
+                    writer.WriteMessage(field.number, (long[])value, helper.type == ValueTypes.SFixed64, helper.type == ValueTypes.SInt64, helper.ispacked);
                     break;
                 case ValueTypes.UInt64:
                 case ValueTypes.Fixed64:
-                    writer.WriteMessage(field.number, (ulong[])value, helper.ispacked, false);
+                    writer.WriteMessage(field.number, (ulong[])value, helper.type == ValueTypes.Fixed64, helper.ispacked);
                     break;
                 case ValueTypes.Float:
                     writer.WriteMessage(field.number, (float[])value, helper.ispacked);
@@ -327,20 +327,20 @@ namespace ProtoBuffer.Serialization
                 case ValueTypes.Enum:
                 case ValueTypes.SFixed32:
                 case ValueTypes.SInt32:
-                    writer.WriteMessage(field.number, (int)value, false, false);
+                    writer.WriteMessage(field.number, (int)value, helper.type == ValueTypes.SFixed32, helper.type == ValueTypes.SInt32);
                     break;
                 case ValueTypes.Fixed32:
                 case ValueTypes.UInt32:
-                    writer.WriteMessage(field.number, (uint)value, false);
+                    writer.WriteMessage(field.number, (uint)value, helper.type == ValueTypes.Fixed32);
                     break;
                 case ValueTypes.Int64:
                 case ValueTypes.SFixed64:
                 case ValueTypes.SInt64:
-                    writer.WriteMessage(field.number, (long)value, false, false);
+                    writer.WriteMessage(field.number, (long)value, helper.type == ValueTypes.SFixed64, helper.type == ValueTypes.SInt64);
                     break;
                 case ValueTypes.UInt64:
                 case ValueTypes.Fixed64:
-                    writer.WriteMessage(field.number, (ulong)value, false);
+                    writer.WriteMessage(field.number, (ulong)value, helper.type == ValueTypes.Fixed64);
                     break;
                 case ValueTypes.Float:
                     writer.WriteMessage(field.number, (float)value);
