@@ -1024,7 +1024,7 @@ namespace ProtoBuffer
                 // A declared [DefaultValue] is held in the property's own type, as the writer
                 // compares with it (a boxed int 0 never equals a ulong 0).
                 var declared = member.PropertyInfo.GetCustomAttributes(typeof(DefaultValueAttribute), true).FirstOrDefault() as DefaultValueAttribute;
-                if (declared?.Value != null && fieldInfo.kind != LabelKinds.Repeated)
+                if (declared?.Value != null)
                     fieldInfo.default_value = propType.IsEnum ? Enum.ToObject(propType, declared.Value) : Convert.ChangeType(declared.Value, propType);
                 fieldInfos.Add(fieldInfo);
                 index++;
