@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using DRASANEX.Sims4.Network.Persistence;
 using DRASANEX.Sims4.Network.Routing;
 using DRASANEX.Sims4.Persistence.FileSerialization;
 using DRASANEX.Sims4.Persistence.GameplaySaveData;
@@ -63,6 +64,22 @@ namespace Tests
             Assert.Equal("Goth", nodes[1].LastName);
             Assert.Null(read.Account);
             Assert.Equal(bytes, Bytes(read));
+        }
+
+        /// <summary>
+        /// A persisted record holds the one payload its type names, and reads back with no other.
+        /// </summary>
+        [Fact]
+        public void PersistableDataHoldsOnlyItsPayload()
+        {
+            var record = new PersistenceMaster.PersistableData { Type = PersistenceMaster.PersistableData.DATA_TYPE.Stereo, PersistableData_PersistableStereo = ProtoFactory.CreateMessage<PersistableStereo>(Unknown) };
+            var bytes = Bytes(new PersistenceMaster { Data = new[] { record } });
+            Assert.Equal(2 + 2 + 3 + 1 + Unknown.Length, bytes.Length);
+            var read = ProtoFactory.CreateMessage<PersistenceMaster>(bytes).Data.Single();
+            Assert.Equal(PersistenceMaster.PersistableData.DATA_TYPE.Stereo, read.Type);
+            Assert.Equal(Unknown, Bytes(read.PersistableData_PersistableStereo));
+            Assert.Null(read.PersistableData_PersistableSimInfoAttributes);
+            Assert.Null(read.PersistableData_PersistableOwnableComponent);
         }
 
         /// <summary>

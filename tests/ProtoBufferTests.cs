@@ -47,6 +47,8 @@ namespace Tests
         [ProtoMember(24, ValueTypes.Bool, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)] public bool[] PackedBool { get; set; }
         [ProtoMember(25, ValueTypes.String, Kind = LabelKinds.Repeated)] public string[] Strings { get; set; }
         [ProtoMember(26, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)] public List<ulong> PackedUInt64 { get; set; }
+        [ProtoMember(27, ValueTypes.Bytes, Kind = LabelKinds.Repeated)] public byte[][] Blobs { get; set; }
+        [ProtoMember(28, ValueTypes.Enum, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)] public List<Shade> Shades { get; set; }
     }
 
     /// <summary>
@@ -76,6 +78,45 @@ namespace Tests
         };
     }
 
+    /// <summary>
+    /// An older-style message with a nested message, repeated fields, and one property name that
+    /// ends with another.
+    /// </summary>
+    public class LegacyNested : ProtoMessage
+    {
+        public int Id { get; set; }
+        public int UserId { get; set; }
+        public int[] Runs { get; set; }
+        public string[] Names { get; set; }
+        public Legacy Inner { get; set; }
+        public bool ShouldSerializeUserId() => true;
+        public bool ShouldSerializeId() => false;
+        protected override ProtoFieldInfo[] CreateHelpers() => new[]
+        {
+            new ProtoFieldInfo(1, ValueTypes.Int32, "Id"), new ProtoFieldInfo(2, ValueTypes.Int32, "UserId"), new ProtoFieldInfo(3, ValueTypes.Int32, LabelKinds.Repeated, true, "Runs"),
+            new ProtoFieldInfo(4, ValueTypes.String, LabelKinds.Repeated, false, "Names"), new ProtoFieldInfo(5, ValueTypes.Message, "Inner"),
+        };
+    }
+
+    /// <summary>
+    /// A message whose fields are registered with ProtoFactory.AddHelper.
+    /// </summary>
+    public class Registered : ProtoMessage
+    {
+        public int A { get; set; }
+        protected override ProtoFieldInfo[] CreateHelpers() => null;
+    }
+
+    /// <summary>
+    /// A stream that cannot seek and gives one byte a read, as a network stream may.
+    /// </summary>
+    public class Trickle : MemoryStream
+    {
+        public Trickle(byte[] data) : base(data) { }
+        public override bool CanSeek => false;
+        public override int Read(byte[] buffer, int offset, int count) => base.Read(buffer, offset, Math.Min(count, 1));
+    }
+
     public class Gadget
     {
         [ProtoMember(1)] public int Id { get; set; }
@@ -91,6 +132,12 @@ namespace Tests
         [ProtoMember(3)] public int X { get; set; }
         public string Y { get; set; }
         public List<Plain> Kids { get; set; }
+    }
+
+    public class Palette
+    {
+        public List<Shade> Shades { get; set; }
+        public int this[int i] { get { return i; } set { } }
     }
 
     public class Mapped
@@ -153,6 +200,8 @@ namespace Tests
             Assert.Equal(new[] { true, false }, RoundTrip(new Kinds { PackedBool = new[] { true, false } }, B(0xC2, 0x01, 2, 1, 0)).PackedBool);
             Assert.Equal(new[] { "x", "yz" }, RoundTrip(new Kinds { Strings = new[] { "x", "yz" } }, B(0xCA, 0x01, 1, 0x78, 0xCA, 0x01, 2, 0x79, 0x7A)).Strings);
             Assert.Equal(new[] { 1ul, 300ul }, RoundTrip(new Kinds { PackedUInt64 = new List<ulong> { 1, 300 } }, B(0xD2, 0x01, 3, 1, 0xAC, 0x02)).PackedUInt64);
+            Assert.Equal(new[] { B(1), B(2, 3) }, RoundTrip(new Kinds { Blobs = new[] { B(1), B(2, 3) } }, B(0xDA, 0x01, 1, 1, 0xDA, 0x01, 2, 2, 3)).Blobs);
+            Assert.Equal(new List<Shade> { Shade.Light, Shade.Dark }, RoundTrip(new Kinds { Shades = new List<Shade> { Shade.Light, Shade.Dark } }, B(0xE2, 0x01, 2, 5, 2)).Shades);
 
             var nested = RoundTrip(new Kinds { Nested = new Kinds { I32 = 1 }, Children = new List<Kinds> { new Kinds { S = "a" }, new Kinds { S = "b" } } },
                 B(0x9A, 0x01, 2, 0x08, 1, 0xA2, 0x01, 3, 0x7A, 1, 0x61, 0xA2, 0x01, 3, 0x7A, 1, 0x62));
@@ -185,6 +234,11 @@ namespace Tests
             Assert.Equal(data, stream.ToArray());
 
             Assert.Equal("a", new ProtoMessageWrapper<Kinds>(data).Message.S);
+
+            // A stream that delivers its data a byte at a time still gives whole fixed fields.
+            var trickled = ProtoFactory.CreateMessage<Kinds>(new Trickle(B(0x4D, 4, 3, 2, 1, 0x51, 8, 7, 6, 5, 4, 3, 2, 1)));
+            Assert.Equal(0x01020304u, trickled.F32);
+            Assert.Equal(0x0102030405060708ul, trickled.F64);
             Assert.Equal(5, new ProtoMessageWrapper<Kinds>(new MemoryStream(data)).Message.I32);
         }
 
@@ -212,6 +266,18 @@ namespace Tests
             Assert.Equal(0, mapped.X);
             Assert.Equal(B(0x2A, 1, 0x7A), ((MemoryStream)ProtoFactory.CreateStreamFromUnknown(mapped)).ToArray());
             ProtoFactory.RemoveHelper(typeof(Mapped));
+
+            // A message whose own definitions are null is written, as it is read, with the
+            // registered ones.
+            ProtoFactory.AddHelper(typeof(Registered), new ProtoFieldInfo(1, ValueTypes.Int32, "A"));
+            Assert.Equal(B(0x08, 5), Bytes(ProtoFactory.CreateMessage<Registered>(B(0x08, 5))));
+            ProtoFactory.RemoveHelper(typeof(Registered));
+
+            // An indexer is no field, and a list of an enum type is packed.
+            var palette = new MemoryStream();
+            ProtoFactory.CreateStreamFromUnknown(new Palette { Shades = new List<Shade> { Shade.Light, Shade.Dark } }, palette);
+            Assert.Equal(B(0x0A, 2, 5, 2), palette.ToArray());
+            Assert.Equal("packed", new ProtoFieldOptionAttribute(16, true).Name);
         }
 
         [Fact]
@@ -232,6 +298,19 @@ namespace Tests
             var again = (Legacy)message.Deserialize(saved.ToArray());
             Assert.Equal(5, again.A);
             Assert.Equal("hi", ((Legacy)message.Deserialize(new MemoryStream(saved.ToArray()))).B);
+        }
+
+        [Fact]
+        public void ProtoMessageRepeatedNestedAndShouldSerialize()
+        {
+            // Id 7, UserId 8, Runs in two packed runs, Names one a field, Inner { A = 150 }.
+            var data = B(0x08, 7, 0x10, 8, 0x1A, 2, 1, 2, 0x22, 1, 0x61, 0x2A, 3, 0x08, 0x96, 0x01, 0x1A, 1, 3, 0x22, 1, 0x62);
+            var message = ProtoMessage.LoadFromStream<LegacyNested>(new MemoryStream(data));
+            Assert.Equal(new[] { 1, 2, 3 }, message.Runs);
+            Assert.Equal(new[] { "a", "b" }, message.Names);
+            Assert.Equal(150, message.Inner.A);
+            // ShouldSerializeId holds Id back; each repeated field is written once, whole.
+            Assert.Equal(B(0x10, 8, 0x1A, 3, 1, 2, 3, 0x22, 1, 0x61, 0x22, 1, 0x62, 0x2A, 3, 0x08, 0x96, 0x01), message.Serialize());
         }
 
         [Fact]
@@ -259,10 +338,12 @@ namespace Tests
             Assert.Equal(WireType.String, reader.ReadNextMessage().wire_type);
             Assert.Equal(ProtoResultError.EndOfStream, reader.ReadNextMessage().error);
 
-            // A field cut short ends the list; the fields before it are returned.
-            var fields = new ProtoReader().ReadAllMessages(B(0x08, 1, 0x12, 5, 0x68), new ProtoFieldInfo(1, ValueTypes.Int32, "A"));
-            Assert.Equal(1, fields.Single().value);
-            Assert.Equal("A", fields.Single().name);
+            var fields = new ProtoReader().ReadAllMessages(B(0x08, 1, 0x12, 1, 0x68), new ProtoFieldInfo(1, ValueTypes.Int32, "A"));
+            Assert.Equal(1, fields[0].value);
+            Assert.Equal("A", fields[0].name);
+            // A field cut short, or a varint that never ends, makes the message invalid.
+            Assert.Throws<InvalidDataException>(() => ProtoFactory.CreateMessage<Kinds>(B(0x08, 1, 0x7A, 5, 0x68)));
+            Assert.Throws<InvalidDataException>(() => new ProtoReader().ReadAllMessages(B(0x08, 1, 0x10, 0x80)));
 
             Assert.Equal(new[] { 1, 300, -1 }, new ProtoReader().GetPackedValue<int>(B(13, 1, 0xAC, 0x02, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0x01), ValueTypes.Int32));
             Assert.Equal(new[] { -1, 1 }, new ProtoReader().UnPackValue<int>(B(2, 1, 2), ValueTypes.SInt32));
@@ -276,6 +357,12 @@ namespace Tests
                 writer.WriteAllMessages(output, new ProtoReader().ReadAllMessages(B(0x1D, 1, 2, 3, 4, 0x21, 1, 2, 3, 4, 5, 6, 7, 8)));
             }
             Assert.Equal(B(0x0A, 2, 1, 4, 0x11, 7, 0, 0, 0, 0, 0, 0, 0, 0x1D, 1, 2, 3, 4, 0x21, 1, 2, 3, 4, 5, 6, 7, 8), output.ToArray());
+            var negative = new MemoryStream();
+            new ProtoWriter(negative).WriteMessage(3, (Enum)(Shade)(-1));
+            Assert.Equal(B(0x18, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0x01), negative.ToArray());
+
+            // The variant value loads in a 64-bit process: its references are pointer-aligned.
+            Assert.Equal("a", new ProtoVariantValue { ValueType = ValueTypes.String, _stringValue = "a" }._stringValue);
         }
 
         [Fact]

@@ -351,8 +351,8 @@ namespace ProtoBuffer
                 int startIndex = list == null ? 0 : list.Count;
                 int length;
                 // A value read as byte[] is copied element by element, like a packed run, when the
-                // element is not a message.
-                if (!isMessage && (fieldInfo?.ispacked == true || field.value is byte[]))
+                // element is neither a message nor itself a byte[].
+                if (!isMessage && (fieldInfo?.ispacked == true || field.value is byte[] && propertyType.GetElementType() != typeof(byte[])))
                     length = (field.value as IList).Count + startIndex;
                 else
                     length = startIndex + 1;
@@ -360,7 +360,7 @@ namespace ProtoBuffer
                 if (list != null)
                     list.CopyTo(tArr, 0);
                 list = tArr;
-                if (!isMessage && (fieldInfo?.ispacked == true || field.value is byte[]))
+                if (!isMessage && (fieldInfo?.ispacked == true || field.value is byte[] && propertyType.GetElementType() != typeof(byte[])))
                 {
                     (field.value as IList).CopyTo(tArr, startIndex);
                 }
@@ -412,8 +412,8 @@ namespace ProtoBuffer
         {
             if (message == null)
                 return;
-            // Uses the message's own definitions only; a null result here throws when enumerated.
-            ProtoFieldInfo[] helpers = message.CreateHelpers();
+            // The message's own definitions, or else the global table, as the readers use.
+            ProtoFieldInfo[] helpers = message.CreateHelpers() ?? GetHelpers(message.GetType());
             var collection = PropertyAccessorCollection.Create(message.GetType());
             using (ProtoWriter ms = new ProtoWriter(outStream, true))
             {
@@ -443,7 +443,8 @@ namespace ProtoBuffer
                                 ms.WriteMessage(fieldInfo.number, value as double[] ?? (value as List<double>).ToArray(), fieldInfo.ispacked);
                                 break;
                             case ValueTypes.Enum:
-                                ms.WriteMessage(fieldInfo.number, value as int[] ?? (value as List<int>).ToArray(), false, false, fieldInfo.ispacked);
+                                // A list of an enum type is not a List<int>: its values are converted one by one.
+                                ms.WriteMessage(fieldInfo.number, value as int[] ?? (value as IList).Cast<object>().Select(k => Convert.ToInt32(k)).ToArray(), false, false, fieldInfo.ispacked);
                                 break;
                             case ValueTypes.Fixed32:
                                 ms.WriteMessage(fieldInfo.number, value as uint[] ?? (value as List<uint>).ToArray(), true, fieldInfo.ispacked);
@@ -676,7 +677,8 @@ namespace ProtoBuffer
                                     ms.WriteMessage(fieldInfo.number, value as double[] ?? (value as List<double>).ToArray(), fieldInfo.ispacked);
                                     break;
                                 case ValueTypes.Enum:
-                                    ms.WriteMessage(fieldInfo.number, value as int[] ?? (value as List<int>).ToArray(), false, false, fieldInfo.ispacked);
+                                    // A list of an enum type is not a List<int>: its values are converted one by one.
+                                    ms.WriteMessage(fieldInfo.number, value as int[] ?? (value as IList).Cast<object>().Select(k => Convert.ToInt32(k)).ToArray(), false, false, fieldInfo.ispacked);
                                     break;
                                 case ValueTypes.Fixed32:
                                     ms.WriteMessage(fieldInfo.number, value as uint[] ?? (value as List<uint>).ToArray(), true, fieldInfo.ispacked);

@@ -54,7 +54,7 @@ namespace ProtoBuffer.Serialization
             switch (number)
             {
                 case 1: return "ctype";
-                case 2: return "package";
+                case 2: return "packed";
                 case 3: return "deprecated";
                 case 9: return "experimental_map_key";
                 case 5: return "lazy";

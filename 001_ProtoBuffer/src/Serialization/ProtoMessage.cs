@@ -125,8 +125,24 @@ namespace ProtoBuffer.Serialization
                         PropertyInfo pi;
                         if (property_dic.TryGetValue(helper.name, out pi))
                         {
+                            var value = f.value;
+                            var type = pi.PropertyType.IsArray ? pi.PropertyType.GetElementType() : pi.PropertyType;
+                            // A nested message is read from the field's bytes into its own type.
+                            if (helper.type == ValueTypes.Message && typeof(ProtoMessage).IsAssignableFrom(type))
+                                value = ((ProtoMessage)Activator.CreateInstance(type)).Deserialize((byte[])value);
+                            // A repeated field may come as several occurrences, each one element or
+                            // one packed run; their elements are joined in the order read.
+                            if (helper.kind == LabelKinds.Repeated && pi.PropertyType.IsArray)
+                            {
+                                var old = pi.GetValue(message, null) as Array ?? Array.CreateInstance(type, 0);
+                                var run = pi.PropertyType.IsInstanceOfType(value) ? (Array)value : new[] { value };
+                                var joined = Array.CreateInstance(type, old.Length + run.Length);
+                                old.CopyTo(joined, 0);
+                                run.CopyTo(joined, old.Length);
+                                value = joined;
+                            }
                             // Set property
-                            pi.SetValue(message, f.value, null);
+                            pi.SetValue(message, value, null);
                             // A field that matches a property is not stored as uninterpreted. A
                             // field with no helper, no name or no matching property is stored as
                             // uninterpreted, so it can be written back.
@@ -196,11 +212,13 @@ namespace ProtoBuffer.Serialization
             var property_dic = properties.ToDictionary(k => k.Name, p => p);
 
             IEnumerable<MethodInfo> methods = null;
+            // A field read several times holds all of its elements, so it is written once.
+            var written = new HashSet<int>();
 
             foreach (var f in ProtoFields)
             {
                 ProtoFieldInfo helper;
-                if (helper_dic.TryGetValue(f.number, out helper))
+                if (helper_dic.TryGetValue(f.number, out helper) && written.Add(f.number))
                 {
                     if (!string.IsNullOrEmpty(helper.name))
                     {
@@ -216,14 +234,13 @@ namespace ProtoBuffer.Serialization
                             {
                                 flag = true;
                             }
-                            else if ((pi.Attributes & PropertyAttributes.HasDefault) == PropertyAttributes.HasDefault)
+                            else if (pi.IsDefined(typeof(DefaultValueAttribute), false))
                             {
-                                // The default is looked up through the property named by f.name.
-                                // The comparison with != on object values checks reference
-                                // equality, so boxed values are compared by reference.
+                                // The default is looked up through the property named by f.name,
+                                // and compared by value.
                                 var def = GetDefaultValue(f.name);
                                 // protobuf-net rule: https://code.google.com/p/protobuf-net/wiki/Serialization
-                                flag = (value != def);
+                                flag = !object.Equals(value, def);
                             }
                             else
                             {
@@ -234,7 +251,7 @@ namespace ProtoBuffer.Serialization
                                                        .Where(k => k.Name.StartsWith("ShouldSerialize"));
 
                                 // Invoke "ShouldSerializeXXX()" method
-                                var m = (methods != null) ? methods.FirstOrDefault(k => k.Name.EndsWith(helper.name)) : null;
+                                var m = (methods != null) ? methods.FirstOrDefault(k => k.Name == "ShouldSerialize" + helper.name) : null;
                                 flag = (m != null) ? (bool)m.Invoke(this, null) : true;
                             }
 
@@ -263,7 +280,7 @@ namespace ProtoBuffer.Serialization
 
         /// <summary>
         /// The value must already be an array of the matching CLR type, or the cast throws. Types
-        /// not listed, such as Message, are skipped without writing anything.
+        /// not listed are skipped without writing anything.
         /// </summary>
         private void WriteArrayValue(ProtoWriter writer, ProtoFieldResult field, ProtoFieldInfo helper, object value)
         {
@@ -302,6 +319,10 @@ namespace ProtoBuffer.Serialization
                     break;
                 case ValueTypes.String:
                     writer.WriteMessage(field.number, (string[])value);
+                    break;
+                case ValueTypes.Message:
+                    foreach (var item in (Array)value)
+                        writer.WriteMessage(field.number, item as byte[] ?? ((ProtoMessage)item).Serialize());
                     break;
             }
         }
@@ -347,6 +368,10 @@ namespace ProtoBuffer.Serialization
                     break;
                 case ValueTypes.String:
                     writer.WriteMessage(field.number, (string)value);
+                    break;
+                case ValueTypes.Message:
+                    // A nested message is written from its raw bytes, or from its own fields.
+                    writer.WriteMessage(field.number, value as byte[] ?? ((ProtoMessage)value).Serialize());
                     break;
             }
         }

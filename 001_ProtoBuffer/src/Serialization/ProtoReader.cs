@@ -113,11 +113,10 @@ namespace ProtoBuffer.Serialization
                         ReadMessageValue(s, ref field, ValueTypes.Unknown);
                     }
 
-                    // A field that could not be fully read ends the loop without being added, so
-                    // the result holds only complete fields.
+                    // A field that could not be fully read makes the message invalid.
                     if (!field.success)
                     {
-                        break;
+                        throw new InvalidDataException("Stream too short! Field " + field.number + " is cut short.");
                     }
 
                     messages.Add(field);
@@ -138,10 +137,11 @@ namespace ProtoBuffer.Serialization
                 {
                     System.Diagnostics.Debug.WriteLine("Error in ProtoBuffer!");
                 }
+                // After logging, the exception goes on to the caller, so a malformed or truncated
+                // message is never taken for a complete one.
+                throw;
             }
 
-            // Any exception is swallowed after logging, so callers receive the fields read before
-            // the failure and cannot tell a truncated result from a full one.
             return messages.ToArray();
         }
 
@@ -248,11 +248,9 @@ namespace ProtoBuffer.Serialization
 
         private void ReadFixed32(Stream s, ref ProtoFieldResult r, ValueTypes type, bool ispacked = false)
         {
-            byte[] buffer = new byte[4];
-            // A single Read may return fewer bytes than asked on streams that deliver data in
-            // pieces; that case is reported as a short stream here.
-            if (s.Read(buffer, 0, 4) != 4)
-                throw new System.IO.InvalidDataException("Stream too short! Expected 4 bytes.");
+            // Reads until all 4 bytes arrive, as a stream may deliver data in pieces; a stream that
+            // ends first is reported as too short.
+            byte[] buffer = ReadLengthDelimited(s, 4);
 
             switch (type)
             {
@@ -279,9 +277,7 @@ namespace ProtoBuffer.Serialization
 
         private void ReadFixed64(Stream s, ref ProtoFieldResult r, ValueTypes type, bool ispacked = false)
         {
-            byte[] buffer = new byte[8];
-            if (s.Read(buffer, 0, 8) != 8)
-                throw new System.IO.InvalidDataException("Stream too short! Expected 8 bytes.");
+            byte[] buffer = ReadLengthDelimited(s, 8);
 
             switch (type)
             {

@@ -201,8 +201,8 @@ namespace ProtoBuffer.Serialization
 
         public void WriteMessage(int number, Enum value)
         {
-            // Convert.ToUInt64 throws OverflowException for an enum whose value is negative.
-            WriteMessage(number, Convert.ToUInt64(value), false);
+            // A negative value is sign-extended to ten bytes, as for int32.
+            WriteMessage(number, Convert.ToInt64(value), false, false);
         }
 
         /// <summary>

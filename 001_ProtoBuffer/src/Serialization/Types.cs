@@ -89,8 +89,8 @@ namespace ProtoBuffer.Serialization {
 
     /// <summary>
     /// ValueType takes the first byte. Numeric values start at offset 4, and the 8-byte ones occupy
-    /// bytes 4 to 11, so references start at 12. Only the member matching ValueType holds a
-    /// meaningful value.
+    /// bytes 4 to 11, so references start at 16, where a pointer is aligned in a 32-bit and a 64-bit
+    /// process. Only the member matching ValueType holds a meaningful value.
     /// </summary>
     [StructLayout(LayoutKind.Explicit)]
     public struct ProtoVariantValue {
@@ -121,16 +121,16 @@ namespace ProtoBuffer.Serialization {
         /// References overlap only other references, never the numeric fields, because the runtime
         /// rejects an object reference that overlaps a value field.
         /// </summary>
-        [FieldOffset(12)]
+        [FieldOffset(16)]
         public String _stringValue;
 
-        [FieldOffset(12)]
+        [FieldOffset(16)]
         public System.Array _arrayValue;
 
-        [FieldOffset(12)]
+        [FieldOffset(16)]
         public System.Enum _enumValue;
 
-        [FieldOffset(12)]
+        [FieldOffset(16)]
         public object _objectValue;
     }
 }

@@ -8,7 +8,7 @@ using System.Reflection;
 namespace ProtoBuffer.Helpers.FastProperty {
     
     /// <summary>
-    /// Untyped accessor whose constructor binds the property's get and set methods to object-typed
+    /// Untyped accessor whose constructor wraps the property's get and set methods in object-typed
     /// delegates. The factory methods below never build this class; they build the generic
     /// PropertyAccessor&lt;TObject, TValue&gt; instead.
     /// </summary>
@@ -24,8 +24,12 @@ namespace ProtoBuffer.Helpers.FastProperty {
             var getMethod = propertyInfo.GetGetMethod(true);
             var setMethod = propertyInfo.GetSetMethod(true);
 
-            getter = (Func<object, object>)Delegate.CreateDelegate(typeof(Func<object, object>), getMethod);
-            setter = (Action<object, object>)Delegate.CreateDelegate(typeof(Action<object, object>), setMethod);
+            // The methods are called through reflection, since an instance method cannot be bound
+            // to a delegate that takes the instance as object; a missing side stays null.
+            if (getMethod != null)
+                getter = source => getMethod.Invoke(source, null);
+            if (setMethod != null)
+                setter = (source, value) => setMethod.Invoke(source, new[] { value });
             Index = index;
         }
 
@@ -136,8 +140,9 @@ namespace ProtoBuffer.Helpers.FastProperty {
 
         public PropertyAccessorCollection(Type type){
             Type = type;
-            // Only public instance properties with both a public getter and a public setter are
-            // kept. Index is the position in this filtered list, not in GetProperties.
+            // Only public instance properties with both a public getter and a public setter, and
+            // no index parameters, are kept. Index is the position in this filtered list, not in
+            // GetProperties.
             PropertyInfo[] props = type.GetProperties();
             if (props.Length > 0) {
                 var propinfos = new List<PropertyInfo>(props.Length);
@@ -146,6 +151,7 @@ namespace ProtoBuffer.Helpers.FastProperty {
                     if (getter == null) continue;
                     if (  (getter.Attributes & MethodAttributes.Static) != 0) continue;
                     if (props[i].GetSetMethod(false) == null) continue;
+                    if (props[i].GetIndexParameters().Length > 0) continue;
                     propinfos.Add(props[i]);
                 }
                 properties = new Hashtable(propinfos.Count);

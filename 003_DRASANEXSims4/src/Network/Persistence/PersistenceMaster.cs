@@ -57,143 +57,143 @@ namespace DRASANEX.Sims4.Network.Persistence
 			}
 
 			/// <summary>
-			/// Every payload is marked Required, although one message normally holds only the
-			/// payload its Type names.
+			/// Every payload is optional, as one message holds only the payload its Type names; a
+			/// payload left null is not written.
 			/// </summary>
-			[ProtoMember(21001, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21001, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableSimInfoAttributes PersistableData_PersistableSimInfoAttributes
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21002, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21002, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableStateComponent PersistableData_PersistableStateComponent
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21003, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21003, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableRelationshipTracker PersistableData_PersistableRelationshipTracker
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21004, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21004, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableRelationship PersistableData_PersistableRelationship
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21005, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21005, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableCommodityTracker PersistableData_PersistableCommodityTracker
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21006, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21006, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableStatisticsTracker PersistableData_PersistableStatisticsTracker
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21007, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21007, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableObjectPreferences PersistableData_PersistableObjectPreferences
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21008, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21008, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableCraftingComponent PersistableData_PersistableCraftingComponent
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21009, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21009, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableObjectOwnership PersistableData_PersistableObjectOwnership
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21010, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21010, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableStereo PersistableData_PersistableStereo
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21011, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21011, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableInventoryItemComponent PersistableData_PersistableInventoryItemComponent
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21012, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21012, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableLightingComponent PersistableData_PersistableLightingComponent
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21013, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21013, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableEventDataTracker PersistableData_PersistableEventDataTracker
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21014, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21014, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableNameComponent PersistableData_PersistableNameComponent
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21015, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21015, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableStoredSimInfoComponent PersistableData_PersistableStoredSimInfoComponent
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21016, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21016, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistablePregnancyTracker PersistableData_PersistablePregnancyTracker
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21017, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21017, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableSimPermissions PersistableData_PersistableSimPermissions
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21018, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21018, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableTraitTracker PersistableData_PersistableTraitTracker
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21019, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21019, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableCanvasComponent PersistableData_PersistableCanvasComponent
 			{
 				get;
 				set;
 			}
 
-			[ProtoMember(21020, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21020, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableDeathTracker PersistableData_PersistableDeathTracker
 			{
 				get;
@@ -203,7 +203,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 			/// <summary>
 			/// Field 21021 pairs with OwnableComponent, value 21.
 			/// </summary>
-			[ProtoMember(21021, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+			[ProtoMember(21021, Kind = LabelKinds.Optional, Type = ValueTypes.TYPE_MESSAGE)]
 			public PersistableOwnableComponent PersistableData_PersistableOwnableComponent
 			{
 				get;
