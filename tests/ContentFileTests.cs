@@ -107,6 +107,13 @@ namespace Tests
             var saved = new MemoryStream();
             blueprint.Save(saved);
             Assert.Equal(data, saved.ToArray());
+
+            // Without an object list, an empty one is written, so the architecture reads back.
+            saved = new MemoryStream();
+            new BluePrintData { Architecture = Architecture }.Save(saved);
+            blueprint = new BluePrintData();
+            blueprint.Load(saved.ToArray());
+            Assert.Equal(Architecture, blueprint.Architecture);
         }
 
         static byte[] Ldnb(string tag) => Cat(System.Text.Encoding.ASCII.GetBytes(tag), Enumerable.Range(1, 9).SelectMany(I).ToArray());
@@ -180,10 +187,17 @@ namespace Tests
             var output = new MemoryStream();
             Assert.True(Utility.Uncompress(new MemoryStream(Cat(I(0), I(compressed.Length), compressed)), output));
             Assert.Equal(data, output.ToArray());
+            // Content shorter than a tag and its four bytes.
+            var one = Snappier.Snappy.CompressToArray(new byte[] { 0x61 });
+            output = new MemoryStream();
+            Assert.True(Utility.Uncompress(new MemoryStream(Cat(I(0), I(one.Length), one)), output));
+            Assert.Equal(new byte[] { 0x61 }, output.ToArray());
 
             using (var tray = new TrayData(false))
             {
                 File.WriteAllBytes(tray.PathOf("in"), Cat(I(0), I(compressed.Length), compressed));
+                // A longer file in its place is cut to the new output.
+                File.WriteAllBytes(tray.PathOf("out"), new byte[data.Length + 10]);
                 Assert.True(Utility.Uncompress(tray.PathOf("in"), tray.PathOf("out")));
                 Assert.Equal(data, File.ReadAllBytes(tray.PathOf("out")));
             }

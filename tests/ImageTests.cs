@@ -82,6 +82,10 @@ namespace Tests
                 byte[] maskData;
                 Assert.True(Utility.ReadImageMask(decoded, out maskData));
                 Assert.Equal(mask.ToArray(), maskData);
+                // Decoding over a longer file leaves none of its bytes.
+                File.WriteAllBytes(tray.PathOf("decoded"), new byte[bytes.Length * 2]);
+                Assert.True(Utility.DecodeFile(file, tray.PathOf("decoded")));
+                Assert.Equal(decoded.ToArray(), File.ReadAllBytes(tray.PathOf("decoded")));
 
                 // A JPEG and a mask written together read back as the same masked image.
                 jpeg.Position = 0;

@@ -187,12 +187,16 @@ namespace Sims4.UserData
             }
 
             // Trailing bytes are kept raw so that Unparse can append them unchanged; when nothing
-            // is left, _reserved stays as it was.
+            // is left, none are kept from an earlier blob.
             if (offset < data.Length)
             {
                 _reserved = new byte[data.Length - offset];
 
                 Buffer.BlockCopy(data, offset, _reserved, 0, _reserved.Length);
+            }
+            else
+            {
+                _reserved = null;
             }
         }
 

@@ -63,6 +63,11 @@ namespace Sims4.UserData
           stream.Write(BitConverter.GetBytes((int)temp.Length), 0, 4);
           temp.CopyTo(stream);
         }
+        else
+        {
+          // Load always reads a length, so an absent list is written as an empty one.
+          stream.Write(BitConverter.GetBytes(0), 0, 4);
+        }
         // Architecture must not be null here.
         stream.Write(Architecture, 0, Architecture.Length);
         // The data is built in memory first, then copied to output in one go.

@@ -34,8 +34,13 @@ namespace Sims4.UserData
 
 		public static Image ReadImage(string filename)
 		{
-			using (var stream = SafeFileAccess.OpenRead(filename))
+			using (var file = SafeFileAccess.OpenRead(filename))
 			{
+				// The bitmap of a plain JPEG goes on reading from its stream while it lives, so it is
+				// given a copy in memory, which stays open.
+				var stream = new MemoryStream();
+				file.CopyTo(stream);
+				stream.Position = 0;
 				int version;
 				return TrayImageUtility.ReadImage(stream, out version);
 			}
@@ -43,8 +48,11 @@ namespace Sims4.UserData
 
 		public static Image ReadImage(string filename, out int version)
 		{
-			using (var stream = SafeFileAccess.OpenRead(filename))
+			using (var file = SafeFileAccess.OpenRead(filename))
 			{
+				var stream = new MemoryStream();
+				file.CopyTo(stream);
+				stream.Position = 0;
 				return TrayImageUtility.ReadImage(stream, out version);
 			}
 		}
@@ -88,8 +96,7 @@ namespace Sims4.UserData
 				byte[] encodedBytes;
 				using (var decoder = CreateDecoderStream(input))
 				{
-					encodedBytes = new byte[(int)prefix];
-					decoder.Read(encodedBytes, 0, (int)prefix);
+					encodedBytes = ReadUpTo(decoder, (int)prefix);
 				}
 				checkedInput = new MemoryStream(encodedBytes);
 				encodedPrefix = new byte[4];
@@ -210,10 +217,12 @@ namespace Sims4.UserData
 			if (output != null)
 			{
 				int version;
-				Image image = TrayImageUtility.ReadImage(input, out version, inputLength);
-				// Decodes first and then saves as PNG, so the output is written only if decoding
-				// succeeds.
-				image.Save(output, ImageFormat.Png);
+				using (Image image = TrayImageUtility.ReadImage(input, out version, inputLength))
+				{
+					// Decodes first and then saves as PNG, so the output is written only if decoding
+					// succeeds.
+					image.Save(output, ImageFormat.Png);
+				}
 			}
 		}
 
@@ -260,8 +269,7 @@ namespace Sims4.UserData
 				byte[] encodedBytes;
 				using (var decoder = CreateDecoderStream(input))
 				{
-					encodedBytes = new byte[(int)prefix];
-					decoder.Read(encodedBytes, 0, (int)prefix);
+					encodedBytes = ReadUpTo(decoder, (int)prefix);
 				}
 				checkedInput = new MemoryStream(encodedBytes);
 				encodedPrefix = new byte[4];
@@ -352,10 +360,12 @@ namespace Sims4.UserData
 						if (val != 0xE0FFD8FF)
 						{
 							imageStream.Seek(-4, SeekOrigin.Current);
-							Image image = System.Drawing.Image.FromStream(imageStream);
 							Stream imageData = new MemoryStream();
 							Stream maskData = new MemoryStream();
-							TrayImageUtility.CreateStreams(image, 90, ref imageData, ref maskData);
+							using (Image image = System.Drawing.Image.FromStream(imageStream))
+							{
+								TrayImageUtility.CreateStreams(image, 90, ref imageData, ref maskData);
+							}
 							imageData.Position = 0;
 							maskData.Position = 0;
 							InsertAlfaMask(encoder, imageData, maskData);
@@ -639,19 +649,22 @@ namespace Sims4.UserData
 				}
 				return result;
 			}
-			catch { }
-			if (bitmapObj is IDisposable)
+			catch
 			{
-				(bitmapObj as IDisposable).Dispose();
+				// What was decoded is released, and the error goes on to the caller.
+				if (bitmapObj is IDisposable)
+				{
+					(bitmapObj as IDisposable).Dispose();
+				}
+				if (maskObj is IDisposable)
+				{
+					(maskObj as IDisposable).Dispose();
+				}
+				throw;
 			}
-			if (maskObj is IDisposable)
-			{
-				(maskObj as IDisposable).Dispose();
-			}
-			return default(T);
 		}
 
-		private static byte[] ReadUpTo(Stream source, int count)
+		internal static byte[] ReadUpTo(Stream source, int count)
 		{
 			using (var buffer = new MemoryStream())
 			{

@@ -607,7 +607,7 @@ namespace Sims4.UserData {
     /// <param name="stream">The stream to write to. You should ensure its reset.</param>
     public void Save(Stream stream) {
       if (stream == null) throw new ArgumentNullException(nameof(stream));
-      // Any exception is written to the console and swallowed, so the caller sees no failure.
+      // Any exception is written to the console and goes on to the caller.
       try {
         stream.Write(BitConverter.GetBytes(_type), 0, 4);
         // The data size is not known until the metadata has been written, so zero is written as a
@@ -620,6 +620,7 @@ namespace Sims4.UserData {
         stream.Write(BitConverter.GetBytes((uint)(stream.Length - 8)), 0, 4);
       } catch (Exception e) {
         Console.WriteLine(e.Message);
+        throw;
       }
     }
     #endregion

@@ -11,8 +11,8 @@ namespace Sims4.UserData {
     /// </summary>
     /// <param name="trayitem">The item you wish to check.</param>
     public static bool HasGalleryUrl(TrayItem trayitem) {
-      // RemoteId needs at least 16 bytes, otherwise reading at offset 8 throws.
-      if (trayitem == null || trayitem.Metadata.RemoteId == null || trayitem.Metadata.RemoteId.Length == 0) {
+      // A RemoteId shorter than the 16 bytes read below holds no gallery id.
+      if (trayitem == null || trayitem.Metadata.RemoteId == null || trayitem.Metadata.RemoteId.Length < 16) {
         return false;
       }
       ulong p1 = BitConverter.ToUInt64(trayitem.Metadata.RemoteId, 0);

@@ -276,7 +276,7 @@ namespace Sims4.UserData
             long num = 0L;
             int num2 = 0;
             length = 0;
-            while (num2 != 67)
+            while (num2 != 70)
             {
                 long num3 = (long)br.ReadByte();
                 length++;
@@ -294,7 +294,7 @@ namespace Sims4.UserData
             long num = 0L;
             int num2 = 0;
             length = 0;
-            while (num2 != 67)
+            while (num2 != 70)
             {
                 long num3 = (long)stream.ReadByte();
                 if (num3 == -1L && num2 == 0)
@@ -316,7 +316,7 @@ namespace Sims4.UserData
             long num = 0L;
             int num2 = 0;
             length = 0;
-            while (num2 != 67)
+            while (num2 != 70)
             {
                 long num3 = data[start++];
                 length++;
@@ -487,7 +487,7 @@ namespace Sims4.UserData
         public static bool DecodeFile(string srcfilename, string destfilename)
         {
             using (var input = SafeFileAccess.OpenRead(srcfilename))
-            using (var output = File.OpenWrite(destfilename))
+            using (var output = File.Create(destfilename))
             {
                 return DecodeStream(input, output);
             }
@@ -524,8 +524,10 @@ namespace Sims4.UserData
             {
                 input.Seek(24, SeekOrigin.Begin);
             }
-            var ostream = CreateDecoderStream(input);
-            ostream.CopyTo(output);
+            using (var ostream = CreateDecoderStream(input))
+            {
+                ostream.CopyTo(output);
+            }
             output.Position = 0;
             return true;
         }
@@ -583,7 +585,7 @@ namespace Sims4.UserData
                 throw new ArgumentNullException("destfilename");
 
             using (var input = SafeFileAccess.OpenRead(srcfilename))
-            using (var output = File.OpenWrite(destfilename))
+            using (var output = File.Create(destfilename))
             {
                 return Uncompress(input, output);
             }
@@ -632,8 +634,13 @@ namespace Sims4.UserData
         #region Public Static Methods
         public static System.Drawing.Image LoadImageWithAlpha(string filename)
         {
-            using (var stream = SafeFileAccess.OpenRead(filename))
+            using (var file = SafeFileAccess.OpenRead(filename))
             {
+                // The bitmap of a plain JPEG goes on reading from its stream while it lives, so it
+                // is given a copy in memory, which stays open.
+                var stream = new MemoryStream();
+                file.CopyTo(stream);
+                stream.Position = 0;
                 return LoadImageWithAlpha(stream);
             }
         }
@@ -645,8 +652,13 @@ namespace Sims4.UserData
         /// <returns></returns>
         public static System.Drawing.Image LoadImageWithAlpha(string filename, out int version)
         {
-            using (var stream = SafeFileAccess.OpenRead(filename))
+            using (var file = SafeFileAccess.OpenRead(filename))
             {
+                // The bitmap of a plain JPEG goes on reading from its stream while it lives, so it
+                // is given a copy in memory, which stays open.
+                var stream = new MemoryStream();
+                file.CopyTo(stream);
+                stream.Position = 0;
                 return LoadImageWithAlpha(stream, out version);
             }
         }
@@ -700,8 +712,7 @@ namespace Sims4.UserData
                 byte[] bufferout;
                 using (var istream = CreateDecoderStream(input))
                 {
-                    bufferout = new byte[endian];
-                    istream.Read(bufferout, 0, (int)endian);
+                    bufferout = TrayImageUtility.ReadUpTo(istream, (int)endian);
                 }
                 stream = new MemoryStream(bufferout);
                 // Verify buffer size
@@ -934,8 +945,10 @@ namespace Sims4.UserData
         {
             if (output != null)
             {
-                LoadImageWithAlpha(stream, inputLength).Save(output,
-                    System.Drawing.Imaging.ImageFormat.Png);
+                using (var image = LoadImageWithAlpha(stream, inputLength))
+                {
+                    image.Save(output, System.Drawing.Imaging.ImageFormat.Png);
+                }
                 if (output.CanSeek)
                 {
                     output.Position = 0;

@@ -52,9 +52,12 @@ namespace SeldaZa.IO
                             int _iEnd = i, _jEnd = j;
                             for (; _iEnd < xMax && char.IsNumber(x[_iEnd]); _iEnd++) ;
                             for (; _jEnd < yMax && char.IsNumber(y[_jEnd]); _jEnd++) ;
-                            int xNum = int.Parse(x.Substring(i, _iEnd - i)),
-                                yNum = int.Parse(y.Substring(j, _jEnd - j));
-                            result = xNum.CompareTo(yNum);
+                            // Runs are compared as numbers of any length: without leading zeros,
+                            // the longer run is the greater, and runs of one length compare digit
+                            // by digit.
+                            string xNum = x.Substring(i, _iEnd - i).TrimStart('0'),
+                                yNum = y.Substring(j, _jEnd - j).TrimStart('0');
+                            result = xNum.Length != yNum.Length ? xNum.Length.CompareTo(yNum.Length) : string.CompareOrdinal(xNum, yNum);
                             if (result != 0)
                                 break;
                             i = _iEnd;

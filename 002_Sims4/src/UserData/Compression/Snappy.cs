@@ -19,7 +19,7 @@ namespace Sims4.UserData.Compression
             }
 
             // Decompress, now that we know what the size is.
-            return snappyDecompressor.Decompress(compressed, offset + headerLength, compressedLength - (offset + headerLength), numUncompressedBytes, out result);
+            return snappyDecompressor.Decompress(compressed, offset + headerLength, compressedLength - headerLength, numUncompressedBytes, out result);
         }
     }
     class SnappyCompressor
