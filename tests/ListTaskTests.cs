@@ -147,6 +147,9 @@ namespace Tests
                 var output = Run(tray.Folder, "-ls:xyz");
                 Assert.Contains("Invalid parameter.", output);
                 Assert.Empty(Ids(output));
+                output = Run(tray.Folder, "-fI:12");
+                Assert.Contains("Invalid parameter.", output);
+                Assert.Empty(Ids(output));
                 Assert.DoesNotContain("-----", Run(Path.Combine(tray.Folder, "missing")));
                 Directory.CreateDirectory(tray.PathOf("empty"));
                 Assert.Equal("done", Run(tray.PathOf("empty")).Trim().Split('\n').Last().Trim());

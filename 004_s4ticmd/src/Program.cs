@@ -238,10 +238,10 @@ namespace s4ticmd
                                     }
                                     catch
                                     {
+                                        // An invalid id list stops the run, as any other invalid
+                                        // option does.
                                         ErrorInvalidParameter(o[0]);
-                                        // After the error message, the argument still falls to
-                                        // NotCommand and may become the source.
-                                        goto NotCommand;
+                                        return null;
                                     }
                                 }
                                 continue;

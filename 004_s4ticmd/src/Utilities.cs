@@ -104,9 +104,9 @@ namespace s4ticmd
         }
 
         /// <summary>
-        /// Any error while opening the source is turned into a missing-file exception, or a
-        /// missing-folder exception when the source does not look like an archive. Filtering and
-        /// sorting stay lazy until ToArray.
+        /// A source that is missing gives a missing-file exception, or a missing-folder exception
+        /// when the source does not look like an archive; any other error while opening it goes on
+        /// to the caller. Filtering and sorting stay lazy until ToArray.
         /// </summary>
         public static TrayItem[] GetItems(Params p)
         {
@@ -116,7 +116,7 @@ namespace s4ticmd
                 trayItems = PathIsArchive(p) ? (File.Exists(p.source) ? GetItemsFromArchive(p.source) : null) :
                     (Directory.Exists(p.source) ? GetItemsFromFolder(p.source) : null);
             }
-            catch
+            catch (Exception e) when (e is FileNotFoundException || e is DirectoryNotFoundException)
             {
                 trayItems = null;
             }
@@ -159,8 +159,8 @@ namespace s4ticmd
             }
             else
             {
-                // The extension is upper-cased, but the comparisons use lower-case strings.
-                var ext = Path.GetExtension(p.source).ToUpperInvariant();
+                // The extension is lower-cased, as the comparisons are.
+                var ext = Path.GetExtension(p.source).ToLowerInvariant();
                 if (p.source_is_archive || ext == ".zip" || ext == ".rar" || ext == ".7z")
                 {
                     throw new FileNotFoundException("\"" + p.source + "\" not found");
@@ -267,9 +267,9 @@ namespace s4ticmd
 
             if (searchPattern != "")
             {
-                // Dots are escaped before "*" is replaced, so the ".*?" added for "*" keeps its
-                // dot. The regex is unanchored, so it matches anywhere in the name.
-                searchPattern = searchPattern.Replace(".", "\\.").Replace("*", ".*?").Replace("?", ".");
+                // Dots are escaped and "?" replaced before "*" is, so the ".*?" added for "*" keeps
+                // its dot and its "?". The regex is unanchored, so it matches anywhere in the name.
+                searchPattern = searchPattern.Replace(".", "\\.").Replace("?", ".").Replace("*", ".*?");
             }
 
             var rx = new Regex(searchPattern, RegexOptions.IgnoreCase);

@@ -29,8 +29,8 @@ namespace s4ticmd.Tasks
         }
 
         /// <summary>
-        /// Errors from loading items end the run silently, since GetItems already describes them
-        /// only through exceptions.
+        /// An error from loading items is printed and ends the run, since GetItems describes it
+        /// only through an exception.
         /// </summary>
         private void Run(TrayItem[] trayItems = null)
         {
@@ -38,9 +38,9 @@ namespace s4ticmd.Tasks
             {
                 _trayItems = trayItems ?? Utilities.GetItems(p);
             }
-            catch
+            catch (Exception e)
             {
-
+                Console.WriteLine(e.Message);
                 return;
             }
 

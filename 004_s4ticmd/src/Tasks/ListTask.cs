@@ -28,11 +28,12 @@ namespace s4ticmd.Tasks
 
         private void Run(TrayItem[] trayItems = null)
         {
-            // Any failure while gathering items ends the task silently with no output.
+            // A failure while gathering items is printed and ends the task.
             try {
                 _trayItems = trayItems ?? GetItems(p);
             }
-            catch {
+            catch (Exception ex) {
+                Console.WriteLine(ex.Message);
                 return;
             }
 
@@ -202,6 +203,8 @@ namespace s4ticmd.Tasks
             data.AppendLine("[");
             int i = 0;
             foreach (TrayItem trayitem in _trayItems) {
+                // Where this item starts, so that a failed item can be taken out whole.
+                int start = data.Length;
                 // Comma goes before every object except the first, so the array never ends with a
                 // trailing comma.
                 if (i > 0) { data.AppendLine(","); }
@@ -228,9 +231,10 @@ namespace s4ticmd.Tasks
                 }
                 catch (Exception ex) {
                     Console.WriteLine(ex.Message);
+                    // A failed item is left out, as in the xml dump, so the file stays valid.
+                    data.Length = start;
+                    continue;
                 }
-                // The closing brace is written even when a field throws, so a failed item leaves
-                // an object that is cut short, not a missing one.
                 data.Append("  }"); i++;
             }
             data.AppendLine();
