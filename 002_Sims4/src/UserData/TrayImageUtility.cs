@@ -34,22 +34,16 @@ namespace Sims4.UserData
 
 		public static Image ReadImage(string filename)
 		{
-			using (var file = SafeFileAccess.OpenRead(filename))
-			{
-				// The bitmap of a plain JPEG goes on reading from its stream while it lives, so it is
-				// given a copy in memory, which stays open.
-				var stream = new MemoryStream();
-				file.CopyTo(stream);
-				stream.Position = 0;
-				int version;
-				return TrayImageUtility.ReadImage(stream, out version);
-			}
+			int version;
+			return TrayImageUtility.ReadImage(filename, out version);
 		}
 
 		public static Image ReadImage(string filename, out int version)
 		{
 			using (var file = SafeFileAccess.OpenRead(filename))
 			{
+				// The bitmap of a plain JPEG goes on reading from its stream while it lives, so it is
+				// given a copy in memory, which stays open.
 				var stream = new MemoryStream();
 				file.CopyTo(stream);
 				stream.Position = 0;

@@ -634,15 +634,8 @@ namespace Sims4.UserData
         #region Public Static Methods
         public static System.Drawing.Image LoadImageWithAlpha(string filename)
         {
-            using (var file = SafeFileAccess.OpenRead(filename))
-            {
-                // The bitmap of a plain JPEG goes on reading from its stream while it lives, so it
-                // is given a copy in memory, which stays open.
-                var stream = new MemoryStream();
-                file.CopyTo(stream);
-                stream.Position = 0;
-                return LoadImageWithAlpha(stream);
-            }
+            int version;
+            return LoadImageWithAlpha(filename, out version);
         }
         /// <summary>
         /// Load Image with Alpha Support.
