@@ -2,16 +2,6 @@ using System.Diagnostics;
 
 namespace ProtoBuffer.Serialization {
     /// <summary>
-    /// None is zero, so a default-initialized result reports no error.
-    /// </summary>
-    public enum ProtoResultError {
-        None = 0,
-        EndOfStream = 1,
-        BadFormat = 2,
-        Unknown = 3,
-    }
-
-    /// <summary>
     /// The debugger shows these fields directly, without calling ToString.
     /// </summary>
     [DebuggerDisplay("number: {number}, tag: {tag}, type: {wire_type}, name: {name}, value: {value}")]
