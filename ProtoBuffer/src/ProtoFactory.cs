@@ -1018,7 +1018,7 @@ namespace ProtoBuffer
                 {
                     if (attr.DataType != ValueTypes.Unknown)
                         fieldInfo.type = attr.DataType;
-                    if (attr.Kind != LabelKinds.Unknown)
+                    if (attr.Kind != LabelKinds.NotDefined)
                         fieldInfo.kind = attr.Kind;
                     if (attr.PackMode != ProtoPackMode.NotSet)
                         fieldInfo.ispacked = attr.PackMode == ProtoPackMode.Packed;

@@ -10,7 +10,7 @@ namespace DRASANEX.Sims4.Chat
   /// </summary>
   public class ChatPersistancy : ProtoMessageBaseReduce<ChatPersistancy>
   {
-      [ProtoMember(1, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+      [ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
       public ChatGroup[] Groups { get; set; }
 
       public class ChatGroup : ProtoMessageBaseReduce<ChatGroup>
@@ -21,7 +21,7 @@ namespace DRASANEX.Sims4.Chat
           [ProtoMember(1, ValueTypes.String, Kind = LabelKinds.Required)]
           public string GroupName { get; set; }
 
-          [ProtoMember(2, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+          [ProtoMember(2, ValueTypes.Message, Kind = LabelKinds.Repeated)]
           public ChatGroupUser[] Users { get; set; }
 
           /// <summary>

@@ -9,7 +9,7 @@ namespace DRASANEX.Sims4.Commands
     /// </summary>
     public class RemoteArgs : ProtoMessageBaseReduce<RemoteArgs>
     {
-        [ProtoMember(1, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public Arg[] Args { get; set; }
 
         /// <summary>
@@ -19,7 +19,7 @@ namespace DRASANEX.Sims4.Commands
         /// </summary>
         public class Arg : ProtoMessageBaseReduce<Arg>
         {
-            [DefaultValue(false), ProtoMember(1, ValueTypes.Boolean)]
+            [DefaultValue(false), ProtoMember(1, ValueTypes.Bool)]
             public bool Bool { get; set; }
             [DefaultValue(0), ProtoMember(2, ValueTypes.Int32)]
             public int Int32 { get; set; }
@@ -29,7 +29,7 @@ namespace DRASANEX.Sims4.Commands
             public UInt32 Uint32 { get; set; }
             [DefaultValue(0), ProtoMember(5, ValueTypes.UInt64)]
             public UInt64 Uint64 { get; set; }
-            [DefaultValue(0), ProtoMember(6, ValueTypes.Single)]
+            [DefaultValue(0), ProtoMember(6, ValueTypes.Float)]
             public float Float { get; set; }
             [DefaultValue(null), ProtoMember(7, ValueTypes.String)]
             public string String { get; set; }
@@ -38,7 +38,7 @@ namespace DRASANEX.Sims4.Commands
 
     public class RemoteUpdate : ProtoMessageBaseReduce<RemoteUpdate>
     {
-        [ProtoMember(1, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public Command[] Commands { get; set; }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace DRASANEX.Sims4.Commands
         /// <summary>
         /// Resultcode is required and must be written even when false; ResultString may be null.
         /// </summary>
-        [ProtoMember(1, ValueTypes.Boolean, Kind = LabelKinds.Required)]
+        [ProtoMember(1, ValueTypes.Bool, Kind = LabelKinds.Required)]
         public bool Resultcode { get; set; }
         [DefaultValue(null), ProtoMember(2, ValueTypes.String)]
         public string ResultString { get; set; }
@@ -68,7 +68,7 @@ namespace DRASANEX.Sims4.Commands
 
     public class KeyValResponse : ProtoMessageBaseReduce<KeyValResponse>
     {
-        [ProtoMember(1, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public KeyVal[] Keyvals { get; set; }
 
         /// <summary>

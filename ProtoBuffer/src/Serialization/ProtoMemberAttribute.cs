@@ -6,7 +6,7 @@ namespace ProtoBuffer.Serialization
     public class ProtoMemberAttribute : Attribute
     {
         /// <summary>
-        /// With no data type given, the type is Unknown; the kind stays Unknown, so the one inferred
+        /// With no data type given, the type is Unknown; the kind stays NotDefined, so the one inferred
         /// from the property (Repeated for a list or array, else Optional) is kept, and the pack
         /// mode is NotSet.
         /// </summary>
@@ -14,14 +14,14 @@ namespace ProtoBuffer.Serialization
         {
             Number = number;
             DataType = ValueTypes.Unknown;
-            Kind = LabelKinds.Unknown;
+            Kind = LabelKinds.NotDefined;
             PackMode = ProtoPackMode.NotSet;
         }
         public ProtoMemberAttribute(int number, ValueTypes dataType)
         {
             Number = number;
             DataType = dataType;
-            Kind = LabelKinds.Unknown;
+            Kind = LabelKinds.NotDefined;
             PackMode = ProtoPackMode.NotSet;
         }
 

@@ -28,23 +28,15 @@ namespace ProtoBuffer.Serialization {
         NotSet = 0,
         Normal = 1,
         Packed = 2,
-        On = Packed,
-        Array = Packed,
-        ByteSize = Packed,
-        PackedFixedSizeArrayUnsafe = Packed,
     }
 }
 namespace ProtoBuffer.Serialization {
     
     public enum LabelKinds : Byte {
         NotDefined = 0,
-        Unknown = NotDefined,
         Optional = 1,
         Required = 2,
-        Necessary = Required,
-        REQUIRED = Required,
         Repeated = 3,
-        REPEATED = Repeated,
     }
 }
 namespace ProtoBuffer.Serialization {
@@ -70,19 +62,6 @@ namespace ProtoBuffer.Serialization {
         SFixed64 = 16,
         SInt32 = 17,
         SInt64 = 18,
-
-        // Other names of the values above, as the message files spell them.
-        TYPE_MESSAGE = Message, MessageType = Message, MESSAGE = Message, Model = Message, Object = Message,
-        eUInt64 = UInt64, UINT64 = UInt64, TYPE_UINT64 = UInt64,
-        UInteger = UInt32, UINT32 = UInt32, TYPE_UINT32 = UInt32, eUInt32 = UInt32,
-        TYPE_INT32 = Int32, INT32 = Int32,
-        eFixed64 = Fixed64, FIXED64 = Fixed64,
-        FIXED32 = Fixed32,
-        TYPE_FLOAT = Float, FLOAT = Float, eFloat = Float, Single = Float,
-        Boolean = Bool, BOOL = Bool, TYPE_BOOL = Bool, eBool = Bool,
-        TYPE_ENUM = Enum, ENUM = Enum, eEnum = Enum,
-        TYPE_STRING = String, STRING = String, eString = String,
-        eBytes = Bytes, TYPE_BYTES = Bytes, BYTES = Bytes,
     }
 }
 namespace ProtoBuffer.Serialization {

@@ -7,16 +7,16 @@ namespace DRASANEX.Sims4.Network.Animation
 	/// </summary>
 	public class AnimationEventHandler : ProtoMessageBaseReduce<AnimationEventHandler>
 	{
-		[ProtoMember(1, ValueTypes.TYPE_UINT32, Kind = LabelKinds.REQUIRED)]
+		[ProtoMember(1, ValueTypes.UInt32, Kind = LabelKinds.Required)]
 		public uint EventType { get; set; }
 
-		[ProtoMember(2, ValueTypes.TYPE_UINT32, Kind = LabelKinds.REQUIRED)]
+		[ProtoMember(2, ValueTypes.UInt32, Kind = LabelKinds.Required)]
 		public uint EventId { get; set; }
 
 		/// <summary>
 		/// Opaque 64-bit tag carried with the event.
 		/// </summary>
-		[ProtoMember(3, ValueTypes.TYPE_UINT64, Kind = LabelKinds.REQUIRED)]
+		[ProtoMember(3, ValueTypes.UInt64, Kind = LabelKinds.Required)]
 		public ulong Tag { get; set; }
 	}
 }

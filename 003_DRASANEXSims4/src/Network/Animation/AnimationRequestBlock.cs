@@ -9,22 +9,22 @@ namespace DRASANEX.Sims4.Network.Animation
 	/// </summary>
 	public class AnimationRequestBlock : ProtoMessageBaseReduce<AnimationRequestBlock>
 	{
-		[ProtoMember(1, ValueTypes.TYPE_BYTES, Kind = LabelKinds.REQUIRED)]
+		[ProtoMember(1, ValueTypes.Bytes, Kind = LabelKinds.Required)]
 		public byte[] ArbData { get; set; }
 
 		/// <summary>
 		/// Repeated fields may be empty; both flags default to false when absent.
 		/// </summary>
-		[ProtoMember(2, ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.REPEATED)]
+		[ProtoMember(2, ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public AnimationEventHandler[] EventHandlers { get; set; }
 
-		[ProtoMember(3, ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.REPEATED)]
+		[ProtoMember(3, ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public Consts.ManagerObjectId[] ObjectsToReset { get; set; }
 
-		[ProtoMember(4, ValueTypes.TYPE_BOOL), DefaultValue(false)]
+		[ProtoMember(4, ValueTypes.Bool), DefaultValue(false)]
 		public bool IsInterruptible { get; set; }
 
-		[ProtoMember(5, ValueTypes.TYPE_BOOL), DefaultValue(false)]
+		[ProtoMember(5, ValueTypes.Bool), DefaultValue(false)]
 		public bool ShouldAnalyze { get; set; }
 	}
 }

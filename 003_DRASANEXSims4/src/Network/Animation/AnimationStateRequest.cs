@@ -9,13 +9,13 @@ namespace DRASANEX.Sims4.Network.Animation
 	/// </summary>
 	public class AnimationStateRequest : ProtoMessageBaseReduce<AnimationStateRequest>
 	{
-		[DefaultValue(null), ProtoMember(1, ValueTypes.TYPE_MESSAGE)]
+		[DefaultValue(null), ProtoMember(1, ValueTypes.Message)]
 		public ResourceKeys.ResourceKey Asm { get; set; }
 
-		[DefaultValue(null), ProtoMember(2, ValueTypes.TYPE_STRING)]
+		[DefaultValue(null), ProtoMember(2, ValueTypes.String)]
 		public string StateName { get; set; }
 
-		[DefaultValue(null), ProtoMember(3, ValueTypes.TYPE_STRING)]
+		[DefaultValue(null), ProtoMember(3, ValueTypes.String)]
 		public string ActorName { get; set; }
 	}
 }

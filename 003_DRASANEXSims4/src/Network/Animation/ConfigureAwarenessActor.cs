@@ -13,17 +13,17 @@ namespace DRASANEX.Sims4.Network.Animation
         /// <summary>
         /// Channels listed here are removed by name; the list may be empty.
         /// </summary>
-        [ProtoMember(3, ValueTypes.TYPE_ENUM, Kind = LabelKinds.REPEATED, PackMode = ProtoPackMode.PackedFixedSizeArrayUnsafe)]
+        [ProtoMember(3, ValueTypes.Enum, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public AwarenessChannelName[] ChannelsToRemove { get; set; }
 
-        [ProtoMember(4, ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.REPEATED)]
+        [ProtoMember(4, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public ChannelOptions[] ChannelsToConfigure { get; set; }
 
-        [ProtoMember(5, ValueTypes.TYPE_FLOAT)]
+        [ProtoMember(5, ValueTypes.Float)]
         [DefaultValue(0)]
         public float ProximityInnerRadius { get; set; }
 
-        [ProtoMember(6, ValueTypes.TYPE_FLOAT)]
+        [ProtoMember(6, ValueTypes.Float)]
         [DefaultValue(0)]
         public float ProximityOuterRadius { get; set; }
 
@@ -39,33 +39,33 @@ namespace DRASANEX.Sims4.Network.Animation
                 CoolDownTime = 1.5f;
             }
 
-            [ProtoMember(1, ValueTypes.TYPE_ENUM, Kind = LabelKinds.REQUIRED)]
+            [ProtoMember(1, ValueTypes.Enum, Kind = LabelKinds.Required)]
             public AwarenessChannelName Name { get; set; }
 
             /// <summary>
             /// Zero selects Peak, the first ChannelEvaluationMode value.
             /// </summary>
-            [ProtoMember(2, ValueTypes.TYPE_ENUM)]
+            [ProtoMember(2, ValueTypes.Enum)]
             [DefaultValue(0)]
             public ChannelEvaluationMode EvalMode { get; set; }
 
-            [ProtoMember(3, ValueTypes.TYPE_FLOAT)]
+            [ProtoMember(3, ValueTypes.Float)]
             [DefaultValue(0)]
             public float Gate { get; set; }
 
-            [ProtoMember(4, ValueTypes.TYPE_FLOAT)]
+            [ProtoMember(4, ValueTypes.Float)]
             [DefaultValue(0)]
             public float Gain { get; set; }
 
-            [ProtoMember(5, ValueTypes.TYPE_FLOAT)]
+            [ProtoMember(5, ValueTypes.Float)]
             [DefaultValue(0)]
             public float Limit { get; set; }
 
-            [ProtoMember(6, ValueTypes.TYPE_FLOAT)]
+            [ProtoMember(6, ValueTypes.Float)]
             [DefaultValue(0)]
             public float TriggerThresholdDelta { get; set; }
 
-            [ProtoMember(7, ValueTypes.TYPE_STRING)]
+            [ProtoMember(7, ValueTypes.String)]
             [DefaultValue(null)]
             public string TypeName { get; set; }
 
@@ -73,11 +73,11 @@ namespace DRASANEX.Sims4.Network.Animation
             /// 1.5 here must stay equal to the value set in the constructor, or unsent fields would
             /// decode differently from new objects.
             /// </summary>
-            [ProtoMember(8, ValueTypes.TYPE_FLOAT)]
+            [ProtoMember(8, ValueTypes.Float)]
             [DefaultValue(1.5)]
             public float HoldTime { get; set; }
 
-            [ProtoMember(9, ValueTypes.TYPE_FLOAT)]
+            [ProtoMember(9, ValueTypes.Float)]
             [DefaultValue(1.5)]
             public float CoolDownTime { get; set; }
         }

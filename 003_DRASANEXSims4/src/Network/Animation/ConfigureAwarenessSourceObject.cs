@@ -10,18 +10,18 @@ namespace DRASANEX.Sims4.Network.Animation
     /// </summary>
     public class ConfigureAwarenessSourceObject : ProtoMessageBaseReduce<ConfigureAwarenessSourceObject>
     {
-        [ProtoMember(3, ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.REPEATED)]
+        [ProtoMember(3, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public GameplayChannelValue[] GameplayChannelValues { get; set; }
 
-        [ProtoMember(4, ValueTypes.TYPE_FLOAT)]
+        [ProtoMember(4, ValueTypes.Float)]
         [DefaultValue(0)]
         public float AudioVolumeMultiplier { get; set; }
 
-        [ProtoMember(5, ValueTypes.TYPE_FLOAT)]
+        [ProtoMember(5, ValueTypes.Float)]
         [DefaultValue(0)]
         public float AudioFullVolumeRadius { get; set; }
 
-        [ProtoMember(6, ValueTypes.TYPE_FLOAT)]
+        [ProtoMember(6, ValueTypes.Float)]
         [DefaultValue(0)]
         public float AudioFalloffRadius { get; set; }
 
@@ -30,10 +30,10 @@ namespace DRASANEX.Sims4.Network.Animation
         /// </summary>
         public class GameplayChannelValue : ProtoMessageBaseReduce<GameplayChannelValue>
         {
-            [ProtoMember(1, ValueTypes.TYPE_ENUM, Kind = LabelKinds.REQUIRED)]
+            [ProtoMember(1, ValueTypes.Enum, Kind = LabelKinds.Required)]
             public AwarenessChannelName Name { get; set; }
 
-            [ProtoMember(2, ValueTypes.TYPE_FLOAT, Kind = LabelKinds.REQUIRED)]
+            [ProtoMember(2, ValueTypes.Float, Kind = LabelKinds.Required)]
             public float Value { get; set; }
         }
     }

@@ -7,10 +7,10 @@ namespace DRASANEX.Sims4.Network.Animation
 	/// </summary>
 	public class CurveData : ProtoMessageBaseReduce<CurveData>
 	{
-		[ProtoMember(1, ValueTypes.TYPE_FLOAT, Kind = LabelKinds.REQUIRED)]
+		[ProtoMember(1, ValueTypes.Float, Kind = LabelKinds.Required)]
 		public float InputValue { get; set; }
 
-		[ProtoMember(2, ValueTypes.TYPE_FLOAT, Kind = LabelKinds.REQUIRED)]
+		[ProtoMember(2, ValueTypes.Float, Kind = LabelKinds.Required)]
 		public float OutputValue { get; set; }
 	}
 }

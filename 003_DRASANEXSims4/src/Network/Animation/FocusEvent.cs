@@ -15,47 +15,47 @@ namespace DRASANEX.Sims4.Network.Animation
         {
         }
 
-        [ProtoMember(1, ValueTypes.TYPE_ENUM, Kind = LabelKinds.REQUIRED)]
+        [ProtoMember(1, ValueTypes.Enum, Kind = LabelKinds.Required)]
         public EventType Type { get; set; }
 
-        [ProtoMember(2, ValueTypes.TYPE_UINT32)]
+        [ProtoMember(2, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint Id { get; set; }
 
-        [ProtoMember(3, ValueTypes.TYPE_UINT32)]
+        [ProtoMember(3, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint Layer { get; set; }
 
-        [ProtoMember(4, ValueTypes.TYPE_UINT32)]
+        [ProtoMember(4, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint Flags { get; set; }
 
-        [ProtoMember(5, ValueTypes.TYPE_FLOAT)]
+        [ProtoMember(5, ValueTypes.Float)]
         [DefaultValue(0)]
         public float Score { get; set; }
 
-        [ProtoMember(6, ValueTypes.TYPE_UINT32)]
+        [ProtoMember(6, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint JointNameHash { get; set; }
 
-        [ProtoMember(7, ValueTypes.TYPE_UINT64)]
+        [ProtoMember(7, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong TargetId { get; set; }
 
-        [ProtoMember(8, ValueTypes.TYPE_MESSAGE)]
+        [ProtoMember(8, ValueTypes.Message)]
         [DefaultValue(null)]
         public Math.Vector3 Offset { get; set; }
 
         /// <summary>
         /// Curves are lists of CurveData points and may be empty.
         /// </summary>
-        [ProtoMember(9, ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.REPEATED)]
+        [ProtoMember(9, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public CurveData[] DistanceCurve { get; set; }
 
-        [ProtoMember(10, ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.REPEATED)]
+        [ProtoMember(10, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public CurveData[] FacingCurve { get; set; }
 
-        [ProtoMember(11, ValueTypes.TYPE_UINT64)]
+        [ProtoMember(11, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong SourceId { get; set; }
 

@@ -11,18 +11,18 @@ namespace DRASANEX.Sims4.Network.Area
     /// </summary>
     public class SocialNotification : ProtoMessageBaseReduce<SocialNotification>
     {
-        [ProtoMember(1, ValueTypes.TYPE_ENUM, Kind = LabelKinds.REQUIRED)]
+        [ProtoMember(1, ValueTypes.Enum, Kind = LabelKinds.Required)]
         public SocialNotificationType Type { get; set; }
-        [ProtoMember(2, ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.REQUIRED)]
+        [ProtoMember(2, ValueTypes.Message, Kind = LabelKinds.Required)]
         public Localization.LocalizedString LocalizedString { get; set; }
-        [DefaultValue(0), ProtoMember(3, ValueTypes.TYPE_UINT64)]
+        [DefaultValue(0), ProtoMember(3, ValueTypes.UInt64)]
         public ulong AccountId { get; set; }
-        [DefaultValue(0), ProtoMember(4, ValueTypes.TYPE_UINT64)]
+        [DefaultValue(0), ProtoMember(4, ValueTypes.UInt64)]
         public ulong SimId { get; set; }
         /// <summary>
         /// Field number 5 is not used here; EventUid keeps tag 6 so existing payloads still decode.
         /// </summary>
-        [ProtoMember(6, ValueTypes.TYPE_UINT32), DefaultValue(0)]
+        [ProtoMember(6, ValueTypes.UInt32), DefaultValue(0)]
         public uint EventUid { get; set; }
     }
 }

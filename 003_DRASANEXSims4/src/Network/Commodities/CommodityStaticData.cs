@@ -20,7 +20,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field RequiredCommodityId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.UINT32, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.UInt32, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public uint CommodityId { get; set; }
 
 
@@ -31,7 +31,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field OptionalPosIconInfo
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE)]
+         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.Message)]
         [DefaultValue(null)]
         public IconInfo PosIconInfo { get; set; }
 
@@ -43,7 +43,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field OptionalNeutralIconInfo
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE)]
+         [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.Message)]
         [DefaultValue(null)]
         public IconInfo NeutralIconInfo { get; set; }
 
@@ -55,7 +55,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field OptionalNegIconInfo
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(4, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE)]
+         [global::ProtoBuffer.Serialization.ProtoMember(4, global::ProtoBuffer.Serialization.ValueTypes.Message)]
         [DefaultValue(null)]
         public IconInfo NegIconInfo { get; set; }
 
@@ -67,7 +67,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field OptionalCommodityName
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(5, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE)]
+         [global::ProtoBuffer.Serialization.ProtoMember(5, global::ProtoBuffer.Serialization.ValueTypes.Message)]
         [DefaultValue(null)]
         public LocalizedString CommodityName { get; set; }
 
@@ -75,13 +75,13 @@ namespace DRASANEX.Sims4.Network.Commodities
         /// protobuf.field RepeatedCommodityStates
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(6, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
+        [global::ProtoBuffer.Serialization.ProtoMember(6, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
         public IconInfo[] CommodityStates { get; set; }
          /// <summary>
          /// protobuf.field OptionalThresholdIndex
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(7, global::ProtoBuffer.Serialization.ValueTypes.UINT32)]
+         [global::ProtoBuffer.Serialization.ProtoMember(7, global::ProtoBuffer.Serialization.ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint ThresholdIndex { get; set; }
 

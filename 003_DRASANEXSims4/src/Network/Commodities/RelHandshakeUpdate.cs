@@ -36,28 +36,28 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field RequiredActorSimId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.UINT64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public ulong ActorSimId { get; set; }
 
          /// <summary>
          /// protobuf.field RequiredTargetSimId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UINT64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public ulong TargetSimId { get; set; }
 
         /// <summary>
         /// protobuf.field RepeatedBitIds
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.UINT32, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.On)]
+        [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.UInt32, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public uint[] BitIds { get; set; }
 
         /// <summary>
         /// protobuf.field RepeatedBitStatus
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(4, global::ProtoBuffer.Serialization.ValueTypes.ENUM, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.On)]
+        [global::ProtoBuffer.Serialization.ProtoMember(4, global::ProtoBuffer.Serialization.ValueTypes.Enum, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public RelHandshakeUpdate.HandshakeStatus[] BitStatus { get; set; }
     }
 }

@@ -16,14 +16,14 @@ namespace DRASANEX.Sims4.Network.Commodities
         /// protobuf.field RequiredBitId
         /// </summary>
   
-        [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.FIXED64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+        [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Fixed64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public ulong BitId { get; set; }
 
          /// <summary>
          /// protobuf.field OptionalEndTime
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UINT64)]
+         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong EndTime { get; set; }
 

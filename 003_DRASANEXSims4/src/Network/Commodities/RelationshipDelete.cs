@@ -16,14 +16,14 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field RequiredActorSimId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.UINT64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public ulong ActorSimId { get; set; }
 
          /// <summary>
          /// protobuf.field RequiredTargetId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UINT64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public ulong TargetId { get; set; }
     }
 }

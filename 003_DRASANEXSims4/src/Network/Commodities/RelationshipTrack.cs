@@ -30,28 +30,28 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field RequiredTrackScore
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.FLOAT, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Float, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public float TrackScore { get; set; }
 
          /// <summary>
          /// protobuf.field RequiredTrackBitId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UINT32, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UInt32, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public uint TrackBitId { get; set; }
 
          /// <summary>
          /// protobuf.field RequiredTrackId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.FIXED64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.Fixed64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public ulong TrackId { get; set; }
 
          /// <summary>
          /// protobuf.field RequiredTrackPopupPriority
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(4, global::ProtoBuffer.Serialization.ValueTypes.UINT32, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(4, global::ProtoBuffer.Serialization.ValueTypes.UInt32, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public uint TrackPopupPriority { get; set; }
 
 
@@ -62,7 +62,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field OptionalChangeRate
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(5, global::ProtoBuffer.Serialization.ValueTypes.FLOAT)]
+         [global::ProtoBuffer.Serialization.ProtoMember(5, global::ProtoBuffer.Serialization.ValueTypes.Float)]
         [DefaultValue(0)]
         public float ChangeRate { get; set; }
 
@@ -72,7 +72,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field OptionalDelta
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(7, global::ProtoBuffer.Serialization.ValueTypes.FLOAT)]
+         [global::ProtoBuffer.Serialization.ProtoMember(7, global::ProtoBuffer.Serialization.ValueTypes.Float)]
         [DefaultValue(0)]
         public float Delta { get; set; }
 
@@ -80,7 +80,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field OptionalVisibleInRelationshipPanel
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(8, global::ProtoBuffer.Serialization.ValueTypes.BOOL)]
+         [global::ProtoBuffer.Serialization.ProtoMember(8, global::ProtoBuffer.Serialization.ValueTypes.Bool)]
         [DefaultValue(true)]
         public bool VisibleInRelationshipPanel { get; set; }
     }

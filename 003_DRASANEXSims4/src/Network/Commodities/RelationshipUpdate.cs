@@ -17,7 +17,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field OptionalScore
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.FLOAT)]
+         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Float)]
         [DefaultValue(0)]
         public float Score { get; set; }
 
@@ -25,7 +25,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field RepeatedBitIds
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UINT64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.On)]
+         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] BitIds { get; set; }
 
 
@@ -36,21 +36,21 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field RepeatedTrackBitIds
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(5, global::ProtoBuffer.Serialization.ValueTypes.UINT64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.On)]
+         [global::ProtoBuffer.Serialization.ProtoMember(5, global::ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] TrackBitIds { get; set; }
 
          /// <summary>
          /// protobuf.field RequiredActorSimId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.UINT64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public ulong ActorSimId { get; set; }
 
          /// <summary>
          /// protobuf.field OptionalTargetSimId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(4, global::ProtoBuffer.Serialization.ValueTypes.UINT64)]
+         [global::ProtoBuffer.Serialization.ProtoMember(4, global::ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong TargetSimId { get; set; }
 
@@ -63,14 +63,14 @@ namespace DRASANEX.Sims4.Network.Commodities
  
 
         /// <summary>
-        /// Only ActorSimId is Necessary; every other field may be absent, leaving scalars at 0 and
+        /// Only ActorSimId is Required; every other field may be absent, leaving scalars at 0 and
         /// message fields and arrays null. Properties appear out of number order (5 before 3 and
         /// 4); only the ProtoMember numbers decide the encoding, so moving declarations is
         /// harmless, but changing a number or wire type breaks existing readers.
         /// </summary>
-        [global::ProtoBuffer.Serialization.ProtoMember(6, global::ProtoBuffer.Serialization.ValueTypes.UINT64,
+        [global::ProtoBuffer.Serialization.ProtoMember(6, global::ProtoBuffer.Serialization.ValueTypes.UInt64,
              Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated,
-             PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.On)]
+             PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] HandshakeBitIds {
             get;
             set;
@@ -80,21 +80,21 @@ namespace DRASANEX.Sims4.Network.Commodities
         /// protobuf.field RepeatedTracks
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(7, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
+        [global::ProtoBuffer.Serialization.ProtoMember(7, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
         public RelationshipTrack[] Tracks { get; set; }
 
          /// <summary>
          /// protobuf.field RepeatedKnownTraitIds
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(8, global::ProtoBuffer.Serialization.ValueTypes.UINT64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.On)]
+         [global::ProtoBuffer.Serialization.ProtoMember(8, global::ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] KnownTraitIds { get; set; }
 
          /// <summary>
          /// protobuf.field OptionalTargetId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(9, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE)]
+         [global::ProtoBuffer.Serialization.ProtoMember(9, global::ProtoBuffer.Serialization.ValueTypes.Message)]
         [DefaultValue(null)]
         public ManagerObjectId TargetId { get; set; }
 
@@ -102,7 +102,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field OptionalTargetInstanceId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(10, global::ProtoBuffer.Serialization.ValueTypes.UINT64)]
+         [global::ProtoBuffer.Serialization.ProtoMember(10, global::ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong TargetInstanceId { get; set; }
 
@@ -110,7 +110,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field OptionalTargetSimSignificantOtherId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(11, global::ProtoBuffer.Serialization.ValueTypes.FIXED64)]
+         [global::ProtoBuffer.Serialization.ProtoMember(11, global::ProtoBuffer.Serialization.ValueTypes.Fixed64)]
         [DefaultValue(0)]
         public ulong TargetSimSignificantOtherId { get; set; }
 
@@ -118,7 +118,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field OptionalNumTraits
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(12, global::ProtoBuffer.Serialization.ValueTypes.UINT32)]
+         [global::ProtoBuffer.Serialization.ProtoMember(12, global::ProtoBuffer.Serialization.ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint NumTraits { get; set; }
 
@@ -126,14 +126,14 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field RepeatedKnownCareertrackIds
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(13, global::ProtoBuffer.Serialization.ValueTypes.UINT64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.On)]
+         [global::ProtoBuffer.Serialization.ProtoMember(13, global::ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] KnownCareertrackIds { get; set; }
 
          /// <summary>
          /// protobuf.field OptionalLastUpdateTime
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(14, global::ProtoBuffer.Serialization.ValueTypes.UINT64)]
+         [global::ProtoBuffer.Serialization.ProtoMember(14, global::ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong LastUpdateTime { get; set; }
 
@@ -141,14 +141,14 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field RepeatedKnownStatIds
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(15, global::ProtoBuffer.Serialization.ValueTypes.UINT64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.On)]
+         [global::ProtoBuffer.Serialization.ProtoMember(15, global::ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] KnownStatIds { get; set; }
 
          /// <summary>
          /// protobuf.field OptionalTargetIconOverride
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(16, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE)]
+         [global::ProtoBuffer.Serialization.ProtoMember(16, global::ProtoBuffer.Serialization.ValueTypes.Message)]
         [DefaultValue(null)]
         public UI.IconInfo TargetIconOverride { get; set; }
 
@@ -156,7 +156,7 @@ namespace DRASANEX.Sims4.Network.Commodities
         /// protobuf.field RepeatedBitUpdates
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(17, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
+        [global::ProtoBuffer.Serialization.ProtoMember(17, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
         public RelationshipBitUpdate[] BitUpdates { get; set; }
     }
 }

@@ -22,7 +22,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field OptionalSkillId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.FIXED64)]
+         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Fixed64)]
         [DefaultValue(0)]
         public ulong SkillId { get; set; }
     }

@@ -19,14 +19,14 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field RequiredSkillId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.FIXED64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Fixed64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public ulong SkillId { get; set; }
 
          /// <summary>
          /// protobuf.field RequiredChangeRate
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.FLOAT, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.Float, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public float ChangeRate { get; set; }
 
 
@@ -37,7 +37,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field OptionalCurrPoints
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.UINT32)]
+         [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint CurrPoints { get; set; }
 
@@ -49,7 +49,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field OptionalHideProgressBar
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(4, global::ProtoBuffer.Serialization.ValueTypes.BOOL)]
+         [global::ProtoBuffer.Serialization.ProtoMember(4, global::ProtoBuffer.Serialization.ValueTypes.Bool)]
         [DefaultValue(false)]
         public bool HideProgressBar { get; set; }
 

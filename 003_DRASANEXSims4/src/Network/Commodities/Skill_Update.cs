@@ -20,7 +20,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field RequiredSkillId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.UINT64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public ulong SkillId { get; set; }
 
 
@@ -31,7 +31,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field RequiredCurrPoints
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UINT32, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UInt32, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public uint CurrPoints { get; set; }
 
 
@@ -42,7 +42,7 @@ namespace DRASANEX.Sims4.Network.Commodities
          /// protobuf.field OptionalSimId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.UINT64)]
+         [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong SimId { get; set; }
     }

@@ -20,7 +20,7 @@ namespace DRASANEX.Sims4.Network.Consts
          /// protobuf.field RequiredDefinitionId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.UINT64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public ulong DefinitionId { get; set; }
 
 
@@ -31,7 +31,7 @@ namespace DRASANEX.Sims4.Network.Consts
          /// protobuf.field OptionalGeoStateHash
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UINT32)]
+         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint GeoStateHash { get; set; }
 
@@ -43,7 +43,7 @@ namespace DRASANEX.Sims4.Network.Consts
          /// protobuf.field OptionalMaterialHash
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.UINT32)]
+         [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint MaterialHash { get; set; }
     }

@@ -24,13 +24,13 @@ namespace DRASANEX.Sims4.Network.Consts
          /// protobuf.field RequiredId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public ManagerObjectId Id { get; set; }
 
         /// <summary>
         /// protobuf.field OptionalMask
         /// </summary>
-        [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.FIXED32)]
+        [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.Fixed32)]
         [DefaultValue(4294967295L)]
         public uint Mask { get; set; }
     }

@@ -20,7 +20,7 @@ namespace DRASANEX.Sims4.Network.DebugVisualization
          /// protobuf.field RequiredName
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.STRING, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.String, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public string Name { get; set; }
 
 
@@ -31,7 +31,7 @@ namespace DRASANEX.Sims4.Network.DebugVisualization
          /// protobuf.field OptionalLinesData
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.BYTES)]
+         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.Bytes)]
         [DefaultValue(null)]
         public byte[] LinesData { get; set; }
 
@@ -43,7 +43,7 @@ namespace DRASANEX.Sims4.Network.DebugVisualization
          /// protobuf.field OptionalZoneId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.UINT64)]
+         [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong ZoneId { get; set; }
 
@@ -51,7 +51,7 @@ namespace DRASANEX.Sims4.Network.DebugVisualization
         /// protobuf.field RepeatedTextSet
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(4, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
+        [global::ProtoBuffer.Serialization.ProtoMember(4, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
         public DebugViz_Text[] TextSet { get; set; }
     }
 }

@@ -17,14 +17,14 @@ namespace DRASANEX.Sims4.Network.DebugVisualization
 		/// protobuf.field RequiredLayerName
 		/// </summary>
 
-		[global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.STRING, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+		[global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.String, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
 		public string LayerName { get; set; }
 
 		/// <summary>
 		/// protobuf.field OptionalZoneId
 		/// </summary>
 
-		[global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UINT64)]
+		[global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UInt64)]
 		[DefaultValue(0)]
 		public ulong ZoneId { get; set; }
     }

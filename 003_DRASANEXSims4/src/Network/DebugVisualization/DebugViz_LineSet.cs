@@ -13,7 +13,7 @@ namespace DRASANEX.Sims4.Network.DebugVisualization
     {
         #region class Line
         /// <summary>
-        /// One segment from Begin to End in a single Color. All three fields are Necessary, so a
+        /// One segment from Begin to End in a single Color. All three fields are Required, so a
         /// Line missing any of them is not a complete message. Color is a varint uint32, so large
         /// values take up to 5 bytes. Lines holds messages and is therefore not packed: each Line
         /// carries its own tag and length.
@@ -24,21 +24,21 @@ namespace DRASANEX.Sims4.Network.DebugVisualization
             /// protobuf.field RequiredBegin
             /// </summary>
 
-            [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+            [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
             public Vector3 Begin { get; set; }
 
             /// <summary>
             /// protobuf.field RequiredEnd
             /// </summary>
 
-            [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+            [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
             public Vector3 End { get; set; }
 
             /// <summary>
             /// protobuf.field RequiredColor
             /// </summary>
 
-            [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.UINT32, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+            [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.UInt32, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
             public uint Color { get; set; }
         } // class Line
         #endregion class Line
@@ -47,7 +47,7 @@ namespace DRASANEX.Sims4.Network.DebugVisualization
 		/// protobuf.field RepeatedLines
 		/// </summary>
 
-		[global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
+		[global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
 		public DebugViz_LineSet.Line[] Lines { get; set; }
 	} // class DebugViz_LineSet
 }

@@ -18,7 +18,7 @@ namespace DRASANEX.Sims4.Network.Dialog
          /// protobuf.field RequiredLotName
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+         [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public LocalizedString LotName { get; set; }
 
 
@@ -29,7 +29,7 @@ namespace DRASANEX.Sims4.Network.Dialog
          /// protobuf.field OptionalZoneId
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UINT64)]
+         [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong ZoneId { get; set; }
 
@@ -41,7 +41,7 @@ namespace DRASANEX.Sims4.Network.Dialog
          /// protobuf.field OptionalBalance
          /// </summary>
   
-         [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.INT32)]
+         [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.Int32)]
         [DefaultValue(0)]
         public int Balance { get; set; }
     }

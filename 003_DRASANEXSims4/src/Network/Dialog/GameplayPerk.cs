@@ -56,14 +56,14 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// protobuf.field necessaryId
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.FIXED64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Necessary)]
+        [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Fixed64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
         public ulong Id { get; set; }
 
         /// <summary>
         /// protobuf.field OptionalType
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.ENUM)]
+        [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.Enum)]
         [DefaultValue(GameplayPerk.PerkType.Default)]
         public GameplayPerk.PerkType Type { get; set; }
 
@@ -71,7 +71,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// protobuf.field OptionalDisplayName
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE)]
+        [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.Message)]
         [DefaultValue(null)]
         public LocalizedString DisplayName { get; set; }
 
@@ -79,7 +79,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// protobuf.field OptionalDescription
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(4, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE)]
+        [global::ProtoBuffer.Serialization.ProtoMember(4, global::ProtoBuffer.Serialization.ValueTypes.Message)]
         [DefaultValue(null)]
         public LocalizedString Description { get; set; }
 
@@ -87,7 +87,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// protobuf.field OptionalDisabledTooltip
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(5, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE)]
+        [global::ProtoBuffer.Serialization.ProtoMember(5, global::ProtoBuffer.Serialization.ValueTypes.Message)]
         [DefaultValue(null)]
         public LocalizedString DisabledTooltip { get; set; }
 
@@ -95,7 +95,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// protobuf.field OptionalIcon
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(6, global::ProtoBuffer.Serialization.ValueTypes.MESSAGE)]
+        [global::ProtoBuffer.Serialization.ProtoMember(6, global::ProtoBuffer.Serialization.ValueTypes.Message)]
         [DefaultValue(null)]
         public IconInfo Icon { get; set; }
 
@@ -103,7 +103,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// protobuf.field OptionalCost
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(7, global::ProtoBuffer.Serialization.ValueTypes.UINT32)]
+        [global::ProtoBuffer.Serialization.ProtoMember(7, global::ProtoBuffer.Serialization.ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint Cost { get; set; }
 
@@ -111,7 +111,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// protobuf.field OptionalAffordable
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(8, global::ProtoBuffer.Serialization.ValueTypes.BOOL)]
+        [global::ProtoBuffer.Serialization.ProtoMember(8, global::ProtoBuffer.Serialization.ValueTypes.Bool)]
         [DefaultValue(false)]
         public bool Affordable { get; set; }
 
@@ -119,7 +119,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// protobuf.field OptionalPurchased
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(9, global::ProtoBuffer.Serialization.ValueTypes.BOOL)]
+        [global::ProtoBuffer.Serialization.ProtoMember(9, global::ProtoBuffer.Serialization.ValueTypes.Bool)]
         [DefaultValue(false)]
         public bool Purchased { get; set; }
 
@@ -127,7 +127,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// protobuf.field OptionalCategory
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(10, global::ProtoBuffer.Serialization.ValueTypes.UINT64)]
+        [global::ProtoBuffer.Serialization.ProtoMember(10, global::ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong Category { get; set; }
 
@@ -135,14 +135,14 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// protobuf.field RepeatedLockOnPurchase
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(11, global::ProtoBuffer.Serialization.ValueTypes.FIXED64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.On)]
+        [global::ProtoBuffer.Serialization.ProtoMember(11, global::ProtoBuffer.Serialization.ValueTypes.Fixed64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] LockOnPurchase { get; set; }
 
         /// <summary>
         /// protobuf.field OptionalLocked
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(12, global::ProtoBuffer.Serialization.ValueTypes.BOOL)]
+        [global::ProtoBuffer.Serialization.ProtoMember(12, global::ProtoBuffer.Serialization.ValueTypes.Bool)]
         [DefaultValue(false)]
         public bool Locked { get; set; }
 
@@ -150,7 +150,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// protobuf.field OptionalNextPerkId
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(13, global::ProtoBuffer.Serialization.ValueTypes.FIXED64)]
+        [global::ProtoBuffer.Serialization.ProtoMember(13, global::ProtoBuffer.Serialization.ValueTypes.Fixed64)]
         [DefaultValue(0)]
         public ulong NextPerkId { get; set; }
 
@@ -158,21 +158,21 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// protobuf.field RepeatedConflictingPerks
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(14, global::ProtoBuffer.Serialization.ValueTypes.FIXED64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.On)]
+        [global::ProtoBuffer.Serialization.ProtoMember(14, global::ProtoBuffer.Serialization.ValueTypes.Fixed64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] ConflictingPerks { get; set; }
 
         /// <summary>
         /// protobuf.field RepeatedRequiredPerks
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(15, global::ProtoBuffer.Serialization.ValueTypes.FIXED64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.On)]
+        [global::ProtoBuffer.Serialization.ProtoMember(15, global::ProtoBuffer.Serialization.ValueTypes.Fixed64, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] RequiredPerks { get; set; }
 
         /// <summary>
         /// protobuf.field OptionalRecentlyLocked
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(16, global::ProtoBuffer.Serialization.ValueTypes.BOOL)]
+        [global::ProtoBuffer.Serialization.ProtoMember(16, global::ProtoBuffer.Serialization.ValueTypes.Bool)]
         [DefaultValue(false)]
         public bool RecentlyLocked { get; set; }
 
@@ -180,7 +180,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// protobuf.field OptionalUnlockTimestamp
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(17, global::ProtoBuffer.Serialization.ValueTypes.UINT64)]
+        [global::ProtoBuffer.Serialization.ProtoMember(17, global::ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong UnlockTimestamp { get; set; }
 
@@ -188,7 +188,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// protobuf.field OptionalLockedFromTests
         /// </summary>
 
-        [global::ProtoBuffer.Serialization.ProtoMember(18, global::ProtoBuffer.Serialization.ValueTypes.BOOL)]
+        [global::ProtoBuffer.Serialization.ProtoMember(18, global::ProtoBuffer.Serialization.ValueTypes.Bool)]
         [DefaultValue(false)]
         public bool LockedFromTests { get; set; }
     }

@@ -8,14 +8,14 @@ namespace DRASANEX.Sims4.Network.Dialog {
     /// </summary>
     public class MultiPickerResponse : ProtoMessageBaseReduce<MultiPickerResponse> {
         [global::ProtoBuffer.Serialization.ProtoMember(1,
-             global::ProtoBuffer.Serialization.ValueTypes.MESSAGE,
+             global::ProtoBuffer.Serialization.ValueTypes.Message,
              Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
         public MultiPickerResponseItem[] PickerResponses {
             get;
             set;
         }
         [global::ProtoBuffer.Serialization.ProtoMember(2,
-             global::ProtoBuffer.Serialization.ValueTypes.STRING)]
+             global::ProtoBuffer.Serialization.ValueTypes.String)]
         [DefaultValue(null)]
         public string TextInput { get; set; }
     }
@@ -26,15 +26,15 @@ namespace DRASANEX.Sims4.Network.Dialog {
     /// </summary>
     public class MultiPickerResponseItem : ProtoMessageBaseReduce<MultiPickerResponseItem> {
 		[global::ProtoBuffer.Serialization.ProtoMember(1,
-			 global::ProtoBuffer.Serialization.ValueTypes.UINT32,
+			 global::ProtoBuffer.Serialization.ValueTypes.UInt32,
 			 Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated,
-			 PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.On)]
+			 PackMode = global::ProtoBuffer.Serialization.ProtoPackMode.Packed)]
 		public uint[] Choices {
 			get;
 			set;
 		}
 		[global::ProtoBuffer.Serialization.ProtoMember(2,
-             global::ProtoBuffer.Serialization.ValueTypes.UINT32)]
+             global::ProtoBuffer.Serialization.ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint PickerId { get; set; }
     }

@@ -58,7 +58,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
         /// <summary>
         /// The only field here left null by the constructor; null means no overlay tint was sent.
         /// </summary>
-        [ProtoMember(10, Type = ValueTypes.Model), DefaultValue(null)]
+        [ProtoMember(10, Type = ValueTypes.Message), DefaultValue(null)]
         public Vector3 OverlayColor { get; set; }
 
         [ProtoMember(11, Type = ValueTypes.UInt32), DefaultValue(0)]
@@ -91,16 +91,16 @@ namespace DRASANEX.Sims4.Network.DistributorOps
         /// <summary>
         /// Required and also carries a default; the message must include it even when false.
         /// </summary>
-        [ProtoMember(5, Type = ValueTypes.Boolean, Kind = LabelKinds.Required), DefaultValue(false)]
+        [ProtoMember(5, Type = ValueTypes.Bool, Kind = LabelKinds.Required), DefaultValue(false)]
         public bool IsModded { get; set; }
 
-        [ProtoMember(6, Type = ValueTypes.Boolean, Kind = LabelKinds.Required), DefaultValue(false)]
+        [ProtoMember(6, Type = ValueTypes.Bool, Kind = LabelKinds.Required), DefaultValue(false)]
         public bool ForceRebuildThumb { get; set; }
 
         /// <summary>
         /// Repeated; each entry is one extra composite pass, and an empty array means none.
         /// </summary>
-        [ProtoMember(7, Type = ValueTypes.Model, Kind = LabelKinds.Repeated)]
+        [ProtoMember(7, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public CompositeParams[] AdditionalCompositeOperations { get; set; }
     }
 }

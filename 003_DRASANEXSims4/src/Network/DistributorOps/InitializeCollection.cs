@@ -9,7 +9,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
     /// </summary>
     public class InitializeCollection : ProtoMessageBaseReduce<InitializeCollection>
     {
-        [ProtoMember(1, Type = ValueTypes.Model, Kind = LabelKinds.Repeated)]
+        [ProtoMember(1, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public CollectionData[] HouseholdCollections { get; set; }
     }
 }

@@ -38,7 +38,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
     /// <summary>
     /// Repeated and packed list of tradition ids; it can be empty.
     /// </summary>
-    [ProtoMemberAttribute(6, ValueTypes.Fixed64, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.ByteSize)]
+    [ProtoMemberAttribute(6, ValueTypes.Fixed64, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
     public ulong[] Traditions { get; set; }
 
     /// <summary>

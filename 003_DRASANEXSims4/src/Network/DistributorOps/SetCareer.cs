@@ -205,7 +205,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
         /// Packed, so all ids go in one length-delimited block; an empty or null array writes
         /// nothing.
         /// </summary>
-        [ProtoMember( 16, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Array )]
+        [ProtoMember( 16, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed )]
         public ulong[] ActiveAssignments {
             get;
             set;

@@ -13,7 +13,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
     /// <summary>
     /// Repeated and packed, so an empty or null array sends no entries for field 1.
     /// </summary>
-    [ProtoMemberAttribute(1, ValueTypes.UInt32, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.ByteSize)]
+    [ProtoMemberAttribute(1, ValueTypes.UInt32, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
     public uint[] Number { get; set; }
   }
 }

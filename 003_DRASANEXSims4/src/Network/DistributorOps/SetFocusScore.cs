@@ -42,7 +42,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
             /// Repeated field: zero entries is a valid message, and the array may be empty or null
             /// after reading.
             /// </summary>
-            [ProtoMember(2, Type = ValueTypes.Model, Kind = LabelKinds.Repeated)]
+            [ProtoMember(2, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
             public SetFocusScore.FocusScoreEntry.FocusScoreEntryMultiplier[] Multipliers { get; set; }
         }
 
@@ -54,17 +54,17 @@ namespace DRASANEX.Sims4.Network.DistributorOps
             [ProtoMember(1, Type = ValueTypes.UInt32, Kind = LabelKinds.Required)]
             public uint Species { get; set; }
 
-            [ProtoMember(10, Type = ValueTypes.Model, Kind = LabelKinds.Required)]
+            [ProtoMember(10, Type = ValueTypes.Message, Kind = LabelKinds.Required)]
             public SetFocusScore.FocusScoreEntry Score { get; set; }
         }
 
         /// <summary>
         /// Optional; null means no global entry was sent.
         /// </summary>
-        [ProtoMember(1, Type = ValueTypes.Model), DefaultValue(null)]
+        [ProtoMember(1, Type = ValueTypes.Message), DefaultValue(null)]
         public SetFocusScore.FocusScoreEntry GlobalScore { get; set; }
 
-        [ProtoMember(2, Type = ValueTypes.Model, Kind = LabelKinds.Repeated)]
+        [ProtoMember(2, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public SetFocusScore.SpecificFocusScoreEntry[] SpecificScores { get; set; }
     }
 }

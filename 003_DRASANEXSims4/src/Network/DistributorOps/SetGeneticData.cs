@@ -19,7 +19,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
 
     public class PartDataListMessage : ProtoMessageBaseReduce<PartDataListMessage>
     {
-        [ProtoMember(1, Type = ValueTypes.Model, Kind = LabelKinds.Repeated)]
+        [ProtoMember(1, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public PartData[] Parts { get; set; }
     }
 
@@ -50,7 +50,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
         /// <summary>
         /// Null when no part list was sent; an empty list and a missing one are separate states.
         /// </summary>
-        [ProtoMember(5, Type = ValueTypes.Model), DefaultValue(null)]
+        [ProtoMember(5, Type = ValueTypes.Message), DefaultValue(null)]
         public PartDataListMessage PartsList { get; set; }
     }
 }

@@ -10,7 +10,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
     /// </summary>
     public class SetLightColor : ProtoMessageBaseReduce<SetLightColor>
     {
-        [ProtoMember(1, Type = ValueTypes.Model), DefaultValue(null)]
+        [ProtoMember(1, Type = ValueTypes.Message), DefaultValue(null)]
         public Vector3 Color { get; set; }
     }
 }

@@ -16,7 +16,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
         [ProtoMember(1, Type = ValueTypes.UInt32, Kind = LabelKinds.Required)]
         public uint Money { get; set; }
 
-        [ProtoMember(2, Type = ValueTypes.Boolean), DefaultValue(false)]
+        [ProtoMember(2, Type = ValueTypes.Bool), DefaultValue(false)]
         public bool ShowVfx { get; set; }
 
         [ProtoMember(3, Type = ValueTypes.UInt64), DefaultValue(0)]

@@ -25,7 +25,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
         [ProtoMember(2, Type = ValueTypes.UInt32, Kind = LabelKinds.Required)]
         public uint RevealLevel { get; set; }
 
-        [ProtoMember(3, Type = ValueTypes.Boolean), DefaultValue(false)]
+        [ProtoMember(3, Type = ValueTypes.Bool), DefaultValue(false)]
         public bool UseOverlay { get; set; }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
     /// </summary>
     public class SetSimActive : ProtoMessageBaseReduce<SetSimActive>
     {
-        [ProtoMember(1, Type = ValueTypes.Boolean, Kind = LabelKinds.Required)]
+        [ProtoMember(1, Type = ValueTypes.Bool, Kind = LabelKinds.Required)]
         public bool SimActive { get; set; }
     }
 }

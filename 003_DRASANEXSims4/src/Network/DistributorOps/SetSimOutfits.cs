@@ -9,7 +9,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
     /// </summary>
     public class SetSimOutfits : ProtoMessageBaseReduce<SetSimOutfits> 
     {
-        [ProtoMember(1, Type = ValueTypes.Model, Kind = LabelKinds.Required)]
+        [ProtoMember(1, Type = ValueTypes.Message, Kind = LabelKinds.Required)]
         public OutfitList Outfits { get; set; }
     }
 }

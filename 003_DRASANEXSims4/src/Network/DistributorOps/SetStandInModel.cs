@@ -9,7 +9,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
     /// </summary>
     public class SetStandInModel : ProtoMessageBaseReduce<SetStandInModel>
     {
-        [ProtoMember(1, Type = ValueTypes.Model, Kind = LabelKinds.Required)]
+        [ProtoMember(1, Type = ValueTypes.Message, Kind = LabelKinds.Required)]
         public ResourceKey ModelKey { get; set; }
     }
 }

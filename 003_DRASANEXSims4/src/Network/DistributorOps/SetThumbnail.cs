@@ -9,7 +9,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
     /// </summary>
     public class SetThumbnail : ProtoMessageBaseReduce<SetThumbnail>
     {
-        [ProtoMember(1, Type = ValueTypes.Model, Kind = LabelKinds.Required)]
+        [ProtoMember(1, Type = ValueTypes.Message, Kind = LabelKinds.Required)]
         public ResourceKey Key { get; set; }
     }
 }

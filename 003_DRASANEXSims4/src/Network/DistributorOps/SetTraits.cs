@@ -9,7 +9,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
         /// <summary>
         /// Packed into one block; an empty or null array writes nothing.
         /// </summary>
-        [ProtoMember( 1, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Array )]
+        [ProtoMember( 1, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed )]
         public ulong[] TraitIds
         {
             get;

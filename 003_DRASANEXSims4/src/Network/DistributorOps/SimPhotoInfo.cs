@@ -18,10 +18,10 @@ namespace DRASANEX.Sims4.Network.DistributorOps
         [ProtoMember(1, Type = ValueTypes.Fixed64), DefaultValue(0)]
         public ulong ParticipantSimId { get; set; }
 
-        [ProtoMember(2, Type = ValueTypes.Model), DefaultValue(null)]
+        [ProtoMember(2, Type = ValueTypes.Message), DefaultValue(null)]
         public Vector3 ParticipantSimPosition { get; set; }
 
-        [ProtoMember(3, Type = ValueTypes.Model), DefaultValue(null)]
+        [ProtoMember(3, Type = ValueTypes.Message), DefaultValue(null)]
         public AnimationStateRequest AnimationPose { get; set; }
     }
 }

@@ -69,7 +69,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
         [ProtoMember(3, Type = ValueTypes.Enum), DefaultValue(0)]
         public TakePhotoCameraQuality CameraQuality { get; set; }
 
-        [ProtoMember(4, Type = ValueTypes.Boolean), DefaultValue(false)]
+        [ProtoMember(4, Type = ValueTypes.Bool), DefaultValue(false)]
         public bool HidePhotographer { get; set; }
 
         /// <summary>
@@ -84,13 +84,13 @@ namespace DRASANEX.Sims4.Network.DistributorOps
         /// <summary>
         /// Repeated; the photo may list zero sims.
         /// </summary>
-        [ProtoMember(7, Type = ValueTypes.Model, Kind = LabelKinds.Repeated)]
+        [ProtoMember(7, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public SimPhotoInfo[] SimPhotoInfos { get; set; }
 
-        [ProtoMember(8, Type = ValueTypes.Boolean), DefaultValue(false)]
+        [ProtoMember(8, Type = ValueTypes.Bool), DefaultValue(false)]
         public bool FiltersDisabled { get; set; }
 
-        [ProtoMember(9, Type = ValueTypes.Boolean), DefaultValue(false)]
+        [ProtoMember(9, Type = ValueTypes.Bool), DefaultValue(false)]
         public bool SingleShotMode { get; set; }
 
         /// <summary>
@@ -114,13 +114,13 @@ namespace DRASANEX.Sims4.Network.DistributorOps
         [ProtoMember(14, Type = ValueTypes.UInt32), DefaultValue(0)]
         public uint NumPhotosPerSession { get; set; }
 
-        [ProtoMember(15, Type = ValueTypes.Model), DefaultValue(null)]
+        [ProtoMember(15, Type = ValueTypes.Message), DefaultValue(null)]
         public Vector3 CameraPositionOffset { get; set; }
 
         /// <summary>
         /// The only field here with a default of true, so leaving it out means true, not false.
         /// </summary>
-        [ProtoMember(16, Type = ValueTypes.Boolean), DefaultValue(true)]
+        [ProtoMember(16, Type = ValueTypes.Bool), DefaultValue(true)]
         public bool RotateTarget { get; set; }
     }
 }

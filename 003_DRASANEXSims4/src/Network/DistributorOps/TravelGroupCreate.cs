@@ -9,7 +9,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
     /// </summary>
     public class TravelGroupCreate : ProtoMessageBaseReduce<TravelGroupCreate>
     {
-        [ProtoMember(1, Type = ValueTypes.Model), DefaultValue(null)]
+        [ProtoMember(1, Type = ValueTypes.Message), DefaultValue(null)]
         public OperationList OperationList { get; set; }
 
         [ProtoMember(2, Type = ValueTypes.Fixed64), DefaultValue(0)]

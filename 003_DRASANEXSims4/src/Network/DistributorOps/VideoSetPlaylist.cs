@@ -25,16 +25,16 @@ namespace DRASANEX.Sims4.Network.DistributorOps
         /// <summary>
         /// Repeated field; an empty clip list is valid on the wire.
         /// </summary>
-        [ProtoMember(2, Type = ValueTypes.Model, Kind = LabelKinds.Repeated)]
+        [ProtoMember(2, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public ResourceKey[] ClipKeys { get; set; }
 
-        [ProtoMember(3, Type = ValueTypes.Boolean, Kind = LabelKinds.Required)]
+        [ProtoMember(3, Type = ValueTypes.Bool, Kind = LabelKinds.Required)]
         public bool FinalLoop { get; set; }
 
         /// <summary>
         /// The remaining fields are optional and read as false or 0 when absent.
         /// </summary>
-        [ProtoMember(4, Type = ValueTypes.Boolean), DefaultValue(false)]
+        [ProtoMember(4, Type = ValueTypes.Bool), DefaultValue(false)]
         public bool VideoOverlay { get; set; }
 
         [ProtoMember(5, Type = ValueTypes.UInt32), DefaultValue(0)]
@@ -46,7 +46,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
         [ProtoMember(7, Type = ValueTypes.UInt64), DefaultValue(0)]
         public ulong SpeedAudioClipReplacement { get; set; }
 
-        [ProtoMember(8, Type = ValueTypes.Boolean), DefaultValue(false)]
+        [ProtoMember(8, Type = ValueTypes.Bool), DefaultValue(false)]
         public bool AppendClip { get; set; }
     }
 }

@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 	/// </summary>
 	public class PersistableCommodityTracker : ProtoMessageBaseReduce<PersistableCommodityTracker>
 	{
-		[ProtoMember(1, Type = ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.Repeated)]
+		[ProtoMember(1, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public Commodity[] Commodities
 		{
 			get;

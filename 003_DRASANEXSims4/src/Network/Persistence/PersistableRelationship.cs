@@ -10,7 +10,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 	/// </summary>
 	public class PersistableRelationship : ProtoMessageBaseReduce<PersistableRelationship>
 	{
-		[ProtoMember(1, Type = ValueTypes.TYPE_UINT64)]
+		[ProtoMember(1, Type = ValueTypes.UInt64)]
 		[DefaultValue(0)]
 		public ulong TargetId
 		{
@@ -21,7 +21,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 		/// <summary>
 		/// Float with default 0, so a relationship stored as 0 is left off the wire.
 		/// </summary>
-		[ProtoMember(2, Type = ValueTypes.TYPE_FLOAT)]
+		[ProtoMember(2, Type = ValueTypes.Float)]
 		[DefaultValue(0)]
 		public float Value
 		{
@@ -32,21 +32,21 @@ namespace DRASANEX.Sims4.Network.Persistence
 		/// <summary>
 		/// Packed repeated uint64; duplicate ids are kept as they are.
 		/// </summary>
-		[ProtoMember(3, Type = ValueTypes.TYPE_UINT64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
+		[ProtoMember(3, Type = ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public ulong[] Bits
 		{
 			get;
 			set;
 		}
 
-		[ProtoMember(4, Type = ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.Repeated)]
+		[ProtoMember(4, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public Timeout[] Timeouts
 		{
 			get;
 			set;
 		}
 
-		[ProtoMember(5, Type = ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.Repeated)]
+		[ProtoMember(5, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public PersistableRelationshipTrack[] Tracks
 		{
 			get;

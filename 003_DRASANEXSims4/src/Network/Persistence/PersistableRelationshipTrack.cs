@@ -10,7 +10,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 	/// </summary>
 	public class PersistableRelationshipTrack : ProtoMessageBaseReduce<PersistableRelationshipTrack>
 	{
-		[ProtoMember(1, Type = ValueTypes.TYPE_UINT64)]
+		[ProtoMember(1, Type = ValueTypes.UInt64)]
 		[DefaultValue(0)]
 		public ulong TrackId
 		{
@@ -18,7 +18,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 			set;
 		}
 
-		[ProtoMember(2, Type = ValueTypes.TYPE_FLOAT)]
+		[ProtoMember(2, Type = ValueTypes.Float)]
 		[DefaultValue(0)]
 		public float Value
 		{

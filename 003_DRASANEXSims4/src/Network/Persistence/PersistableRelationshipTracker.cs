@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 	/// </summary>
 	public class PersistableRelationshipTracker : ProtoMessageBaseReduce<PersistableRelationshipTracker>
 	{
-		[ProtoMember(1, Type = ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.Repeated)]
+		[ProtoMember(1, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public PersistableRelationship[] Relationships
 		{
 			get;

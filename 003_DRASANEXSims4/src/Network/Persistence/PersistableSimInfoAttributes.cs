@@ -13,7 +13,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 		/// <summary>
 		/// Field numbers here go from 1 to 10 and do not follow the DATA_TYPE values.
 		/// </summary>
-		[ProtoMember(1, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(1, Type = ValueTypes.Message)]
 		[DefaultValue(null)]
 		public PersistableRelationshipTracker RelationshipTracker
 		{
@@ -21,7 +21,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 			set;
 		}
 
-		[ProtoMember(2, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(2, Type = ValueTypes.Message)]
 		[DefaultValue(null)]
 		public PersistableCommodityTracker CommodityTracker
 		{
@@ -29,7 +29,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 			set;
 		}
 
-		[ProtoMember(3, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(3, Type = ValueTypes.Message)]
 		[DefaultValue(null)]
 		public PersistableStatisticsTracker StatisticsTracker
 		{
@@ -37,7 +37,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 			set;
 		}
 
-		[ProtoMember(4, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(4, Type = ValueTypes.Message)]
 		[DefaultValue(null)]
 		public PersistableObjectPreferences ObjectPreferences
 		{
@@ -45,7 +45,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 			set;
 		}
 
-		[ProtoMember(5, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(5, Type = ValueTypes.Message)]
 		[DefaultValue(null)]
 		public PersistableObjectOwnership ObjectOwnership
 		{
@@ -53,7 +53,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 			set;
 		}
 
-		[ProtoMember(6, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(6, Type = ValueTypes.Message)]
 		[DefaultValue(null)]
 		public PersistableEventDataTracker EventDataTracker
 		{
@@ -61,7 +61,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 			set;
 		}
 
-		[ProtoMember(7, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(7, Type = ValueTypes.Message)]
 		[DefaultValue(null)]
 		public PersistableDeathTracker DeathTracker
 		{
@@ -69,7 +69,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 			set;
 		}
 
-		[ProtoMember(8, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(8, Type = ValueTypes.Message)]
 		[DefaultValue(null)]
 		public PersistablePregnancyTracker PregnancyTracker
 		{
@@ -77,7 +77,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 			set;
 		}
 
-		[ProtoMember(9, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(9, Type = ValueTypes.Message)]
 		[DefaultValue(null)]
 		public PersistableSimPermissions SimPermissions
 		{
@@ -85,7 +85,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 			set;
 		}
 
-		[ProtoMember(10, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(10, Type = ValueTypes.Message)]
 		[DefaultValue(null)]
 		public PersistableTraitTracker TraitTracker
 		{

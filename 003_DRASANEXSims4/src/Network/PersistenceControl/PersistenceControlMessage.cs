@@ -11,7 +11,7 @@ namespace DRASANEX.Sims4.Network.PersistenceControl
 	/// </summary>
 	public class PersistenceControlMessage : ProtoMessageBaseReduce<PersistenceControlMessage>
 	{
-		[ProtoMember(1, Type = ValueTypes.TYPE_UINT64)]
+		[ProtoMember(1, Type = ValueTypes.UInt64)]
 		[DefaultValue(0)]
 		public ulong Callback
 		{
@@ -19,7 +19,7 @@ namespace DRASANEX.Sims4.Network.PersistenceControl
 			set;
 		}
 
-		[ProtoMember(2, Type = ValueTypes.TYPE_UINT64)]
+		[ProtoMember(2, Type = ValueTypes.UInt64)]
 		[DefaultValue(0)]
 		public ulong Userdata
 		{
@@ -30,7 +30,7 @@ namespace DRASANEX.Sims4.Network.PersistenceControl
 		/// <summary>
 		/// Which operation to run; Data is read according to this code.
 		/// </summary>
-		[ProtoMember(4, Type = ValueTypes.TYPE_ENUM)]
+		[ProtoMember(4, Type = ValueTypes.Enum)]
 		[DefaultValue(0)]
 		public PersistenceOpTypes Opcode
 		{
@@ -38,7 +38,7 @@ namespace DRASANEX.Sims4.Network.PersistenceControl
 			set;
 		}
 
-		[ProtoMember(5, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(5, Type = ValueTypes.Message)]
 		[DefaultValue(null)]
 		public PersistenceControlMessageData Data
 		{

@@ -11,14 +11,14 @@ namespace DRASANEX.Sims4.Network.PersistenceControl
 	/// </summary>
 	public class PersistenceControlMessageData : ProtoMessageBaseReduce<PersistenceControlMessageData>
 	{
-		[ProtoMember(1, Type = ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.Repeated)]
+		[ProtoMember(1, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public SaveGameSlotMetaData[] SlotMetaData
 		{
 			get;
 			set;
 		}
 
-		[ProtoMember(2, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(2, Type = ValueTypes.Message)]
 		[DefaultValue(null)]
 		public SaveGameData SaveData
 		{
@@ -26,14 +26,14 @@ namespace DRASANEX.Sims4.Network.PersistenceControl
 			set;
 		}
 
-		[ProtoMember(3, Type = ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.Repeated)]
+		[ProtoMember(3, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public ZoneObjectData[] ZoneObjectData
 		{
 			get;
 			set;
 		}
 
-		[ProtoMember(4, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(4, Type = ValueTypes.Message)]
 		[DefaultValue(null)]
 		public FeedbackContext Errors
 		{

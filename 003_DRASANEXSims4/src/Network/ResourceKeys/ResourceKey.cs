@@ -47,21 +47,21 @@ namespace DRASANEX.Sims4.Network.ResourceKeys
 			}
 		}
 
-		[ProtoMember(1, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_UINT32)]
+		[ProtoMember(1, Kind = LabelKinds.Required, Type = ValueTypes.UInt32)]
 		public uint Type
 		{
 			get;
 			set;
 		}
 
-		[ProtoMember(2, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_UINT32)]
+		[ProtoMember(2, Kind = LabelKinds.Required, Type = ValueTypes.UInt32)]
 		public uint Group
 		{
 			get;
 			set;
 		}
 
-		[ProtoMember(3, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_UINT64)]
+		[ProtoMember(3, Kind = LabelKinds.Required, Type = ValueTypes.UInt64)]
 		public ulong Instance
 		{
 			get;

@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Network.ResourceKeys
 	/// </summary>
 	public class ResourceKeyList : ProtoMessageBaseReduce<ResourceKeyList>
 	{
-		[ProtoMember(1, Type = ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.Repeated)]
+		[ProtoMember(1, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public ResourceKey[] ResourceKeys
 		{
 			get;

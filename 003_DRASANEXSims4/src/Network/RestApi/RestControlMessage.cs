@@ -14,7 +14,7 @@ namespace DRASANEX.Sims4.Network.RestApi
 	/// </summary>
 	public class RestControlMessage : ProtoMessageBaseReduce<RestControlMessage>
 	{
-		[ProtoMember(1, Type = ValueTypes.TYPE_UINT64)]
+		[ProtoMember(1, Type = ValueTypes.UInt64)]
 		[DefaultValue(0)]
 		public ulong NucleusId
 		{
@@ -22,7 +22,7 @@ namespace DRASANEX.Sims4.Network.RestApi
 			set;
 		}
 
-		[ProtoMember(2, Type = ValueTypes.TYPE_UINT64)]
+		[ProtoMember(2, Type = ValueTypes.UInt64)]
 		[DefaultValue(0)]
 		public ulong Ref
 		{
@@ -30,7 +30,7 @@ namespace DRASANEX.Sims4.Network.RestApi
 			set;
 		}
 
-		[ProtoMember(3, Type = ValueTypes.TYPE_STRING)]
+		[ProtoMember(3, Type = ValueTypes.String)]
 		[DefaultValue(null)]
 		public string Persona
 		{
@@ -38,7 +38,7 @@ namespace DRASANEX.Sims4.Network.RestApi
 			set;
 		}
 
-		[ProtoMember(4, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(4, Type = ValueTypes.Message)]
 		[DefaultValue(null)]
 		public SocialControlMessage Social
 		{
@@ -46,7 +46,7 @@ namespace DRASANEX.Sims4.Network.RestApi
 			set;
 		}
 
-		[ProtoMember(5, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(5, Type = ValueTypes.Message)]
 		[DefaultValue(null)]
 		public ExchangeControlMessage Exchange
 		{
@@ -57,7 +57,7 @@ namespace DRASANEX.Sims4.Network.RestApi
 		/// <summary>
 		/// Default 0 is the enum's first value when the field is absent.
 		/// </summary>
-		[ProtoMember(6, Type = ValueTypes.TYPE_ENUM)]
+		[ProtoMember(6, Type = ValueTypes.Enum)]
 		[DefaultValue(0)]
 		public RestApiErrorMessages ErrorMessage
 		{
@@ -65,7 +65,7 @@ namespace DRASANEX.Sims4.Network.RestApi
 			set;
 		}
 
-		[ProtoMember(7, Type = ValueTypes.TYPE_STRING)]
+		[ProtoMember(7, Type = ValueTypes.String)]
 		[DefaultValue(null)]
 		public string AccessToken
 		{

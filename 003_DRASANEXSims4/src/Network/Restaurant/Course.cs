@@ -10,7 +10,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
 	/// </summary>
 	public class Course : ProtoMessageBaseReduce<Course>
 	{
-		[ProtoMember(1, Type = ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.Repeated)]
+		[ProtoMember(1, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public RecipeItem[] Items
 		{
 			get;
@@ -20,7 +20,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
 		/// <summary>
 		/// SimOrder.CourseTag is the same uint, which lets an order refer to its course.
 		/// </summary>
-		[ProtoMember(2, Type = ValueTypes.TYPE_UINT32)]
+		[ProtoMember(2, Type = ValueTypes.UInt32)]
 		[DefaultValue(0)]
 		public uint CourseTag
 		{

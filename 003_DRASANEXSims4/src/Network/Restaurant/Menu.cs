@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
 	/// </summary>
 	public class Menu : ProtoMessageBaseReduce<Menu>
 	{
-		[ProtoMember(1, Type = ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.Repeated)]
+		[ProtoMember(1, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public Course[] Courses
 		{
 			get;

@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
 	/// </summary>
 	public class Order : ProtoMessageBaseReduce<Order>
 	{
-		[ProtoMember(1, Type = ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.Repeated)]
+		[ProtoMember(1, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public SimOrder[] SimOrders
 		{
 			get;

@@ -21,14 +21,14 @@ namespace DRASANEX.Sims4.Network.Restaurant
 			Special
 		}
 
-		[ProtoMember(1, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_UINT64)]
+		[ProtoMember(1, Kind = LabelKinds.Required, Type = ValueTypes.UInt64)]
 		public ulong RecipeId
 		{
 			get;
 			set;
 		}
 
-		[ProtoMember(2, Type = ValueTypes.TYPE_ENUM)]
+		[ProtoMember(2, Type = ValueTypes.Enum)]
 		[DefaultValue(0)]
 		public RecipeItemType ItemType
 		{
@@ -36,7 +36,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
 			set;
 		}
 
-		[ProtoMember(3, Type = ValueTypes.TYPE_INT32)]
+		[ProtoMember(3, Type = ValueTypes.Int32)]
 		[DefaultValue(0)]
 		public int PriceOverride
 		{

@@ -24,7 +24,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
 			FemaleHost
 		}
 
-		[ProtoMember(1, Type = ValueTypes.TYPE_UINT32)]
+		[ProtoMember(1, Type = ValueTypes.UInt32)]
 		[DefaultValue(0)]
 		public uint AttireId
 		{
@@ -32,7 +32,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
 			set;
 		}
 
-		[ProtoMember(2, Type = ValueTypes.TYPE_UINT64)]
+		[ProtoMember(2, Type = ValueTypes.UInt64)]
 		[DefaultValue(0)]
 		public ulong PresetId
 		{
@@ -40,7 +40,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
 			set;
 		}
 
-		[ProtoMember(3, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(3, Type = ValueTypes.Message)]
 		[DefaultValue((object)null)]
 		public Menu CustomMenu
 		{
@@ -48,7 +48,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
 			set;
 		}
 
-		[ProtoMember(4, Type = ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.Repeated)]
+		[ProtoMember(4, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public CareerOutfit[] Outfits
 		{
 			get;

@@ -10,14 +10,14 @@ namespace DRASANEX.Sims4.Network.Restaurant
 	/// </summary>
 	public class ShowMenu : ProtoMessageBaseReduce<ShowMenu>
 	{
-		[ProtoMember(1, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_MESSAGE)]
+		[ProtoMember(1, Kind = LabelKinds.Required, Type = ValueTypes.Message)]
 		public Menu Menu
 		{
 			get;
 			set;
 		}
 
-		[ProtoMember(2, Type = ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.Repeated)]
+		[ProtoMember(2, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public SimOrder[] SimOrders
 		{
 			get;
@@ -27,14 +27,14 @@ namespace DRASANEX.Sims4.Network.Restaurant
 		/// <summary>
 		/// Packed: all ids are written in one length-delimited field rather than one tag per id.
 		/// </summary>
-		[ProtoMember(3, Type = ValueTypes.TYPE_UINT64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
+		[ProtoMember(3, Type = ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public ulong[] SimIds
 		{
 			get;
 			set;
 		}
 
-		[ProtoMember(4, Type = ValueTypes.TYPE_BOOL)]
+		[ProtoMember(4, Type = ValueTypes.Bool)]
 		[DefaultValue(false)]
 		public bool ChefOrder
 		{
@@ -42,7 +42,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
 			set;
 		}
 
-		[ProtoMember(5, Type = ValueTypes.TYPE_UINT32)]
+		[ProtoMember(5, Type = ValueTypes.UInt32)]
 		[DefaultValue(0)]
 		public uint RunningBillTotal
 		{
@@ -50,7 +50,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
 			set;
 		}
 
-		[ProtoMember(6, Type = ValueTypes.TYPE_BOOL)]
+		[ProtoMember(6, Type = ValueTypes.Bool)]
 		[DefaultValue(false)]
 		public bool RecommendOrder
 		{

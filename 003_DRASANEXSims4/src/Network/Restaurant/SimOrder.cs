@@ -10,14 +10,14 @@ namespace DRASANEX.Sims4.Network.Restaurant
 	/// </summary>
 	public class SimOrder : ProtoMessageBaseReduce<SimOrder>
 	{
-		[ProtoMember(1, Kind = LabelKinds.Required, Type = ValueTypes.TYPE_UINT64)]
+		[ProtoMember(1, Kind = LabelKinds.Required, Type = ValueTypes.UInt64)]
 		public ulong SimId
 		{
 			get;
 			set;
 		}
 
-		[ProtoMember(2, Type = ValueTypes.TYPE_UINT64)]
+		[ProtoMember(2, Type = ValueTypes.UInt64)]
 		[DefaultValue(0)]
 		public ulong RecipeId
 		{
@@ -25,7 +25,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
 			set;
 		}
 
-		[ProtoMember(3, Type = ValueTypes.TYPE_BOOL)]
+		[ProtoMember(3, Type = ValueTypes.Bool)]
 		[DefaultValue(false)]
 		public bool Locked
 		{
@@ -36,7 +36,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
 		/// <summary>
 		/// Carries the same uint as Course.CourseTag.
 		/// </summary>
-		[ProtoMember(4, Type = ValueTypes.TYPE_UINT32)]
+		[ProtoMember(4, Type = ValueTypes.UInt32)]
 		[DefaultValue(0)]
 		public uint CourseTag
 		{

@@ -9,7 +9,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
 	/// </summary>
 	public class SimOrders : ProtoMessageBaseReduce<SimOrders>
 	{
-		[ProtoMember(1, Type = ValueTypes.TYPE_MESSAGE, Kind = LabelKinds.Repeated)]
+		[ProtoMember(1, Type = ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public SimOrder[] Orders
 		{
 			get;
@@ -20,7 +20,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
 		/// Unsigned, so a cost can never be negative; zero is also the value when the field is
 		/// missing.
 		/// </summary>
-		[ProtoMember(2, Type = ValueTypes.TYPE_UINT32)]
+		[ProtoMember(2, Type = ValueTypes.UInt32)]
 		[DefaultValue(0)]
 		public uint MealCost
 		{
@@ -28,7 +28,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
 			set;
 		}
 
-		[ProtoMember(3, Type = ValueTypes.TYPE_BOOL)]
+		[ProtoMember(3, Type = ValueTypes.Bool)]
 		[DefaultValue(false)]
 		public bool IsRecommendation
 		{

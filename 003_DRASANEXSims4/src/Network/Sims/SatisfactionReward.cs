@@ -13,7 +13,7 @@ namespace DRASANEX.Sims4.Network.Sims
         [ProtoMember(1, ValueTypes.UInt64, Kind = LabelKinds.Required)]
         public ulong RewardId { get; set; }
 
-        [ProtoMember(2, ValueTypes.UInteger)]
+        [ProtoMember(2, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint Cost { get; set; }
 

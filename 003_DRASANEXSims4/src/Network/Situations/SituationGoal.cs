@@ -13,7 +13,7 @@ namespace DRASANEX.Sims4.Network.Situations
 	    /// The only required field; every other member may be absent and falls back to zero, false
 	    /// or null.
 	    /// </summary>
-	    [ProtoMember(1, ValueTypes.UInteger, Kind = LabelKinds.Required)]
+	    [ProtoMember(1, ValueTypes.UInt32, Kind = LabelKinds.Required)]
 	    public uint GoalId { get; set; }
 
 	    [ProtoMember(2, ValueTypes.Message)]
@@ -28,11 +28,11 @@ namespace DRASANEX.Sims4.Network.Situations
 	    /// Iteration counts default to zero when absent, so a goal with neither field set reads as
 	    /// 0 of 0.
 	    /// </summary>
-	    [ProtoMember(4, ValueTypes.UInteger)]
+	    [ProtoMember(4, ValueTypes.UInt32)]
 	    [DefaultValue(0)]
 	    public uint MaxIterations { get; set; }
 
-	    [ProtoMember(5, ValueTypes.UInteger)]
+	    [ProtoMember(5, ValueTypes.UInt32)]
 	    [DefaultValue(0)]
 	    public uint CurrentIterations { get; set; }
 
@@ -44,7 +44,7 @@ namespace DRASANEX.Sims4.Network.Situations
 	    [DefaultValue(null)]
 	    public global::DRASANEX.Sims4.Network.ResourceKeys.ResourceKey AudioSting { get; set; }
 
-	    [ProtoMember(8, ValueTypes.UInteger)]
+	    [ProtoMember(8, ValueTypes.UInt32)]
 	    [DefaultValue(0)]
 	    public uint DisplayType { get; set; }
 
@@ -55,7 +55,7 @@ namespace DRASANEX.Sims4.Network.Situations
 	    /// <summary>
 	    /// A plain number on the wire; its meaning is not defined in this message.
 	    /// </summary>
-	    [ProtoMember(10, ValueTypes.UInteger)]
+	    [ProtoMember(10, ValueTypes.UInt32)]
 	    [DefaultValue(0)]
 	    public uint GoalPreference { get; set; }
 

@@ -20,7 +20,7 @@ namespace DRASANEX.Sims4.Network.Situations
         /// <summary>
         /// Zero is the default and is not written when no goal was completed.
         /// </summary>
-        [ProtoMember(4, ValueTypes.UInteger)]
+        [ProtoMember(4, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint CompletedGoalId { get; set; }
 
@@ -31,7 +31,7 @@ namespace DRASANEX.Sims4.Network.Situations
         [DefaultValue(null)]
         public SituationGoal MajorGoal { get; set; }
 
-        [ProtoMember(6, ValueTypes.UInteger)]
+        [ProtoMember(6, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint GoalStatus { get; set; }
     }

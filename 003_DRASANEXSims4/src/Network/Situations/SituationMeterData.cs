@@ -9,7 +9,7 @@ namespace DRASANEX.Sims4.Network.Situations
     /// </summary>
     public class SituationMeterData : ProtoMessageBaseReduce<SituationMeterData>
     {
-        [ProtoMember(1, ValueTypes.UInteger, Kind = LabelKinds.Required)]
+        [ProtoMember(1, ValueTypes.UInt32, Kind = LabelKinds.Required)]
         public uint MeterId { get; set; }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace DRASANEX.Sims4.Network.Situations
         [ProtoMember(1, ValueTypes.Fixed32, Kind = LabelKinds.Required)]
         public uint Threshold { get; set; }
 
-        [ProtoMember(2, ValueTypes.UInteger)]
+        [ProtoMember(2, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint Color { get; set; }
     }

@@ -15,7 +15,7 @@ namespace DRASANEX.Sims4.Network.Situations
         [DefaultValue(0)]
         public ulong SituationId { get; set; }
 
-        [ProtoMember(2, ValueTypes.UInteger, Kind = LabelKinds.Required)]
+        [ProtoMember(2, ValueTypes.UInt32, Kind = LabelKinds.Required)]
         public uint MeterId { get; set; }
 
         /// <summary>

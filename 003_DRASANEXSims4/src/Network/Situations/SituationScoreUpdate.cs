@@ -17,7 +17,7 @@ namespace DRASANEX.Sims4.Network.Situations
         /// <summary>
         /// Required, so every score update carries a score even when zero.
         /// </summary>
-        [ProtoMember(2, ValueTypes.UInteger, Kind = LabelKinds.Required)]
+        [ProtoMember(2, ValueTypes.UInt32, Kind = LabelKinds.Required)]
         public uint Score { get; set; }
 
         [ProtoMember(4, ValueTypes.Fixed64)]

@@ -15,7 +15,7 @@ namespace DRASANEX.Sims4.Network.Situations
 	    /// Required, so a message left at zero is still written and read as score zero rather than
 	    /// treated as absent.
 	    /// </summary>
-	    [ProtoMember(1, ValueTypes.UInteger, Kind = LabelKinds.Required)]
+	    [ProtoMember(1, ValueTypes.UInt32, Kind = LabelKinds.Required)]
 	    public uint Score { get; set; }
 
 	    [ProtoMember(2, ValueTypes.Message, Kind = LabelKinds.Repeated)]
@@ -87,7 +87,7 @@ namespace DRASANEX.Sims4.Network.Situations
 	    [ProtoMember(16, ValueTypes.Message, Kind = LabelKinds.Repeated)]
 	    public SituationMeterData[] MeterData { get; set; }
 
-	    [ProtoMember(17, ValueTypes.UInteger)]
+	    [ProtoMember(17, ValueTypes.UInt32)]
 	    [DefaultValue(0)]
 	    public uint DisplayType { get; set; }
 
@@ -99,7 +99,7 @@ namespace DRASANEX.Sims4.Network.Situations
 	    [DefaultValue(false)]
 	    public bool ForceGoalsEnabled { get; set; }
 
-	    [ProtoMember(20, ValueTypes.UInteger)]
+	    [ProtoMember(20, ValueTypes.UInt32)]
 	    [DefaultValue(0)]
 	    public uint UserFacingType { get; set; }
 
@@ -107,7 +107,7 @@ namespace DRASANEX.Sims4.Network.Situations
 	    [DefaultValue(false)]
 	    public bool AllowNonPrestigeEvents { get; set; }
 
-	    [ProtoMember(22, ValueTypes.UInteger)]
+	    [ProtoMember(22, ValueTypes.UInt32)]
 	    [DefaultValue(0)]
 	    public uint DisplayPriority { get; set; }
 

@@ -17,7 +17,7 @@ namespace DRASANEX.Sims4.Network.Venue
         [DefaultValue(0), ProtoMember(1, ValueTypes.UInt32, Kind = LabelKinds.Required)]
         public uint OutfitIndex { get; set; }
         
-        [DefaultValue(null), ProtoMember(2, ValueTypes.Object)]
+        [DefaultValue(null), ProtoMember(2, ValueTypes.Message)]
         public DRASANEX.Sims4.Persistence.SimObjectAttributes.MannequinSimData Mannequin { get; set; }
     }
 
@@ -33,7 +33,7 @@ namespace DRASANEX.Sims4.Network.Venue
             FemaleEmployee
         }
 
-        [ProtoMember(1, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public CareerOutfit[] Outfits { get; set; }
     }
 }

@@ -54,7 +54,7 @@ namespace DRASANEX.Sims4.Network.WeatherSeasons
         /// <summary>
         /// Start value
         /// </summary>
-        [ProtoMember(2, ValueTypes.Single, Kind = LabelKinds.Required)]
+        [ProtoMember(2, ValueTypes.Float, Kind = LabelKinds.Required)]
         public float StartValue { get; set; }
         /// <summary>
         /// Simtime server number
@@ -65,7 +65,7 @@ namespace DRASANEX.Sims4.Network.WeatherSeasons
         /// <summary>
         /// End value
         /// </summary>
-        [ProtoMember(4, ValueTypes.Single, Kind = LabelKinds.Required)]
+        [ProtoMember(4, ValueTypes.Float, Kind = LabelKinds.Required)]
         public float EndValue { get; set; }
         /// <summary>
         /// Simtime server number
@@ -79,7 +79,7 @@ namespace DRASANEX.Sims4.Network.WeatherSeasons
     /// </summary>
     public class SeasonWeatherInterpolations : ProtoMessageBaseReduce<SeasonWeatherInterpolations>
     {
-        [ProtoMember(1, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public SeasonWeatherInterpolationMessage[] SeasonWeatherInterlops { get; set; }
     }
 
@@ -96,7 +96,7 @@ namespace DRASANEX.Sims4.Network.WeatherSeasons
         /// Required, so a RegionWeather cannot be written without an interpolation set, even an
         /// empty one.
         /// </summary>
-        [ProtoMember(2, ValueTypes.Object, Kind = LabelKinds.Required)]
+        [ProtoMember(2, ValueTypes.Message, Kind = LabelKinds.Required)]
         public SeasonWeatherInterpolations Weather { get; set; }
 
         [ProtoMember(3, ValueTypes.Fixed64, Kind = LabelKinds.Required)]
@@ -130,7 +130,7 @@ namespace DRASANEX.Sims4.Network.WeatherSeasons
     /// </summary>
     public class PersistableWeatherService : ProtoMessageBaseReduce<PersistableWeatherService>
     {
-        [ProtoMember(1, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public RegionWeather[] RegionWeathers { get; set; }
     }
 }

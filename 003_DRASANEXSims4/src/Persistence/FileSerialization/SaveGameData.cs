@@ -14,28 +14,28 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         [DefaultValue(0), ProtoMember(1, ValueTypes.UInt32)]
         public uint Guid { get; set; }
 
-        [DefaultValue(null), ProtoMember(2, ValueTypes.Object)]
+        [DefaultValue(null), ProtoMember(2, ValueTypes.Message)]
         public SaveSlotData SaveSlot { get; set; }
 
-        [DefaultValue(null), ProtoMember(3, ValueTypes.Object)]
+        [DefaultValue(null), ProtoMember(3, ValueTypes.Message)]
         public AccountData Account { get; set; }
 
-        [ProtoMember(4, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(4, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public NeighborhoodData[] Neighborhoods { get; set; }
 
-        [ProtoMember(5, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(5, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public HouseholdData[] Households { get; set; }
 
-        [ProtoMember(6, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(6, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public SimData[] Sims { get; set; }
 
-        [ProtoMember(7, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(7, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public ZoneData[] Zones { get; set; }
 
-        [ProtoMember(8, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(8, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public OpenStreetsData[] Streets { get; set; }
 
-        [ProtoMember(9, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(9, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public TravelGroupData[] TravelGroups { get; set; }
 
         /// <summary>
@@ -44,19 +44,19 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         [ProtoMember(10, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public UInt64[] UninstalledRegionIds { get; set; }
 
-        [DefaultValue(null), ProtoMember(11, ValueTypes.Object)]
+        [DefaultValue(null), ProtoMember(11, ValueTypes.Message)]
         public ObjectFallbackDataList ObjectFallbacks { get; set; }
 
-        [ProtoMember(12, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(12, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public GameplayDestinationCleanUpData[] DestinationCleanUpData { get; set; }
 
-        [DefaultValue(null), ProtoMember(14, ValueTypes.Object)]
+        [DefaultValue(null), ProtoMember(14, ValueTypes.Message)]
         public GameplayData GameplayData { get; set; }
 
-        [ProtoMember(15, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(15, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public DRASANEX.Sims4.Persistence.SimObjectAttributes.MannequinSimData[] Mannequins { get; set; }
 
-        [DefaultValue(null), ProtoMember(16, ValueTypes.Object)]
+        [DefaultValue(null), ProtoMember(16, ValueTypes.Message)]
         public SimRelationshipGraphData Relgraph { get; set; }
         
         /// <summary>

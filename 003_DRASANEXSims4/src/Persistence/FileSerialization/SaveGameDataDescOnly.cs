@@ -13,10 +13,10 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         [DefaultValue(0), ProtoMember(1, ValueTypes.UInt32)]
         public uint Guid { get; set; }
 
-        [DefaultValue(null), ProtoMember(2, ValueTypes.Object)]
+        [DefaultValue(null), ProtoMember(2, ValueTypes.Message)]
         public SaveSlotDataDescOnly SaveSlot { get; set; }
 
-        [ProtoMember(5, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(5, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public HouseholdDataDescOnly[] Households { get; set; }
     }
 }

@@ -62,7 +62,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         /// <summary>
         /// Genus data for this sim
         /// </summary>
-        [DefaultValue(null), ProtoMember(3, ValueTypes.Object)]
+        [DefaultValue(null), ProtoMember(3, ValueTypes.Message)]
         public GenusData Genus { get; set; }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         /// <summary>
         /// Outgoing edges
         /// </summary>
-        [ProtoMember(6, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(6, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public SimRelationshipEdge[] OutgoingEdges { get; set; }
     }
 
@@ -93,7 +93,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         /// <summary>
         /// Nodes
         /// </summary>
-        [ProtoMember(1, ValueTypes.Object, Kind = LabelKinds.Repeated)]
+        [ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public SimRelationshipNode[] Nodes { get; set; }
     }
 }

@@ -13,7 +13,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// Varint-encoded, so small type ids take few bytes. An absent field reads as 0, the
         /// declared default.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eUInt32)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt32)]
         [System.ComponentModel.DefaultValue(0)]
         public uint BucksType
         {
@@ -22,7 +22,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: Amount
-        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.eUInt32)]
+        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt32)]
         [System.ComponentModel.DefaultValue(0)]
         public uint Amount
         {
@@ -58,7 +58,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
                 CurrentlyUnlocked = true;
             }
             #region Member: Perk
-            [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eUInt32)]
+            [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt32)]
             [System.ComponentModel.DefaultValue(0)]
             public uint Perk
             {
@@ -67,7 +67,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             }
             #endregion
             #region Member: UnlockReason
-            [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.eUInt32)]
+            [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt32)]
             [System.ComponentModel.DefaultValue(0)]
             public uint UnlockReason
             {
@@ -80,7 +80,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             /// TimeLeft and Timestamp are 64-bit varints. Values above 2^63 still fit because the
             /// type is unsigned.
             /// </summary>
-            [ProtoBuffer.Serialization.ProtoMember(3, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+            [ProtoBuffer.Serialization.ProtoMember(3, ProtoBuffer.Serialization.ValueTypes.UInt64)]
             [System.ComponentModel.DefaultValue(0)]
             public ulong TimeLeft
             {
@@ -89,7 +89,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             }
             #endregion
             #region Member: Timestamp
-            [ProtoBuffer.Serialization.ProtoMember(4, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+            [ProtoBuffer.Serialization.ProtoMember(4, ProtoBuffer.Serialization.ValueTypes.UInt64)]
             [System.ComponentModel.DefaultValue(0)]
             public ulong Timestamp
             {
@@ -102,7 +102,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             /// The default is true, not false. Changing either the attribute or the constructor
             /// alone makes the two disagree.
             /// </summary>
-            [ProtoBuffer.Serialization.ProtoMember(5, ProtoBuffer.Serialization.ValueTypes.eBool)]
+            [ProtoBuffer.Serialization.ProtoMember(5, ProtoBuffer.Serialization.ValueTypes.Bool)]
             [System.ComponentModel.DefaultValue(true)]
             public bool CurrentlyUnlocked
             {

@@ -13,7 +13,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             ClubCount = 0U;
         }
         #region Member: HasSeededClubs
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eBool)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.Bool)]
         [System.ComponentModel.DefaultValue(false)]
         public bool HasSeededClubs
         {
@@ -26,7 +26,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// Stored separately from Clubs, so nothing here keeps it equal to Clubs.Length. Code that
         /// adds or removes clubs maintains the two independently.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.eUInt32)]
+        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt32)]
         [System.ComponentModel.DefaultValue(0)]
         public uint ClubCount
         {
@@ -56,7 +56,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// Required varint id. A zero value is still written, because required fields are always
         /// present.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eUInt64, Kind = ProtoBuffer.Serialization.LabelKinds.Required)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = ProtoBuffer.Serialization.LabelKinds.Required)]
         public ulong ClubId
         {
             get;
@@ -64,7 +64,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: Name
-        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.eString)]
+        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.String)]
         [System.ComponentModel.DefaultValue(null)]
         public string Name
         {
@@ -82,7 +82,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: Description
-        [ProtoBuffer.Serialization.ProtoMember(4, ProtoBuffer.Serialization.ValueTypes.eString)]
+        [ProtoBuffer.Serialization.ProtoMember(4, ProtoBuffer.Serialization.ValueTypes.String)]
         [System.ComponentModel.DefaultValue(null)]
         public string Description
         {
@@ -91,7 +91,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: InviteOnly
-        [ProtoBuffer.Serialization.ProtoMember(5, ProtoBuffer.Serialization.ValueTypes.eBool)]
+        [ProtoBuffer.Serialization.ProtoMember(5, ProtoBuffer.Serialization.ValueTypes.Bool)]
         [System.ComponentModel.DefaultValue(false)]
         public bool InviteOnly
         {
@@ -105,7 +105,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// form would take more bytes. Switching the encoding changes the wire type and breaks
         /// reading of old saves.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(6, ProtoBuffer.Serialization.ValueTypes.eFixed64, Kind = ProtoBuffer.Serialization.LabelKinds.Required)]
+        [ProtoBuffer.Serialization.ProtoMember(6, ProtoBuffer.Serialization.ValueTypes.Fixed64, Kind = ProtoBuffer.Serialization.LabelKinds.Required)]
         public ulong Leader
         {
             get;
@@ -117,7 +117,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// Packed fixed64 list: one length-prefixed block of eight-byte ids. For example, 3 members
         /// take 24 bytes plus the tag and length.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(7, ProtoBuffer.Serialization.ValueTypes.eFixed64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
+        [ProtoBuffer.Serialization.ProtoMember(7, ProtoBuffer.Serialization.ValueTypes.Fixed64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] Members
         {
             get;
@@ -157,7 +157,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: AssociatedColor
-        [ProtoBuffer.Serialization.ProtoMember(11, ProtoBuffer.Serialization.ValueTypes.eUInt32)]
+        [ProtoBuffer.Serialization.ProtoMember(11, ProtoBuffer.Serialization.ValueTypes.UInt32)]
         [System.ComponentModel.DefaultValue(0)]
         public uint AssociatedColor
         {
@@ -187,7 +187,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: AssociatedStyle
-        [ProtoBuffer.Serialization.ProtoMember(14, ProtoBuffer.Serialization.ValueTypes.eUInt32)]
+        [ProtoBuffer.Serialization.ProtoMember(14, ProtoBuffer.Serialization.ValueTypes.UInt32)]
         [System.ComponentModel.DefaultValue(0)]
         public uint AssociatedStyle
         {
@@ -239,7 +239,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// <summary>
         /// Stored as the enum's integer value. 0, NoOutfit, is what an absent field decodes to.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(19, ProtoBuffer.Serialization.ValueTypes.eEnum)]
+        [ProtoBuffer.Serialization.ProtoMember(19, ProtoBuffer.Serialization.ValueTypes.Enum)]
         [System.ComponentModel.DefaultValue(0)]
         public ClubOutfitSetting OutfitSetting
         {
@@ -252,7 +252,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// 0 is also the value when the field is absent, so a stored cap of 0 cannot be told apart
         /// from no cap written.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(20, ProtoBuffer.Serialization.ValueTypes.eUInt32)]
+        [ProtoBuffer.Serialization.ProtoMember(20, ProtoBuffer.Serialization.ValueTypes.UInt32)]
         [System.ComponentModel.DefaultValue(0)]
         public uint MemberCap
         {
@@ -264,7 +264,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// <summary>
         /// Same packed fixed64 layout as Members, but a separate list. An id may appear in both.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(21, ProtoBuffer.Serialization.ValueTypes.eFixed64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
+        [ProtoBuffer.Serialization.ProtoMember(21, ProtoBuffer.Serialization.ValueTypes.Fixed64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] RecentMembers
         {
             get;
@@ -272,7 +272,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: HangoutSetting
-        [ProtoBuffer.Serialization.ProtoMember(22, ProtoBuffer.Serialization.ValueTypes.eEnum)]
+        [ProtoBuffer.Serialization.ProtoMember(22, ProtoBuffer.Serialization.ValueTypes.Enum)]
         [System.ComponentModel.DefaultValue(0)]
         public ClubHangoutSetting HangoutSetting
         {
@@ -284,7 +284,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// <summary>
         /// Fixed64 zone id. It only has meaning when HangoutSetting is Lot.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(23, ProtoBuffer.Serialization.ValueTypes.eFixed64)]
+        [ProtoBuffer.Serialization.ProtoMember(23, ProtoBuffer.Serialization.ValueTypes.Fixed64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong HangoutZoneId
         {

@@ -70,21 +70,21 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public class PersistableLotDecorationService : ProtoMessageBaseReduce<PersistableLotDecorationService>
     {
 
-        [ProtoMemberAttribute(1, ValueTypes.MessageType, Kind = LabelKinds.Repeated)]
+        [ProtoMemberAttribute(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public LotDecorationSetting[] LotDecorations
         {
             get;
             set;
         }
 
-        [ProtoMemberAttribute(2, ValueTypes.MessageType, Kind = LabelKinds.Repeated)]
+        [ProtoMemberAttribute(2, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public HolidayDecorationSetting[] HolidayPreferences
         {
             get;
             set;
         }
 
-        [ProtoMemberAttribute(3, ValueTypes.MessageType, Kind = LabelKinds.Repeated)]
+        [ProtoMemberAttribute(3, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public WorldDecorationSetting[] WorldDecorationsSet
         {
             get;
@@ -145,7 +145,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(2, ValueTypes.MessageType, Kind = LabelKinds.Repeated)]
+        [ProtoMemberAttribute(2, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public HolidayTimeData[] Holidays
         {
             get;
@@ -165,14 +165,14 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public class PersistableHolidayService : ProtoMessageBaseReduce<PersistableHolidayService>
     {
 
-        [ProtoMemberAttribute(1, ValueTypes.MessageType, Kind = LabelKinds.Repeated)]
+        [ProtoMemberAttribute(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public Holiday[] Holidays
         {
             get;
             set;
         }
 
-        [ProtoMemberAttribute(2, ValueTypes.MessageType, Kind = LabelKinds.Repeated)]
+        [ProtoMemberAttribute(2, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public HolidayCalendar[] Calendars
         {
             get;
@@ -188,7 +188,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public class StyleOutfitInfo : ProtoMessageBaseReduce<StyleOutfitInfo>
     {
 
-        [ProtoMemberAttribute(1, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(1, ValueTypes.Message)]
         [DefaultValueAttribute((SimObjectAttributes.MannequinSimData)null)]
         public SimObjectAttributes.MannequinSimData OutfitInfoData
         {
@@ -208,7 +208,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public class PersistableStyleService : ProtoMessageBaseReduce<PersistableStyleService>
     {
 
-        [ProtoMemberAttribute(1, ValueTypes.MessageType, Kind = LabelKinds.Repeated)]
+        [ProtoMemberAttribute(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public StyleOutfitInfo[] OutfitInfos
         {
             get;
@@ -265,7 +265,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public class PersistableRabbitHoleService : ProtoMessageBaseReduce<PersistableRabbitHoleService>
     {
 
-        [ProtoMemberAttribute(1, ValueTypes.MessageType, Kind = LabelKinds.Repeated)]
+        [ProtoMemberAttribute(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public RabbitHoleData[] RabbitHoles
         {
             get;
@@ -304,7 +304,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(2, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(2, ValueTypes.Message)]
         [DefaultValueAttribute((SituationPersistence.SituationSeedData)null)]
         public SituationPersistence.SituationSeedData TravelSituationSeed
         {
@@ -312,7 +312,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(3, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(3, ValueTypes.Message)]
         [DefaultValueAttribute((GameplayCameraData)null)]
         public GameplayCameraData CameraData
         {
@@ -344,7 +344,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(7, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(7, ValueTypes.Message)]
         [DefaultValueAttribute((PersistableClubService)null)]
         public PersistableClubService ClubService
         {
@@ -352,7 +352,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(8, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(8, ValueTypes.Message)]
         [DefaultValueAttribute((PersistableDramaScheduleService)null)]
         public PersistableDramaScheduleService DramaScheduleService
         {
@@ -360,7 +360,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(9, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(9, ValueTypes.Message)]
         [DefaultValueAttribute((PersistableRelgraphService)null)]
         public PersistableRelgraphService RelgraphService
         {
@@ -368,7 +368,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(10, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(10, ValueTypes.Message)]
         [DefaultValueAttribute((Network.Business.BusinessServiceData)null)]
         public Network.Business.BusinessServiceData BusinessServiceData
         {
@@ -376,7 +376,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(11, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(11, ValueTypes.Message)]
         [DefaultValueAttribute((PersistableCallToActionService)null)]
         public PersistableCallToActionService CallToActionService
         {
@@ -395,7 +395,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(13, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(13, ValueTypes.Message)]
         [DefaultValueAttribute((PersistableRelationshipService)null)]
         public PersistableRelationshipService RelationshipService
         {
@@ -403,7 +403,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(14, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(14, ValueTypes.Message)]
         [DefaultValueAttribute((PersistableAdoptionService)null)]
         public PersistableAdoptionService AdoptionService
         {
@@ -411,7 +411,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(15, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(15, ValueTypes.Message)]
         [DefaultValueAttribute((PersistableHiddenSimService)null)]
         public PersistableHiddenSimService HiddenSimService
         {
@@ -419,7 +419,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(16, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(16, ValueTypes.Message)]
         [DefaultValueAttribute((PersistableSeasonService)null)]
         public PersistableSeasonService SeasonService
         {
@@ -427,7 +427,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(17, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(17, ValueTypes.Message)]
         [DefaultValueAttribute((Network.WeatherSeasons.PersistableWeatherService)null)]
         public Network.WeatherSeasons.PersistableWeatherService WeatherService
         {
@@ -435,7 +435,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(18, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(18, ValueTypes.Message)]
         [DefaultValueAttribute((PersistableLotDecorationService)null)]
         public PersistableLotDecorationService LotDecorationService
         {
@@ -443,7 +443,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(19, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(19, ValueTypes.Message)]
         [DefaultValueAttribute((PersistableHolidayService)null)]
         public PersistableHolidayService HolidayService
         {
@@ -451,7 +451,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(20, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(20, ValueTypes.Message)]
         [DefaultValueAttribute((PersistableStyleService)null)]
         public PersistableStyleService StyleService
         {
@@ -459,7 +459,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(21, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(21, ValueTypes.Message)]
         [DefaultValueAttribute((PersistableTrendService)null)]
         public PersistableTrendService TrendService
         {
@@ -467,7 +467,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(22, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(22, ValueTypes.Message)]
         [DefaultValueAttribute((PersistableRabbitHoleService)null)]
         public PersistableRabbitHoleService RabbitHoleService
         {
@@ -512,7 +512,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(2, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(2, ValueTypes.Message)]
         [DefaultValueAttribute((Network.Math.Vector3)null)]
         public Network.Math.Vector3 TargetPosition
         {
@@ -520,7 +520,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(3, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(3, ValueTypes.Message)]
         [DefaultValueAttribute((Network.Math.Vector3)null)]
         public Network.Math.Vector3 CameraPosition
         {
@@ -598,7 +598,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public class GameplayAccountData : ProtoMessageBaseReduce<GameplayAccountData>
     {
 
-        [ProtoMemberAttribute(1, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(1, ValueTypes.Message)]
         [DefaultValueAttribute((AccountEventDataTracker)null)]
         public AccountEventDataTracker AchievementData
         {
@@ -606,7 +606,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(2, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(2, ValueTypes.Message)]
         [DefaultValueAttribute((GameplayOptions)null)]
         public GameplayOptions GameplayOptions
         {
@@ -618,7 +618,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// Field numbers 3 to 7 are not used in this message. Any new field must avoid them so that
         /// older data carrying those numbers is not read as the new field.
         /// </summary>
-        [ProtoMemberAttribute(8, ValueTypes.MessageType, Kind = LabelKinds.Repeated)]
+        [ProtoMemberAttribute(8, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public Network.Dialog.UiDialogMessage[] GameNotification
         {
             get;
@@ -663,7 +663,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
             set;
         }
 
-        [ProtoMemberAttribute(3, ValueTypes.MessageType)]
+        [ProtoMemberAttribute(3, ValueTypes.Message)]
         [DefaultValueAttribute((SimObjectAttributes.EventDataObject)null)]
         public SimObjectAttributes.EventDataObject Data
         {

@@ -7,7 +7,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public  class ServiceNpcRecord : ProtoBuffer.Serialization.ProtoMessageBaseReduce<ServiceNpcRecord>
     {
         #region Member: ServiceType
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong ServiceType
         {
@@ -20,7 +20,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// Preferred and fired lists are separate packed fixed64 arrays. Nothing here stops an id
         /// from appearing in both.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.eFixed64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
+        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.Fixed64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] PreferredSimIds
         {
             get;
@@ -28,7 +28,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: FiredSimIds
-        [ProtoBuffer.Serialization.ProtoMember(3, ProtoBuffer.Serialization.ValueTypes.eFixed64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
+        [ProtoBuffer.Serialization.ProtoMember(3, ProtoBuffer.Serialization.ValueTypes.Fixed64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] FiredSimIds
         {
             get;
@@ -36,7 +36,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: Hired
-        [ProtoBuffer.Serialization.ProtoMember(4, ProtoBuffer.Serialization.ValueTypes.eBool)]
+        [ProtoBuffer.Serialization.ProtoMember(4, ProtoBuffer.Serialization.ValueTypes.Bool)]
         [System.ComponentModel.DefaultValue(false)]
         public bool Hired
         {
@@ -49,7 +49,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// Start and finish times are separate fields, 5 and 7. Tag order does not need to follow
         /// declaration order.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(5, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(5, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong TimeLastStartedService
         {
@@ -58,7 +58,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: Recurring
-        [ProtoBuffer.Serialization.ProtoMember(6, ProtoBuffer.Serialization.ValueTypes.eBool)]
+        [ProtoBuffer.Serialization.ProtoMember(6, ProtoBuffer.Serialization.ValueTypes.Bool)]
         [System.ComponentModel.DefaultValue(false)]
         public bool Recurring
         {
@@ -67,7 +67,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: TimeLastFinishedService
-        [ProtoBuffer.Serialization.ProtoMember(7, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(7, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong TimeLastFinishedService
         {
@@ -79,7 +79,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// <summary>
         /// 0 is the absent value for this id.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(8, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(8, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong UserSpecifiedDataId
         {
@@ -99,7 +99,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public  class AdditionalBillCost : ProtoBuffer.Serialization.ProtoMessageBaseReduce<AdditionalBillCost>
     {
         #region Member: BillSource
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eUInt32)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt32)]
         [System.ComponentModel.DefaultValue(0)]
         public uint BillSource
         {
@@ -111,7 +111,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// <summary>
         /// Unsigned 64-bit, so a cost cannot be negative in this form.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong Cost
         {

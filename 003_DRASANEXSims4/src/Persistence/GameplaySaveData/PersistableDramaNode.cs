@@ -10,7 +10,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// <summary>
         /// Uid, type and sim ids are fixed64: always eight bytes each.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eFixed64)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.Fixed64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong Uid
         {
@@ -19,7 +19,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: NodeType
-        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.eFixed64)]
+        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.Fixed64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong NodeType
         {
@@ -28,7 +28,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: ReceiverSimId
-        [ProtoBuffer.Serialization.ProtoMember(3, ProtoBuffer.Serialization.ValueTypes.eFixed64)]
+        [ProtoBuffer.Serialization.ProtoMember(3, ProtoBuffer.Serialization.ValueTypes.Fixed64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong ReceiverSimId
         {
@@ -40,7 +40,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// <summary>
         /// Float scores use the four-byte wire type. An absent score reads as 0.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(4, ProtoBuffer.Serialization.ValueTypes.eFloat)]
+        [ProtoBuffer.Serialization.ProtoMember(4, ProtoBuffer.Serialization.ValueTypes.Float)]
         [System.ComponentModel.DefaultValue(0)]
         public float ReceiverScore
         {
@@ -49,7 +49,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: SenderSimId
-        [ProtoBuffer.Serialization.ProtoMember(5, ProtoBuffer.Serialization.ValueTypes.eFixed64)]
+        [ProtoBuffer.Serialization.ProtoMember(5, ProtoBuffer.Serialization.ValueTypes.Fixed64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong SenderSimId
         {
@@ -58,7 +58,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: SenderScore
-        [ProtoBuffer.Serialization.ProtoMember(6, ProtoBuffer.Serialization.ValueTypes.eFloat)]
+        [ProtoBuffer.Serialization.ProtoMember(6, ProtoBuffer.Serialization.ValueTypes.Float)]
         [System.ComponentModel.DefaultValue(0)]
         public float SenderScore
         {
@@ -67,7 +67,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: SelectedTime
-        [ProtoBuffer.Serialization.ProtoMember(7, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(7, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong SelectedTime
         {
@@ -80,7 +80,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// Opaque bytes, stored as written. Null means the field is absent. Interpreting the bytes
         /// is left to code that knows the node type.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(8, ProtoBuffer.Serialization.ValueTypes.eBytes)]
+        [ProtoBuffer.Serialization.ProtoMember(8, ProtoBuffer.Serialization.ValueTypes.Bytes)]
         [System.ComponentModel.DefaultValue(null)]
         public byte[] CustomData
         {
@@ -89,7 +89,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: PickedSimId
-        [ProtoBuffer.Serialization.ProtoMember(9, ProtoBuffer.Serialization.ValueTypes.eFixed64)]
+        [ProtoBuffer.Serialization.ProtoMember(9, ProtoBuffer.Serialization.ValueTypes.Fixed64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong PickedSimId
         {
@@ -100,9 +100,9 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         #region Member: ClubId
         /// <summary>
         /// Unlike the ids above, ClubId is a varint here although Club.ClubId uses the same
-        /// encoding. Keep it as eUInt64 to stay compatible with saves.
+        /// encoding. Keep it as UInt64 to stay compatible with saves.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(10, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(10, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong ClubId
         {

@@ -7,7 +7,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public  class PersistableCallToActionService : ProtoBuffer.Serialization.ProtoMessageBaseReduce<PersistableCallToActionService>
     {
         #region Member: PermanentlyDisabledIds
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eFixed64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.Fixed64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] PermanentlyDisabledIds
         {
             get;
@@ -26,7 +26,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// <summary>
         /// Packed varint tags, kept in array order.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eUInt32, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt32, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public uint[] CurrentTrendTags
         {
             get;
@@ -37,7 +37,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// <summary>
         /// Tick value at which the next update is due. 0 is also what an absent field reads as.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong NextUpdateTicks
         {
@@ -57,7 +57,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public  class CooldownDramaNode : ProtoBuffer.Serialization.ProtoMessageBaseReduce<CooldownDramaNode>
     {
         #region Member: NodeType
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eFixed64)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.Fixed64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong NodeType
         {
@@ -66,7 +66,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: CompletedTime
-        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong CompletedTime
         {
@@ -115,7 +115,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// Fixed64 ids, packed, unlike the varint bucket list in field 5. The two encodings must
         /// not be swapped.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(4, ProtoBuffer.Serialization.ValueTypes.eFixed64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
+        [ProtoBuffer.Serialization.ProtoMember(4, ProtoBuffer.Serialization.ValueTypes.Fixed64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] DramaNodesOnPermanentCooldown
         {
             get;
@@ -126,7 +126,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// <summary>
         /// Packed varints. Small bucket ids cost one byte each.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(5, ProtoBuffer.Serialization.ValueTypes.eUInt64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
+        [ProtoBuffer.Serialization.ProtoMember(5, ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] StartupDramaNodeBucketsUsed
         {
             get;

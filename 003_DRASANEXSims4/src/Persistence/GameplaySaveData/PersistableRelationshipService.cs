@@ -7,7 +7,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public  class PersistableRelationshipBitLock : ProtoBuffer.Serialization.ProtoMessageBaseReduce<PersistableRelationshipBitLock>
     {
         #region Member: RelationshipBitLockType
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eFixed64)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.Fixed64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong RelationshipBitLockType
         {
@@ -16,7 +16,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: LockedTime
-        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong LockedTime
         {
@@ -39,7 +39,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// <summary>
         /// Bit ids as packed varints. The same layout is used by the bidirectional type's field 1.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eUInt64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] Bits
         {
             get;
@@ -67,7 +67,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// <summary>
         /// Packed varint buff ids, kept in parallel with nothing else here.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(4, ProtoBuffer.Serialization.ValueTypes.eUInt64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
+        [ProtoBuffer.Serialization.ProtoMember(4, ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] BitAddedBuffs
         {
             get;
@@ -95,7 +95,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public  class PersistableBidirectionalRelationshipData : ProtoBuffer.Serialization.ProtoMessageBaseReduce<PersistableBidirectionalRelationshipData>
     {
         #region Member: Bits
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eUInt64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt64, Kind = ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode = ProtoBuffer.Serialization.ProtoPackMode.Packed)]
         public ulong[] Bits
         {
             get;
@@ -143,7 +143,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// Varint sim ids, unlike the fixed64 ids used elsewhere. Changing the encoding breaks old
         /// saves.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong SimIdA
         {
@@ -152,7 +152,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: SimIdB
-        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong SimIdB
         {
@@ -191,7 +191,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: LastUpdateTime
-        [ProtoBuffer.Serialization.ProtoMember(6, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(6, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong LastUpdateTime
         {

@@ -7,7 +7,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public  class AdoptableSimData : ProtoBuffer.Serialization.ProtoMessageBaseReduce<AdoptableSimData>
     {
         #region Member: AdoptableSimId
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eFixed64)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.Fixed64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong AdoptableSimId
         {
@@ -16,7 +16,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: CreationTime
-        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong CreationTime
         {
@@ -59,7 +59,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public  class HiddenSimData : ProtoBuffer.Serialization.ProtoMessageBaseReduce<HiddenSimData>
     {
         #region Member: SimId
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong SimId
         {
@@ -68,7 +68,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: AwayAction
-        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong AwayAction
         {
@@ -107,7 +107,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public  class PersistableSeasonService : ProtoBuffer.Serialization.ProtoMessageBaseReduce<PersistableSeasonService>
     {
         #region Member: CurrentSeason
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong CurrentSeason
         {
@@ -116,7 +116,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: SeasonStartTime
-        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong SeasonStartTime
         {

@@ -7,7 +7,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public  class DecorationState : ProtoBuffer.Serialization.ProtoMessageBaseReduce<DecorationState>
     {
         #region Member: DecorationTypeId
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong DecorationTypeId
         {
@@ -38,7 +38,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public  class LotDecorationSetting : ProtoBuffer.Serialization.ProtoMessageBaseReduce<LotDecorationSetting>
     {
         #region Member: ZoneId
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong ZoneId
         {
@@ -58,7 +58,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         /// <summary>
         /// Varint id of the active state. 0 is also the absent value.
         /// </summary>
-        [ProtoBuffer.Serialization.ProtoMember(3, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(3, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong ActiveDecorationState
         {
@@ -78,7 +78,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
     public  class DecoratedLocation : ProtoBuffer.Serialization.ProtoMessageBaseReduce<DecoratedLocation>
     {
         #region Member: Location
-        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.eUInt32)]
+        [ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt32)]
         [System.ComponentModel.DefaultValue(0)]
         public uint Location
         {
@@ -87,7 +87,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData
         }
         #endregion
         #region Member: Decoration
-        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.eUInt64)]
+        [ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt64)]
         [System.ComponentModel.DefaultValue(0)]
         public ulong Decoration
         {
