@@ -213,10 +213,10 @@ namespace ProtoBuffer
                 {
                     // Without the interface, a writable property with this name receives the new
                     // list directly.
-                    var say = propertyCollection.GetProperty("PresentFieldList");
-                    if (say != null && say.HasSetter)
+                    var accessor = propertyCollection.GetProperty("PresentFieldList");
+                    if (accessor != null && accessor.HasSetter)
                     {
-                        say.SetValue(source, presentFieldList);
+                        accessor.SetValue(source, presentFieldList);
                     }
                     else
                     {
@@ -233,10 +233,10 @@ namespace ProtoBuffer
                 }
                 else
                 {
-                    var say = propertyCollection.GetProperty("UninterpretedFields");
-                    if (say != null && say.HasSetter)
+                    var accessor = propertyCollection.GetProperty("UninterpretedFields");
+                    if (accessor != null && accessor.HasSetter)
                     {
-                        say.SetValue(source, uninterpretedFields);
+                        accessor.SetValue(source, uninterpretedFields);
                     }
                     else
                     {
@@ -327,9 +327,8 @@ namespace ProtoBuffer
                     // separately.
                     if (fieldInfo.kind == LabelKinds.Repeated && fieldInfo.ispacked)
                     {
-                        var arrList = srcCollection as IList;
                         foreach (var val in fieldValueArr)
-                            arrList.Add(val);
+                            srcCollection.Add(val);
                     }
                     else
                     {
@@ -415,7 +414,7 @@ namespace ProtoBuffer
             // The message's own definitions, or else the global table, as the readers use.
             ProtoFieldInfo[] helpers = message.CreateHelpers() ?? GetHelpers(message.GetType());
             var collection = PropertyAccessorCollection.Create(message.GetType());
-            using (ProtoWriter ms = new ProtoWriter(outStream, true))
+            using (ProtoWriter writer = new ProtoWriter(outStream, true))
             {
                 foreach (ProtoFieldInfo fieldInfo in helpers)
                 {
@@ -434,35 +433,35 @@ namespace ProtoBuffer
                             case ValueTypes.Bool:
                                 // The value must be either an array or a List of exactly this
                                 // element type; any other IList throws here.
-                                ms.WriteMessage(fieldInfo.number, value as bool[] ?? (value as List<bool>).ToArray(), fieldInfo.ispacked);
+                                writer.WriteMessage(fieldInfo.number, value as bool[] ?? (value as List<bool>).ToArray(), fieldInfo.ispacked);
                                 break;
                             case ValueTypes.Bytes:
-                                ms.WriteMessage(fieldInfo.number, value as byte[][] ?? (value as List<byte[]>).ToArray());
+                                writer.WriteMessage(fieldInfo.number, value as byte[][] ?? (value as List<byte[]>).ToArray());
                                 break;
                             case ValueTypes.Double:
-                                ms.WriteMessage(fieldInfo.number, value as double[] ?? (value as List<double>).ToArray(), fieldInfo.ispacked);
+                                writer.WriteMessage(fieldInfo.number, value as double[] ?? (value as List<double>).ToArray(), fieldInfo.ispacked);
                                 break;
                             case ValueTypes.Enum:
                                 // A list of an enum type is not a List<int>: its values are converted one by one.
-                                ms.WriteMessage(fieldInfo.number, value as int[] ?? (value as IList).Cast<object>().Select(k => Convert.ToInt32(k)).ToArray(), false, false, fieldInfo.ispacked);
+                                writer.WriteMessage(fieldInfo.number, value as int[] ?? (value as IList).Cast<object>().Select(k => Convert.ToInt32(k)).ToArray(), false, false, fieldInfo.ispacked);
                                 break;
                             case ValueTypes.Fixed32:
-                                ms.WriteMessage(fieldInfo.number, value as uint[] ?? (value as List<uint>).ToArray(), true, fieldInfo.ispacked);
+                                writer.WriteMessage(fieldInfo.number, value as uint[] ?? (value as List<uint>).ToArray(), true, fieldInfo.ispacked);
                                 break;
                             case ValueTypes.Fixed64:
-                                ms.WriteMessage(fieldInfo.number, value as ulong[] ?? (value as List<ulong>).ToArray(), true, fieldInfo.ispacked);
+                                writer.WriteMessage(fieldInfo.number, value as ulong[] ?? (value as List<ulong>).ToArray(), true, fieldInfo.ispacked);
                                 break;
                             case ValueTypes.Float:
-                                ms.WriteMessage(fieldInfo.number, value as float[] ?? (value as List<float>).ToArray(), fieldInfo.ispacked);
+                                writer.WriteMessage(fieldInfo.number, value as float[] ?? (value as List<float>).ToArray(), fieldInfo.ispacked);
                                 break;
                             // Groups are not written.
                             case ValueTypes.Group:
                                 break;
                             case ValueTypes.Int32:
-                                ms.WriteMessage(fieldInfo.number, value as int[] ?? (value as List<int>).ToArray(), false, false, fieldInfo.ispacked);
+                                writer.WriteMessage(fieldInfo.number, value as int[] ?? (value as List<int>).ToArray(), false, false, fieldInfo.ispacked);
                                 break;
                             case ValueTypes.Int64:
-                                ms.WriteMessage(fieldInfo.number, value as long[] ?? (value as List<long>).ToArray(), false, false, fieldInfo.ispacked);
+                                writer.WriteMessage(fieldInfo.number, value as long[] ?? (value as List<long>).ToArray(), false, false, fieldInfo.ispacked);
                                 break;
                             // Each element is written to its own buffer first because its encoded
                             // length must precede it as a length-delimited field.
@@ -474,30 +473,30 @@ namespace ProtoBuffer
                                     using (var tempStream = new MemoryStream())
                                     {
                                         CreateStream(val as IProtoSupportSerialization, tempStream);
-                                        ms.WriteMessage(fieldInfo.number, tempStream.ToArray());
+                                        writer.WriteMessage(fieldInfo.number, tempStream.ToArray());
                                     }
                                 }
                                 break;
                             case ValueTypes.SFixed32:
-                                ms.WriteMessage(fieldInfo.number, value as int[] ?? (value as List<int>).ToArray(), true, false, fieldInfo.ispacked);
+                                writer.WriteMessage(fieldInfo.number, value as int[] ?? (value as List<int>).ToArray(), true, false, fieldInfo.ispacked);
                                 break;
                             case ValueTypes.SFixed64:
-                                ms.WriteMessage(fieldInfo.number, value as long[] ?? (value as List<long>).ToArray(), true, false, fieldInfo.ispacked);
+                                writer.WriteMessage(fieldInfo.number, value as long[] ?? (value as List<long>).ToArray(), true, false, fieldInfo.ispacked);
                                 break;
                             case ValueTypes.SInt32:
-                                ms.WriteMessage(fieldInfo.number, value as int[] ?? (value as List<int>).ToArray(), false, true, fieldInfo.ispacked);
+                                writer.WriteMessage(fieldInfo.number, value as int[] ?? (value as List<int>).ToArray(), false, true, fieldInfo.ispacked);
                                 break;
                             case ValueTypes.SInt64:
-                                ms.WriteMessage(fieldInfo.number, value as long[] ?? (value as List<long>).ToArray(), false, true, fieldInfo.ispacked);
+                                writer.WriteMessage(fieldInfo.number, value as long[] ?? (value as List<long>).ToArray(), false, true, fieldInfo.ispacked);
                                 break;
                             case ValueTypes.String:
-                                ms.WriteMessage(fieldInfo.number, value as string[] ?? (value as List<string>).ToArray());
+                                writer.WriteMessage(fieldInfo.number, value as string[] ?? (value as List<string>).ToArray());
                                 break;
                             case ValueTypes.UInt32:
-                                ms.WriteMessage(fieldInfo.number, value as uint[] ?? (value as List<uint>).ToArray(), false, fieldInfo.ispacked);
+                                writer.WriteMessage(fieldInfo.number, value as uint[] ?? (value as List<uint>).ToArray(), false, fieldInfo.ispacked);
                                 break;
                             case ValueTypes.UInt64:
-                                ms.WriteMessage(fieldInfo.number, value as ulong[] ?? (value as List<ulong>).ToArray(), false, fieldInfo.ispacked);
+                                writer.WriteMessage(fieldInfo.number, value as ulong[] ?? (value as List<ulong>).ToArray(), false, fieldInfo.ispacked);
                                 break;
                             case ValueTypes.Unknown:
                             default:
@@ -533,30 +532,30 @@ namespace ProtoBuffer
                         {
                             case ValueTypes.Bool:
                                 if (value != null)
-                                    ms.WriteMessage(fieldInfo.number, (bool)value);
+                                    writer.WriteMessage(fieldInfo.number, (bool)value);
                                 break;
                             case ValueTypes.Bytes:
-                                ms.WriteMessage(fieldInfo.number, (byte[])value);
+                                writer.WriteMessage(fieldInfo.number, (byte[])value);
                                 break;
                             case ValueTypes.Double:
                                 if (value != null)
-                                    ms.WriteMessage(fieldInfo.number, (double)value);
+                                    writer.WriteMessage(fieldInfo.number, (double)value);
                                 break;
                             case ValueTypes.Enum:
                                 if (value != null)
-                                    ms.WriteMessage(fieldInfo.number, (int)value, false, false);
+                                    writer.WriteMessage(fieldInfo.number, (int)value, false, false);
                                 break;
                             case ValueTypes.Fixed32:
                                 if (value != null)
-                                    ms.WriteMessage(fieldInfo.number, (uint)value, true);
+                                    writer.WriteMessage(fieldInfo.number, (uint)value, true);
                                 break;
                             case ValueTypes.Fixed64:
                                 if (value != null)
-                                    ms.WriteMessage(fieldInfo.number, (ulong)value, true);
+                                    writer.WriteMessage(fieldInfo.number, (ulong)value, true);
                                 break;
                             case ValueTypes.Float:
                                 if (value != null)
-                                    ms.WriteMessage(fieldInfo.number, (float)value);
+                                    writer.WriteMessage(fieldInfo.number, (float)value);
                                 break;
                             case ValueTypes.Group:
                                 break;
@@ -566,48 +565,48 @@ namespace ProtoBuffer
                                     // Values of another numeric type, such as an enum or short,
                                     // are converted to int before writing.
                                     if (value is int)
-                                        ms.WriteMessage(fieldInfo.number, (int)value, false, false);
+                                        writer.WriteMessage(fieldInfo.number, (int)value, false, false);
                                     else
-                                        ms.WriteMessage(fieldInfo.number, Convert.ToInt32(value), false, false);
+                                        writer.WriteMessage(fieldInfo.number, Convert.ToInt32(value), false, false);
                                 }
                                 break;
                             case ValueTypes.Int64:
                                 if (value != null)
-                                    ms.WriteMessage(fieldInfo.number, (long)value, false, false);
+                                    writer.WriteMessage(fieldInfo.number, (long)value, false, false);
                                 break;
                             case ValueTypes.Message:
                                 using (var tempStream = new MemoryStream())
                                 {
                                     CreateStream(value as IProtoSupportSerialization, tempStream);
-                                    ms.WriteMessage(fieldInfo.number, tempStream.ToArray());
+                                    writer.WriteMessage(fieldInfo.number, tempStream.ToArray());
                                 }
                                 break;
                             case ValueTypes.SFixed32:
                                 if (value != null)
-                                    ms.WriteMessage(fieldInfo.number, (int)value, true, false);
+                                    writer.WriteMessage(fieldInfo.number, (int)value, true, false);
                                 break;
                             case ValueTypes.SFixed64:
                                 if (value != null)
-                                    ms.WriteMessage(fieldInfo.number, (long)value, true, false);
+                                    writer.WriteMessage(fieldInfo.number, (long)value, true, false);
                                 break;
                             case ValueTypes.SInt32:
                                 if (value != null)
-                                    ms.WriteMessage(fieldInfo.number, (int)value, false, true);
+                                    writer.WriteMessage(fieldInfo.number, (int)value, false, true);
                                 break;
                             case ValueTypes.SInt64:
                                 if (value != null)
-                                    ms.WriteMessage(fieldInfo.number, (long)value, false, true);
+                                    writer.WriteMessage(fieldInfo.number, (long)value, false, true);
                                 break;
                             case ValueTypes.String:
-                                ms.WriteMessage(fieldInfo.number, value as string);
+                                writer.WriteMessage(fieldInfo.number, value as string);
                                 break;
                             case ValueTypes.UInt32:
                                 if (value != null)
-                                    ms.WriteMessage(fieldInfo.number, (uint)value, false);
+                                    writer.WriteMessage(fieldInfo.number, (uint)value, false);
                                 break;
                             case ValueTypes.UInt64:
                                 if (value != null)
-                                    ms.WriteMessage(fieldInfo.number, (ulong)value, false);
+                                    writer.WriteMessage(fieldInfo.number, (ulong)value, false);
                                 break;
                             case ValueTypes.Unknown:
                             default:
@@ -618,7 +617,7 @@ namespace ProtoBuffer
                 // Unknown fields are written after the known ones, so field order from the input
                 // is not preserved.
                 if (message.UninterpretedFields != null)
-                    ms.WriteAllMessages(outStream, message.UninterpretedFields.ToArray());
+                    writer.WriteAllMessages(outStream, message.UninterpretedFields.ToArray());
             }
         }
 
@@ -651,7 +650,7 @@ namespace ProtoBuffer
             {
                 ProtoFieldInfo[] helpers = CreateHelpers(message.GetType());
                 var collection = PropertyAccessorCollection.Create(message.GetType());
-                using (ProtoWriter ms = new ProtoWriter(outStream, true))
+                using (ProtoWriter writer = new ProtoWriter(outStream, true))
                 {
                     foreach (ProtoFieldInfo fieldInfo in helpers)
                     {
@@ -668,34 +667,34 @@ namespace ProtoBuffer
                             switch (fieldInfo.type)
                             {
                                 case ValueTypes.Bool:
-                                    ms.WriteMessage(fieldInfo.number, value as bool[] ?? (value as List<bool>).ToArray(), fieldInfo.ispacked);
+                                    writer.WriteMessage(fieldInfo.number, value as bool[] ?? (value as List<bool>).ToArray(), fieldInfo.ispacked);
                                     break;
                                 case ValueTypes.Bytes:
-                                    ms.WriteMessage(fieldInfo.number, value as byte[][] ?? (value as List<byte[]>).ToArray());
+                                    writer.WriteMessage(fieldInfo.number, value as byte[][] ?? (value as List<byte[]>).ToArray());
                                     break;
                                 case ValueTypes.Double:
-                                    ms.WriteMessage(fieldInfo.number, value as double[] ?? (value as List<double>).ToArray(), fieldInfo.ispacked);
+                                    writer.WriteMessage(fieldInfo.number, value as double[] ?? (value as List<double>).ToArray(), fieldInfo.ispacked);
                                     break;
                                 case ValueTypes.Enum:
                                     // A list of an enum type is not a List<int>: its values are converted one by one.
-                                    ms.WriteMessage(fieldInfo.number, value as int[] ?? (value as IList).Cast<object>().Select(k => Convert.ToInt32(k)).ToArray(), false, false, fieldInfo.ispacked);
+                                    writer.WriteMessage(fieldInfo.number, value as int[] ?? (value as IList).Cast<object>().Select(k => Convert.ToInt32(k)).ToArray(), false, false, fieldInfo.ispacked);
                                     break;
                                 case ValueTypes.Fixed32:
-                                    ms.WriteMessage(fieldInfo.number, value as uint[] ?? (value as List<uint>).ToArray(), true, fieldInfo.ispacked);
+                                    writer.WriteMessage(fieldInfo.number, value as uint[] ?? (value as List<uint>).ToArray(), true, fieldInfo.ispacked);
                                     break;
                                 case ValueTypes.Fixed64:
-                                    ms.WriteMessage(fieldInfo.number, value as ulong[] ?? (value as List<ulong>).ToArray(), true, fieldInfo.ispacked);
+                                    writer.WriteMessage(fieldInfo.number, value as ulong[] ?? (value as List<ulong>).ToArray(), true, fieldInfo.ispacked);
                                     break;
                                 case ValueTypes.Float:
-                                    ms.WriteMessage(fieldInfo.number, value as float[] ?? (value as List<float>).ToArray(), fieldInfo.ispacked);
+                                    writer.WriteMessage(fieldInfo.number, value as float[] ?? (value as List<float>).ToArray(), fieldInfo.ispacked);
                                     break;
                                 case ValueTypes.Group:
                                     break;
                                 case ValueTypes.Int32:
-                                    ms.WriteMessage(fieldInfo.number, value as int[] ?? (value as List<int>).ToArray(), false, false, fieldInfo.ispacked);
+                                    writer.WriteMessage(fieldInfo.number, value as int[] ?? (value as List<int>).ToArray(), false, false, fieldInfo.ispacked);
                                     break;
                                 case ValueTypes.Int64:
-                                    ms.WriteMessage(fieldInfo.number, value as long[] ?? (value as List<long>).ToArray(), false, false, fieldInfo.ispacked);
+                                    writer.WriteMessage(fieldInfo.number, value as long[] ?? (value as List<long>).ToArray(), false, false, fieldInfo.ispacked);
                                     break;
                                 case ValueTypes.Message:
                                     //List不支持接口的协变，因此无法接受接口数组，数组检查采用接口
@@ -705,30 +704,30 @@ namespace ProtoBuffer
                                         using (var tempStream = new MemoryStream())
                                         {
                                             CreateStreamFromUnknown(val, tempStream);
-                                            ms.WriteMessage(fieldInfo.number, tempStream.ToArray());
+                                            writer.WriteMessage(fieldInfo.number, tempStream.ToArray());
                                         }
                                     }
                                     break;
                                 case ValueTypes.SFixed32:
-                                    ms.WriteMessage(fieldInfo.number, value as int[] ?? (value as List<int>).ToArray(), true, false, fieldInfo.ispacked);
+                                    writer.WriteMessage(fieldInfo.number, value as int[] ?? (value as List<int>).ToArray(), true, false, fieldInfo.ispacked);
                                     break;
                                 case ValueTypes.SFixed64:
-                                    ms.WriteMessage(fieldInfo.number, value as long[] ?? (value as List<long>).ToArray(), true, false, fieldInfo.ispacked);
+                                    writer.WriteMessage(fieldInfo.number, value as long[] ?? (value as List<long>).ToArray(), true, false, fieldInfo.ispacked);
                                     break;
                                 case ValueTypes.SInt32:
-                                    ms.WriteMessage(fieldInfo.number, value as int[] ?? (value as List<int>).ToArray(), false, true, fieldInfo.ispacked);
+                                    writer.WriteMessage(fieldInfo.number, value as int[] ?? (value as List<int>).ToArray(), false, true, fieldInfo.ispacked);
                                     break;
                                 case ValueTypes.SInt64:
-                                    ms.WriteMessage(fieldInfo.number, value as long[] ?? (value as List<long>).ToArray(), false, true, fieldInfo.ispacked);
+                                    writer.WriteMessage(fieldInfo.number, value as long[] ?? (value as List<long>).ToArray(), false, true, fieldInfo.ispacked);
                                     break;
                                 case ValueTypes.String:
-                                    ms.WriteMessage(fieldInfo.number, value as string[] ?? (value as List<string>).ToArray());
+                                    writer.WriteMessage(fieldInfo.number, value as string[] ?? (value as List<string>).ToArray());
                                     break;
                                 case ValueTypes.UInt32:
-                                    ms.WriteMessage(fieldInfo.number, value as uint[] ?? (value as List<uint>).ToArray(), false, fieldInfo.ispacked);
+                                    writer.WriteMessage(fieldInfo.number, value as uint[] ?? (value as List<uint>).ToArray(), false, fieldInfo.ispacked);
                                     break;
                                 case ValueTypes.UInt64:
-                                    ms.WriteMessage(fieldInfo.number, value as ulong[] ?? (value as List<ulong>).ToArray(), false, fieldInfo.ispacked);
+                                    writer.WriteMessage(fieldInfo.number, value as ulong[] ?? (value as List<ulong>).ToArray(), false, fieldInfo.ispacked);
                                     break;
                                 case ValueTypes.Unknown:
                                 default:
@@ -755,64 +754,64 @@ namespace ProtoBuffer
                             switch (fieldInfo.type)
                             {
                                 case ValueTypes.Bool:
-                                    ms.WriteMessage(fieldInfo.number, (bool)value);
+                                    writer.WriteMessage(fieldInfo.number, (bool)value);
                                     break;
                                 case ValueTypes.Bytes:
-                                    ms.WriteMessage(fieldInfo.number, (byte[])value);
+                                    writer.WriteMessage(fieldInfo.number, (byte[])value);
                                     break;
                                 case ValueTypes.Double:
-                                    ms.WriteMessage(fieldInfo.number, (double)value);
+                                    writer.WriteMessage(fieldInfo.number, (double)value);
                                     break;
                                 case ValueTypes.Enum:
-                                    ms.WriteMessage(fieldInfo.number, (int)value, false, false);
+                                    writer.WriteMessage(fieldInfo.number, (int)value, false, false);
                                     break;
                                 case ValueTypes.Fixed32:
-                                    ms.WriteMessage(fieldInfo.number, (uint)value, true);
+                                    writer.WriteMessage(fieldInfo.number, (uint)value, true);
                                     break;
                                 case ValueTypes.Fixed64:
-                                    ms.WriteMessage(fieldInfo.number, (ulong)value, true);
+                                    writer.WriteMessage(fieldInfo.number, (ulong)value, true);
                                     break;
                                 case ValueTypes.Float:
-                                    ms.WriteMessage(fieldInfo.number, (float)value);
+                                    writer.WriteMessage(fieldInfo.number, (float)value);
                                     break;
                                 case ValueTypes.Group:
                                     break;
                                 case ValueTypes.Int32:
                                     if (value is int)
-                                        ms.WriteMessage(fieldInfo.number, (int)value, false, false);
+                                        writer.WriteMessage(fieldInfo.number, (int)value, false, false);
                                     else
-                                        ms.WriteMessage(fieldInfo.number, Convert.ToInt32(value), false, false);
+                                        writer.WriteMessage(fieldInfo.number, Convert.ToInt32(value), false, false);
                                     break;
                                 case ValueTypes.Int64:
-                                    ms.WriteMessage(fieldInfo.number, (long)value, false, false);
+                                    writer.WriteMessage(fieldInfo.number, (long)value, false, false);
                                     break;
                                 case ValueTypes.Message:
                                     using (var tempStream = new MemoryStream())
                                     {
                                         CreateStreamFromUnknown(value, tempStream);
-                                        ms.WriteMessage(fieldInfo.number, tempStream.ToArray());
+                                        writer.WriteMessage(fieldInfo.number, tempStream.ToArray());
                                     }
                                     break;
                                 case ValueTypes.SFixed32:
-                                    ms.WriteMessage(fieldInfo.number, (int)value, true, false);
+                                    writer.WriteMessage(fieldInfo.number, (int)value, true, false);
                                     break;
                                 case ValueTypes.SFixed64:
-                                    ms.WriteMessage(fieldInfo.number, (long)value, true, false);
+                                    writer.WriteMessage(fieldInfo.number, (long)value, true, false);
                                     break;
                                 case ValueTypes.SInt32:
-                                    ms.WriteMessage(fieldInfo.number, (int)value, false, true);
+                                    writer.WriteMessage(fieldInfo.number, (int)value, false, true);
                                     break;
                                 case ValueTypes.SInt64:
-                                    ms.WriteMessage(fieldInfo.number, (long)value, false, true);
+                                    writer.WriteMessage(fieldInfo.number, (long)value, false, true);
                                     break;
                                 case ValueTypes.String:
-                                    ms.WriteMessage(fieldInfo.number, (string)value);
+                                    writer.WriteMessage(fieldInfo.number, (string)value);
                                     break;
                                 case ValueTypes.UInt32:
-                                    ms.WriteMessage(fieldInfo.number, (uint)value, false);
+                                    writer.WriteMessage(fieldInfo.number, (uint)value, false);
                                     break;
                                 case ValueTypes.UInt64:
-                                    ms.WriteMessage(fieldInfo.number, (ulong)value, false);
+                                    writer.WriteMessage(fieldInfo.number, (ulong)value, false);
                                     break;
                                 case ValueTypes.Unknown:
                                 default:
@@ -824,7 +823,7 @@ namespace ProtoBuffer
                     // implement the interface; a class without that property has none.
                     var uninterpretedFields = collection.GetProperty("UninterpretedFields")?.GetValue(message) as List<ProtoFieldResult>;
                     if (uninterpretedFields != null)
-                        ms.WriteAllMessages(outStream, uninterpretedFields.ToArray());
+                        writer.WriteAllMessages(outStream, uninterpretedFields.ToArray());
                 }
             }
         }

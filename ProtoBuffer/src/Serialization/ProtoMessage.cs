@@ -83,8 +83,7 @@ namespace ProtoBuffer.Serialization
         public static T LoadFromStream<T>(Stream stream)
             where T : ProtoMessage
         {
-            T message;
-            message = Activator.CreateInstance<T>();
+            T message = Activator.CreateInstance<T>();
 
             // Get all field helpers
             var helpers = message.CreateHelpers();
@@ -228,11 +227,11 @@ namespace ProtoBuffer.Serialization
                             var value = pi.GetValue(this, null);
 
                             // Check if value should be serialized.
-                            bool flag;
+                            bool shouldSerialize;
                             // A required field is always written.
                             if (helper.kind == LabelKinds.Required)
                             {
-                                flag = true;
+                                shouldSerialize = true;
                             }
                             else if (pi.IsDefined(typeof(DefaultValueAttribute), false))
                             {
@@ -240,7 +239,7 @@ namespace ProtoBuffer.Serialization
                                 // and compared by value.
                                 var def = GetDefaultValue(f.name);
                                 // protobuf-net rule: https://code.google.com/p/protobuf-net/wiki/Serialization
-                                flag = !object.Equals(value, def);
+                                shouldSerialize = !object.Equals(value, def);
                             }
                             else
                             {
@@ -252,10 +251,10 @@ namespace ProtoBuffer.Serialization
 
                                 // Invoke "ShouldSerializeXXX()" method
                                 var m = (methods != null) ? methods.FirstOrDefault(k => k.Name == "ShouldSerialize" + helper.name) : null;
-                                flag = (m != null) ? (bool)m.Invoke(this, null) : true;
+                                shouldSerialize = (m != null) ? (bool)m.Invoke(this, null) : true;
                             }
 
-                            if (!flag)
+                            if (!shouldSerialize)
                                 continue;
 
                             // A packed field always goes down the array path, even when it is not

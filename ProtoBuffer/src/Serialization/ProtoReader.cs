@@ -92,21 +92,21 @@ namespace ProtoBuffer.Serialization
 
                     // Only the first description whose number matches the field's number is used;
                     // duplicate numbers in fields are ignored after the first.
-                    ProtoFieldInfo t = fields != null ?
+                    ProtoFieldInfo info = fields != null ?
                         fields.FirstOrDefault(k => k.number == field.number) :
                         null;
 					
                     // A description with number 0 or below is treated as absent, so the field is
                     // read by its wire type only.
-                    if (t != null && t.number > 0)
+                    if (info != null && info.number > 0)
                     {
-                        if (field.number != t.number)
+                        if (field.number != info.number)
                                 throw new Exception();
 
-                        field.name = t.name;
+                        field.name = info.name;
                         // Packed lists arrive with the String wire type, so ispacked only takes
                         // effect when ReadMessageValue routes to ReadBinary.
-                        ReadMessageValue(s, ref field, t.type, t.ispacked);
+                        ReadMessageValue(s, ref field, info.type, info.ispacked);
                     }
                     else
                     {
@@ -163,11 +163,11 @@ namespace ProtoBuffer.Serialization
         {
             // At end of stream ReadVarInt32 returns -1, so the result then has a tag of -1 and no
             // value is read; callers check tag to detect the end.
-            ProtoFieldResult out_result = new ProtoFieldResult(ReadVarInt32(m_BaseStream));
-            if (out_result.tag > 0)
-                ReadMessageValue(m_BaseStream, ref out_result, ValueTypes.Unknown);
+            ProtoFieldResult result = new ProtoFieldResult(ReadVarInt32(m_BaseStream));
+            if (result.tag > 0)
+                ReadMessageValue(m_BaseStream, ref result, ValueTypes.Unknown);
 
-            return out_result;
+            return result;
         }
 
         private void ReadMessageValue(Stream s, ref ProtoFieldResult r, ValueTypes type, bool ispacked = false)
@@ -366,12 +366,12 @@ namespace ProtoBuffer.Serialization
 
                             if (type == ValueTypes.UInt32)
                             {
-                                var array2 = new uint[list.Count];
+                                var uints = new uint[list.Count];
                                 // BlockCopy reinterprets the int bits as uint without changing
                                 // them, so -1 becomes 4294967295.
-                                if (array2.Length > 0)
-                                    Buffer.BlockCopy(list.ToArray(), 0, array2, 0, list.Count << 2);
-                                r.value = array2;
+                                if (uints.Length > 0)
+                                    Buffer.BlockCopy(list.ToArray(), 0, uints, 0, list.Count << 2);
+                                r.value = uints;
                             }
                             else
                                 r.value = list.ToArray();
@@ -398,10 +398,10 @@ namespace ProtoBuffer.Serialization
                             }
                             if (type == ValueTypes.UInt64)
                             {
-                                var array2 = new ulong[list.Count];
-                                if (array2.Length > 0)
-                                    Buffer.BlockCopy(list.ToArray(), 0, array2, 0, list.Count << 3);
-                                r.value = array2;
+                                var ulongs = new ulong[list.Count];
+                                if (ulongs.Length > 0)
+                                    Buffer.BlockCopy(list.ToArray(), 0, ulongs, 0, list.Count << 3);
+                                r.value = ulongs;
                             }
                             else
                                 r.value = list.ToArray();
@@ -468,102 +468,102 @@ namespace ProtoBuffer.Serialization
             switch (type)
             {
                 case ValueTypes.Fixed32:
-                    var array1 = new uint[count >> 2];
-                    for (int i = 0; i < array1.Length; i++)
-                        array1[i] = BitConverter.ToUInt32(binary, i << 2);
+                    var fixed32s = new uint[count >> 2];
+                    for (int i = 0; i < fixed32s.Length; i++)
+                        fixed32s[i] = BitConverter.ToUInt32(binary, i << 2);
                     // The as cast yields null, not an exception, when T does not match the element
                     // type chosen by type.
-                    return array1 as T[];
+                    return fixed32s as T[];
 
                 case ValueTypes.SFixed32:
-                    var array2 = new int[count >> 2];
-                    for (int i = 0; i < array2.Length; i++)
-                        array2[i] = BitConverter.ToInt32(binary, i << 2);
-                    return array2 as T[];
+                    var sfixed32s = new int[count >> 2];
+                    for (int i = 0; i < sfixed32s.Length; i++)
+                        sfixed32s[i] = BitConverter.ToInt32(binary, i << 2);
+                    return sfixed32s as T[];
 
                 case ValueTypes.Float:
-                    var array3 = new float[count >> 2];
-                    for (int i = 0; i < array3.Length; i++)
-                        array3[i] = BitConverter.ToSingle(binary, i << 2);
-                    return array3 as T[];
+                    var floats = new float[count >> 2];
+                    for (int i = 0; i < floats.Length; i++)
+                        floats[i] = BitConverter.ToSingle(binary, i << 2);
+                    return floats as T[];
 
                 case ValueTypes.Fixed64:
-                    var array4 = new ulong[count >> 3];
-                    for (int i = 0; i < array4.Length; i++)
-                        array4[i] = BitConverter.ToUInt64(binary, i << 3);
-                    return array4 as T[];
+                    var fixed64s = new ulong[count >> 3];
+                    for (int i = 0; i < fixed64s.Length; i++)
+                        fixed64s[i] = BitConverter.ToUInt64(binary, i << 3);
+                    return fixed64s as T[];
 
                 case ValueTypes.SFixed64:
-                    var array5 = new long[count >> 3];
-                    for (int i = 0; i < array5.Length; i++)
-                        array5[i] = BitConverter.ToInt64(binary, i << 3);
-                    return array5 as T[];
+                    var sfixed64s = new long[count >> 3];
+                    for (int i = 0; i < sfixed64s.Length; i++)
+                        sfixed64s[i] = BitConverter.ToInt64(binary, i << 3);
+                    return sfixed64s as T[];
 
                 case ValueTypes.Double:
-                    var array6 = new double[count >> 3];
-                    for (int i = 0; i < array6.Length; i++)
-                        array6[i] = BitConverter.ToDouble(binary, i << 3);
-                    return array6 as T[];
+                    var doubles = new double[count >> 3];
+                    for (int i = 0; i < doubles.Length; i++)
+                        doubles[i] = BitConverter.ToDouble(binary, i << 3);
+                    return doubles as T[];
 
                 case ValueTypes.Bool:
-                    var array7 = new bool[count];
+                    var bools = new bool[count];
                     // Each byte becomes one bool by raw copy, so only bytes 0 and 1 map to false
                     // and true cleanly.
-                    Buffer.BlockCopy(binary, 0, array7, 0, count);
-                    return array7 as T[];
+                    Buffer.BlockCopy(binary, 0, bools, 0, count);
+                    return bools as T[];
 
 
                 case ValueTypes.Int32:
                 case ValueTypes.UInt32:
                 case ValueTypes.Enum:
                 case ValueTypes.SInt32:
-                    var list1 = new List<int>();
+                    var varint32s = new List<int>();
                     using (var ms = new MemoryStream(binary))
                     {
                         int temp;
                         while (TryReadVarInt32(ms, out temp))
                         {
                             if (type == ValueTypes.SInt32)
-                                list1.Add((-(temp & 0x01)) ^ ((temp >> 1) & int.MaxValue));
+                                varint32s.Add((-(temp & 0x01)) ^ ((temp >> 1) & int.MaxValue));
                             else
-                                list1.Add(temp);
+                                varint32s.Add(temp);
                         }   
                     }
 
                     if (type == ValueTypes.UInt32)
                     {
-                        var array8 = new uint[list1.Count];
+                        var uint32s = new uint[varint32s.Count];
                         // Bits are copied unchanged from int to uint, as in ReadBinary.
-                        Buffer.BlockCopy(list1.ToArray(), 0, array8, 0, list1.Count << 2);
-                        return array8 as T[];
+                        Buffer.BlockCopy(varint32s.ToArray(), 0, uint32s, 0, varint32s.Count << 2);
+                        return uint32s as T[];
                     }
                     else
-                        return list1.ToArray() as T[];
+                        return varint32s.ToArray() as T[];
 
                 case ValueTypes.Int64:
                 case ValueTypes.UInt64:
                 case ValueTypes.SInt64:
-                    var list2 = new List<long>();
+                    var varint64s = new List<long>();
                     using (var ms = new MemoryStream(binary))
                     {
                         long temp;
                         while (TryReadVarInt64(ms, out temp))
                         {
                             if (type == ValueTypes.SInt64)
-                                list2.Add((-(temp & 0x01)) ^ ((temp >> 1) & long.MaxValue));
+                                varint64s.Add((-(temp & 0x01)) ^ ((temp >> 1) & long.MaxValue));
                             else
-                                list2.Add(temp);
+                                varint64s.Add(temp);
                         }   
                     }
                     
                     if (type == ValueTypes.UInt64)
                     {
-                        var array9 = new ulong[list2.Count];
-                        Buffer.BlockCopy(list2.ToArray(), 0, array9, 0, list2.Count << 3);
-                        return array9 as T[];
+                        var uint64s = new ulong[varint64s.Count];
+                        Buffer.BlockCopy(varint64s.ToArray(), 0, uint64s, 0, varint64s.Count << 3);
+                        return uint64s as T[];
                     }
                     else
-                        return list2.ToArray() as T[];
+                        return varint64s.ToArray() as T[];
 
                 default:
                     throw new Exception();

@@ -660,15 +660,13 @@ namespace ProtoBuffer.Serialization
         {
             // ZigZag maps small magnitudes of either sign to small unsigned values: 0→0, -1→1,
             // 1→2, -2→3, so negatives do not take the full width.
-            int n = (value << 1) ^ (value >> 31);
-            return n;
+            return (value << 1) ^ (value >> 31);
         }
 
         private long ToZigZag(long value)
         {
             // Same mapping in 64 bits; the shift by 63 spreads the sign bit over the whole word.
-            long n = (value << 1) ^ (value >> 63);
-            return n;
+            return (value << 1) ^ (value >> 63);
         }
         #endregion
 
