@@ -177,13 +177,13 @@ namespace Sims4.UserData
 
             for (int i = 0; i < _unk17count; i++)
             {
-                byte[] t = new byte[0x5c];
+                byte[] record = new byte[0x5c];
 
-                Buffer.BlockCopy(data, offset, t, 0, 0x5c);
+                Buffer.BlockCopy(data, offset, record, 0, 0x5c);
 
                 offset += 0x5c;
 
-                _unk17.Add(t);
+                _unk17.Add(record);
             }
 
             // Trailing bytes are kept raw so that Unparse can append them unchanged; when nothing

@@ -87,9 +87,9 @@ namespace Sims4.UserData {
 
 							// Whatever follows the last decoded block is kept as raw architecture
 							// bytes.
-							var compressed = new Byte[uncompressed.Length - offset];
-							Buffer.BlockCopy(uncompressed, offset, compressed, 0, compressed.Length);
-							meta.BpMetadata.Architecture = compressed;
+							var architecture = new Byte[uncompressed.Length - offset];
+							Buffer.BlockCopy(uncompressed, offset, architecture, 0, architecture.Length);
+							meta.BpMetadata.Architecture = architecture;
 						} else {
 							Console.WriteLine("Can't read file !");
 						}
@@ -177,9 +177,9 @@ namespace Sims4.UserData {
 								meta.RoMetadata.BuildBuyUnlockList.ResourceKeys = new ResourceKey[0];
 							}
 
-							var compressed = new Byte[uncompressed.Length - offset];
-							Buffer.BlockCopy(uncompressed, offset, compressed, 0, compressed.Length);
-							meta.RoMetadata.Architecture = compressed;
+							var architecture = new Byte[uncompressed.Length - offset];
+							Buffer.BlockCopy(uncompressed, offset, architecture, 0, architecture.Length);
+							meta.RoMetadata.Architecture = architecture;
 						} else {
 							Console.WriteLine("Can't read file !");
 						}

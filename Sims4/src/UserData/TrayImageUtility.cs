@@ -75,12 +75,12 @@ namespace Sims4.UserData
 				checkedInput = input;
 			}
 			else if (
-				(inputLength != -1 && (long)(ulong)prefix == inputLength - 24) ||
-				(input.CanSeek && (long)(ulong)prefix == input.Length - 24))
+				(inputLength != -1 && prefix == inputLength - 24) ||
+				(input.CanSeek && prefix == input.Length - 24))
 			{
 				var header = new byte[20];
 				input.Read(header, 0, 20);
-				version = (int)header[12];
+				version = header[12];
 				// Version 1 whose eight bytes from header offset 12 equal exactly 1 is reported as
 				// -1, so callers can tell it apart from other version 1 headers.
 				if (version == 1 && BitConverter.ToUInt64(header, 12) == 1)
@@ -246,8 +246,8 @@ namespace Sims4.UserData
 				checkedInput = input;
 			}
 			else if (
-				(inputLength != -1 && (long)(ulong)prefix == inputLength - 24) ||
-				(input.CanSeek && (long)(ulong)prefix == input.Length - 24))
+				(inputLength != -1 && prefix == inputLength - 24) ||
+				(input.CanSeek && prefix == input.Length - 24))
 			{
 				if (!input.CanSeek)
 				{
@@ -456,29 +456,29 @@ namespace Sims4.UserData
 		{
 			Bitmap bitmap = image as Bitmap;
 			Size size = image.Size;
-			Bitmap bitmap2 = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppPArgb);
+			Bitmap maskBitmap = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppPArgb);
 			Rectangle rect = new Rectangle(0, 0, size.Width, size.Height);
-			BitmapData bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadOnly, PixelFormat.Format32bppPArgb);
-			BitmapData bitmapData2 = bitmap2.LockBits(rect, ImageLockMode.WriteOnly, PixelFormat.Format32bppPArgb);
-			for (int num = 0; num < size.Height; num++)
+			BitmapData imageData = bitmap.LockBits(rect, ImageLockMode.ReadOnly, PixelFormat.Format32bppPArgb);
+			BitmapData maskData = maskBitmap.LockBits(rect, ImageLockMode.WriteOnly, PixelFormat.Format32bppPArgb);
+			for (int y = 0; y < size.Height; y++)
 			{
 				// The row pointer uses Stride because rows may be padded beyond Width * 4.
-				byte* ptr = (byte*)(void*)bitmapData.Scan0 + num * bitmapData.Stride;
-				byte* ptr2 = (byte*)(void*)bitmapData2.Scan0 + num * bitmapData2.Stride;
-				for (int num2 = 0; num2 < size.Width; num2++)
+				byte* imagePtr = (byte*)(void*)imageData.Scan0 + y * imageData.Stride;
+				byte* maskPtr = (byte*)(void*)maskData.Scan0 + y * maskData.Stride;
+				for (int x = 0; x < size.Width; x++)
 				{
-					int num3 = 4 * num2;
+					int i = 4 * x;
 					// Copies the source alpha into blue, green and red and makes the mask opaque,
 					// so the PNG holds transparency as grey levels.
-					ptr2[num3] = ptr[num3 + 3];
-					ptr2[num3 + 1] = ptr[num3 + 3];
-					ptr2[num3 + 2] = ptr[num3 + 3];
-					ptr2[num3 + 3] = byte.MaxValue;
+					maskPtr[i] = imagePtr[i + 3];
+					maskPtr[i + 1] = imagePtr[i + 3];
+					maskPtr[i + 2] = imagePtr[i + 3];
+					maskPtr[i + 3] = byte.MaxValue;
 				}
 			}
-			bitmap2.UnlockBits(bitmapData2);
-			bitmap.UnlockBits(bitmapData);
-			mask = bitmap2;
+			maskBitmap.UnlockBits(maskData);
+			bitmap.UnlockBits(imageData);
+			mask = maskBitmap;
 			return true;
 		}
 
@@ -493,9 +493,9 @@ namespace Sims4.UserData
 			image.Save(imageData, encoderInfo, encoderParameters);
 			imageData.Flush();
 
-			Image image2;
-			ExtractMaskFromImage(image, out image2);
-			using (image2)
+			Image mask;
+			ExtractMaskFromImage(image, out mask);
+			using (mask)
 			{
 				maskData = new MemoryStream();
 				encoderInfo = GetEncoderInfo(ImageFormat.Png);
@@ -504,7 +504,7 @@ namespace Sims4.UserData
 				encoderParameters.Param[0] = new EncoderParameter(global::System.Drawing.Imaging.Encoder.ColorDepth, (byte)8);
 				encoderParameters.Param[1] = new EncoderParameter(global::System.Drawing.Imaging.Encoder.Compression, (long)EncoderValue.CompressionLZW);
 
-				image2.Save(maskData, encoderInfo, encoderParameters);
+				mask.Save(maskData, encoderInfo, encoderParameters);
 			}
 			maskData.Flush();
 		}
@@ -565,8 +565,8 @@ namespace Sims4.UserData
 			}
 			else if (
 				inputLength == -1 ||
-				(inputLength != -1 && (long)(ulong)prefix == inputLength - 24) ||
-				(input.CanSeek && (long)(ulong)prefix == input.Length - 24))
+				(inputLength != -1 && prefix == inputLength - 24) ||
+				(input.CanSeek && prefix == input.Length - 24))
 			{
 				if (!input.CanSeek)
 				{

@@ -573,8 +573,8 @@ namespace Sims4.UserData {
       // Reference equality is checked first. Otherwise items are equal by Id alone, so any two
       // items with Id 0 are equal.
       if (base.Equals(obj)) return true;
-      TrayItem me = obj as TrayItem;
-      return me != null && Metadata.Id == me.Metadata.Id;
+      TrayItem other = obj as TrayItem;
+      return other != null && Metadata.Id == other.Metadata.Id;
     }
 
     public override string ToString() {

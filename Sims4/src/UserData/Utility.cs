@@ -215,119 +215,119 @@ namespace Sims4.UserData
         }
         public static int Read7BitEncodedInt32(BinaryReader br, out int length)
         {
-            int num = 0;
-            int num2 = 0;
+            int result = 0;
+            int shift = 0;
             length = 0;
-            while (num2 != 35)
+            while (shift != 35)
             {
-                int num3 = br.ReadByte();
+                int b = br.ReadByte();
                 length++;
-                num |= (num3 & 127) << num2;
-                if ((num3 & 128) == 0)
+                result |= (b & 127) << shift;
+                if ((b & 128) == 0)
                 {
-                    return num;
+                    return result;
                 }
-                num2 += 7;
+                shift += 7;
             }
-            return num;
+            return result;
         }
         public static int Read7BitEncodedInt32(Stream stream, out int length)
         {
-            int num = 0;
-            int num2 = 0;
+            int result = 0;
+            int shift = 0;
             length = 0;
-            while (num2 != 35)
+            while (shift != 35)
             {
-                int num3 = stream.ReadByte();
-                if (num3 == -1 && num2 == 0)
+                int b = stream.ReadByte();
+                if (b == -1 && shift == 0)
                 {
                     return -1;
                 }
                 length++;
-                num |= (num3 & 127) << num2;
-                if ((num3 & 128) == 0)
+                result |= (b & 127) << shift;
+                if ((b & 128) == 0)
                 {
-                    return num;
+                    return result;
                 }
-                num2 += 7;
+                shift += 7;
             }
-            return num;
+            return result;
         }
         public static int Read7BitEncodedInt32(byte[] data, int start, out int length)
         {
-            int num = 0;
-            int num2 = 0;
+            int result = 0;
+            int shift = 0;
             length = 0;
-            while (num2 != 35)
+            while (shift != 35)
             {
-                int num3 = data[start++];
+                int b = data[start++];
                 length++;
-                num |= (num3 & 127) << num2;
-                if ((num3 & 128) == 0)
+                result |= (b & 127) << shift;
+                if ((b & 128) == 0)
                 {
-                    return num;
+                    return result;
                 }
-                num2 += 7;
+                shift += 7;
             }
-            return num;
+            return result;
         }
         public static long Read7BitEncodedInt64(BinaryReader br, out int length)
         {
-            long num = 0L;
-            int num2 = 0;
+            long result = 0L;
+            int shift = 0;
             length = 0;
-            while (num2 != 70)
+            while (shift != 70)
             {
-                long num3 = (long)br.ReadByte();
+                long b = br.ReadByte();
                 length++;
-                num |= (num3 & 127L) << num2;
-                if ((num3 & 128L) == 0L)
+                result |= (b & 127L) << shift;
+                if ((b & 128L) == 0L)
                 {
-                    return num;
+                    return result;
                 }
-                num2 += 7;
+                shift += 7;
             }
-            return num;
+            return result;
         }
         public static long Read7BitEncodedInt64(Stream stream, out int length)
         {
-            long num = 0L;
-            int num2 = 0;
+            long result = 0L;
+            int shift = 0;
             length = 0;
-            while (num2 != 70)
+            while (shift != 70)
             {
-                long num3 = (long)stream.ReadByte();
-                if (num3 == -1L && num2 == 0)
+                long b = stream.ReadByte();
+                if (b == -1L && shift == 0)
                 {
                     return -1L;
                 }
                 length++;
-                num |= (num3 & 127L) << num2;
-                if ((num3 & 128L) == 0L)
+                result |= (b & 127L) << shift;
+                if ((b & 128L) == 0L)
                 {
-                    return num;
+                    return result;
                 }
-                num2 += 7;
+                shift += 7;
             }
-            return num;
+            return result;
         }
         public static long Read7BitEncodedInt64(byte[] data, int start, out int length)
         {
-            long num = 0L;
-            int num2 = 0;
+            long result = 0L;
+            int shift = 0;
             length = 0;
-            while (num2 != 70)
+            while (shift != 70)
             {
-                long num3 = data[start++];
+                long b = data[start++];
                 length++;
-                num |= (num3 & 127L) << num2;
-                if ((num3 & 128L) == 0L)
+                result |= (b & 127L) << shift;
+                if ((b & 128L) == 0L)
                 {
-                    return num;
+                    return result;
                 }
-                num2 += 7;
+                shift += 7;
             }
-            return num;
+            return result;
         }
         public static void Write7BitEncodedInt(BinaryWriter store, long value)
         {
@@ -444,7 +444,7 @@ namespace Sims4.UserData
         {
             if (value == 0) return new byte[1];
             List<byte> list = new List<byte>(9);
-            ulong num = (ulong)value;
+            ulong num = value;
             for (; num >= 128; num >>= 7)
             {
                 list.Add((byte)(num | 128));
@@ -686,12 +686,12 @@ namespace Sims4.UserData
             version = 0;
             // Should it be decoded?
             Stream stream;
-            uint endian = BitConverter.ToUInt32(buffer, 0);
-            if ((endian & 0xF0FFD8FF) == 0xE0FFD8FF)
+            uint prefix = BitConverter.ToUInt32(buffer, 0);
+            if ((prefix & 0xF0FFD8FF) == 0xE0FFD8FF)
             {
                 stream = input;
             }
-            else if ((length != -1 && (endian == length - 24L)) || (input.CanSeek && (endian == input.Length - 24)))
+            else if ((length != -1 && (prefix == length - 24L)) || (input.CanSeek && (prefix == input.Length - 24)))
             {
                 buffer = new byte[20];
                 input.Read(buffer, 0, 20);
@@ -705,7 +705,7 @@ namespace Sims4.UserData
                 byte[] bufferout;
                 using (var istream = CreateDecoderStream(input))
                 {
-                    bufferout = TrayImageUtility.ReadUpTo(istream, (int)endian);
+                    bufferout = TrayImageUtility.ReadUpTo(istream, (int)prefix);
                 }
                 stream = new MemoryStream(bufferout);
                 // Verify buffer size
@@ -715,8 +715,8 @@ namespace Sims4.UserData
                     throw new Exception("StreamTooShort");
                 }
 
-                endian = BitConverter.ToUInt32(buffer, 0);
-                if ((endian & 0xF0FFD8FF) != 0xE0FFD8FF)
+                prefix = BitConverter.ToUInt32(buffer, 0);
+                if ((prefix & 0xF0FFD8FF) != 0xE0FFD8FF)
                 {
                     throw new Exception("ResourceNotAJPEG");
                 }
@@ -740,9 +740,9 @@ namespace Sims4.UserData
 
             // Figure out the alpha mask size!
             int p = 4;
-            if ((endian & 0xF0FFD8FF) == 0xE0FFD8FF) // JFIF
+            if ((prefix & 0xF0FFD8FF) == 0xE0FFD8FF) // JFIF
             {
-                if (((endian & 0xFF000000) >> 24) == 0xE0)
+                if (((prefix & 0xFF000000) >> 24) == 0xE0)
                 {
                     buffer = new byte[18];
                     // Verify buffer size
@@ -787,7 +787,7 @@ namespace Sims4.UserData
                         }
                     }
                 }
-                else if (((endian & 0xFF000000) >> 24) == 0xE1) // Exif
+                else if (((prefix & 0xFF000000) >> 24) == 0xE1) // Exif
                 {
                     buffer = new byte[6];
                     // Verify buffer size
