@@ -169,13 +169,12 @@ namespace s4ticmd
                                         // default date order.
                                         var r = o[1].EndsWith("R");
                                         String v = r ? o[1].Substring(0, o[1].Length - 1) : o[1];
-                                        var a = lsCmds;
-                                        for (int x = 0; x < a.Length; x++)
+                                        for (int x = 0; x < lsCmds.Length; x++)
                                         {
-                                            index = Array.IndexOf(a[x], v);
+                                            index = Array.IndexOf(lsCmds[x], v);
                                             if (index != -1)
                                             {
-                                                sort = a[x][0][0];
+                                                sort = lsCmds[x][0][0];
                                                 break;
                                             }
                                         }
@@ -219,7 +218,7 @@ namespace s4ticmd
                                         // Every id must carry the "0x" prefix and be hex; anything
                                         // else throws and the whole option is rejected. Duplicates
                                         // are merged.
-                                        var b = o[1].Split(new[] { ',' }).Select(j =>
+                                        var ids = o[1].Split(new[] { ',' }).Select(j =>
                                         {
                                             if (j.StartsWith("0x"))
                                             {
@@ -229,10 +228,10 @@ namespace s4ticmd
                                         }).Distinct().ToList();
                                         // Zero is dropped as a non-id. If nothing remains,
                                         // filter_ids stays null and no id filtering happens.
-                                        b.Remove(0);
-                                        if (b.Count > 0)
+                                        ids.Remove(0);
+                                        if (ids.Count > 0)
                                         {
-                                            p.filter_ids = b.ToArray();
+                                            p.filter_ids = ids.ToArray();
                                         }
                                         parsedCommands.Add(o[0]);
                                     }

@@ -291,17 +291,17 @@ namespace s4ticmd
                             continue;
                         }
 
-                        bool m = false;
+                        bool differs = false;
                         for (int i = 0; i < l; ++i)
                         {
                             if (!searchPathArr[i].Equals(relPathArr[i], StringComparison.OrdinalIgnoreCase))
                             {
-                                m = true;
+                                differs = true;
                                 break;
                             }
                         }
 
-                        if (m)
+                        if (differs)
                         {
                             continue;
                         }

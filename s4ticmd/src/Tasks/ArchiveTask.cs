@@ -71,13 +71,11 @@ namespace s4ticmd.Tasks
                     var unchanged = new List<TrayItem>();
                     using (var archive = ArchiveFactory.Open(p.output_path))
                     {
-                        // This loop variable hides the Params field, so this.p is needed for
-                        // options inside the loop.
-                        foreach (var p in _trayItems)
+                        foreach (var trayItem in _trayItems)
                         {
-                            var files = p.GetFilesWithoutPath();
+                            var files = trayItem.GetFilesWithoutPath();
 
-                            int r = 0;
+                            int present = 0;
                             foreach (var f in files)
                             {
                                 // Wildcard names count as present, since they cannot be looked up
@@ -85,13 +83,13 @@ namespace s4ticmd.Tasks
                                 // already in the archive.
                                 if (Utilities.EnumerateFileEntries(archive, f, null, SearchOption.AllDirectories).Any() || f.Contains('?'))
                                 {
-                                    ++r;
+                                    ++present;
                                 }
                             }
 
-                            if (r == files.Length)
+                            if (present == files.Length)
                             {
-                                unchanged.Add(p);
+                                unchanged.Add(trayItem);
                             }
                         }
                     }
@@ -127,9 +125,9 @@ namespace s4ticmd.Tasks
                                 }
                             }
 
-                            foreach (var p in _trayItems)
+                            foreach (var trayItem in _trayItems)
                             {
-                                foreach (var f in Utilities.GetItemFiles(this.p, p))
+                                foreach (var f in Utilities.GetItemFiles(p, trayItem))
                                 {
                                     try
                                     {
