@@ -88,10 +88,6 @@ namespace Sims4.UserData {
       /// </summary>
       Default = 0,
       /// <summary>
-      /// Another name of Default, the creator a persona filter matches.
-      /// </summary>
-      Sim = Default,
-      /// <summary>
       /// Selects the Original only. If no original was found, uses Maxis.
       /// </summary>
       Original = 1,

@@ -74,7 +74,7 @@ namespace s4ticmd.Tasks
                     data.AppendLine("item:");
                     data.Append("  source:   ").Append(p.source_is_archive ? filename : Path.GetDirectoryName(filename)).AppendLine();
                     data.Append("  id:       ").Append("0x" + trayitem.Metadata.Id.ToString("x16")).AppendLine();
-                    data.Append("  persona:  ").Append(TrayItemUtility.GetCreatorInfo(trayitem, TrayItemUtility.CreatorPath.Sim).OriginId).AppendLine();
+                    data.Append("  persona:  ").Append(TrayItemUtility.GetCreatorInfo(trayitem, TrayItemUtility.CreatorPath.Default).OriginId).AppendLine();
                     data.Append("  name:     ").Append(trayitem.Metadata.Name).AppendLine();
                     data.Append("  desc:     ").Append(trayitem.Metadata.Description).AppendLine();
                     data.Append("  type:     ").Append(trayitem.Metadata.Type.ToString()).AppendLine();
@@ -123,7 +123,7 @@ namespace s4ticmd.Tasks
                     XElement xitem = new XElement("item",
                         new XElement("source", p.source_is_archive ? filename : Path.GetDirectoryName(filename)),
                         new XElement("id", trayitem.Metadata.Id),
-                        new XElement("persona", TrayItemUtility.GetCreatorInfo(trayitem, TrayItemUtility.CreatorPath.Sim).OriginId),
+                        new XElement("persona", TrayItemUtility.GetCreatorInfo(trayitem, TrayItemUtility.CreatorPath.Default).OriginId),
                         new XElement("name", trayitem.Metadata.Name),
                         new XElement("description", trayitem.Metadata.Description),
                         new XElement("type", trayitem.Metadata.Type.ToString()),
@@ -214,7 +214,7 @@ namespace s4ticmd.Tasks
                 try {
                     data.Append("    " + AddJsonValue("source", p.source_is_archive ? filename : Path.GetDirectoryName(filename))).AppendLine(",");
                     data.Append("    " + AddJsonValue("id", trayitem.Metadata.Id)).AppendLine(",");
-                    data.Append("    " + AddJsonValue("persona", TrayItemUtility.GetCreatorInfo(trayitem, TrayItemUtility.CreatorPath.Sim).OriginId)).AppendLine(",");
+                    data.Append("    " + AddJsonValue("persona", TrayItemUtility.GetCreatorInfo(trayitem, TrayItemUtility.CreatorPath.Default).OriginId)).AppendLine(",");
                     data.Append("    " + AddJsonValue("name", trayitem.Metadata.Name)).AppendLine(",");
                     data.Append("    " + AddJsonValue("desc", trayitem.Metadata.Description)).AppendLine(",");
                     data.Append("    " + AddJsonValue("type", trayitem.Metadata.Type)).AppendLine(",");
@@ -269,7 +269,7 @@ namespace s4ticmd.Tasks
                 var item = Path.GetFileName(filename);
                 if (col_v[0] == 1) sb.Append(CreateColumn(item, col_w[0]));
                 if (col_v[1] == 1) { sb.Append(CreateColumn(trayitem.Metadata.Id, col_w[1])); }
-                if (col_v[2] == 1) { sb.Append(CreateColumn(TrayItemUtility.GetCreatorInfo(trayitem, TrayItemUtility.CreatorPath.Sim).OriginId, col_w[2])); }
+                if (col_v[2] == 1) { sb.Append(CreateColumn(TrayItemUtility.GetCreatorInfo(trayitem, TrayItemUtility.CreatorPath.Default).OriginId, col_w[2])); }
                 if (col_v[3] == 1) { sb.Append(CreateColumn(trayitem.Metadata.Name, col_w[3])); }
                 if (col_v[4] == 1) { sb.Append(CreateColumn(trayitem.Metadata.Description, col_w[4])); }
                 if (col_v[5] == 1) { sb.Append(CreateColumn(trayitem.Metadata.Type.ToString(), col_w[5])); }
